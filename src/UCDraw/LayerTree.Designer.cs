@@ -346,6 +346,8 @@ namespace UCDraw
 			// imlLayer
 			// 
 			this.imlLayer.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imlLayer.ImageStream")));
+			// No image art ships with these files: blank placeholders stand for the 10 images the keys below name.
+			this.imlLayer.Images.AddRange(Enumerable.Range(0, 10).Select(i => new System.Drawing.Bitmap(16, 16)).ToArray());
 			this.imlLayer.TransparentColor = System.Drawing.Color.Transparent;
 			this.imlLayer.Images.SetKeyName(0, "kejianLayer.png");
 			this.imlLayer.Images.SetKeyName(1, "suodingLayer.png");
@@ -768,6 +770,8 @@ namespace UCDraw
 			// imgStatus
 			// 
 			this.imgStatus.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgStatus.ImageStream")));
+			// No image art ships with these files: blank placeholders stand for the 2 images the keys below name.
+			this.imgStatus.Images.AddRange(Enumerable.Range(0, 2).Select(i => new System.Drawing.Bitmap(16, 16)).ToArray());
 			this.imgStatus.TransparentColor = System.Drawing.Color.Transparent;
 			this.imgStatus.Images.SetKeyName(0, "CheckBoxUnchecked.png");
 			this.imgStatus.Images.SetKeyName(1, "CheckBoxChecked.png");
@@ -775,6 +779,8 @@ namespace UCDraw
 			// imageList2
 			// 
 			this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
+			// No image art ships with these files: blank placeholders stand for the 16 images the keys below name.
+			this.imageList2.Images.AddRange(Enumerable.Range(0, 16).Select(i => new System.Drawing.Bitmap(16, 16)).ToArray());
 			this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageList2.Images.SetKeyName(0, "BugReport_32x32.png");
 			this.imageList2.Images.SetKeyName(1, "Build_32x32.png");

@@ -1160,6 +1160,8 @@ namespace EltaVik.UCDraw
             // imageListSmall
             // 
             this.imageListSmall.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListSmall.ImageStream")));
+            // No image art ships with these files: blank placeholders stand for the 3 images the keys below name.
+            this.imageListSmall.Images.AddRange(Enumerable.Range(0, 3).Select(i => new System.Drawing.Bitmap(16, 16)).ToArray());
             this.imageListSmall.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListSmall.Images.SetKeyName(0, "document_plain.png");
             this.imageListSmall.Images.SetKeyName(1, "preferences.png");
