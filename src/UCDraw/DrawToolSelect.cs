@@ -113,7 +113,7 @@ public class DrawToolSelect : DrawTool {
                 // The preview is the tracker rectangle plus one pixel each way, e.g. left 10 and
                 // right 109 give a width of 100; a very large selection can make the Bitmap
                 // constructor throw, which the catch reports to the user.
-                Bitmap bmpBack = new Bitmap((int)(right - left + 1), (int)(bottom - top + 1), System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                Bitmap bmpBack = new Bitmap((int)(right - left + 1), (int)(bottom - top + 1), System.Drawing.Imaging.PixelFormat.Format32bppRgb);
                 Graphics g     = Graphics.FromImage(bmpBack);
                 g.Clear(Color.White);
                 IntPtr hdc = g.GetHdc();

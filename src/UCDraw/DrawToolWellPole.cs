@@ -329,7 +329,7 @@ namespace UCDraw
                             // size in pixels follows the present zoom.
                             txtSize.Width = right - left;
                             txtSize.Height = bottom - top;
-                            LogFont txtLogFont = default(LogFont);
+                            LogFont txtLogFont = new LogFont();
                             txtLogFont.lfWidth = (int)m_SelectedTextXmlObj.WellText.Font.Width;
                             txtLogFont.lfHeight = (int)m_SelectedTextXmlObj.WellText.Font.Height;
                             txtLogFont.lfFaceName = m_SelectedTextXmlObj.WellText.Font.FontName;

@@ -3064,5 +3064,15 @@ namespace UCDraw
 
 		}
         #endregion
+
+		public void EltaVik_SetDocumentModified(bool modified) => eltaVik?.Sigma_SetDocumentModified(modified);
+		public bool EltaVik_UndoView()
+		{
+			bool done = eltaVik != null && eltaVik.EltaVik_UndoView();
+			if (done) drawer1.ViewChanged();
+			return done;
+		}
+		public bool EltaVik_GetLayerSort() => eltaVik != null && eltaVik.Sigma_GetLayerSort();
+		public void EltaVik_LayerSort(bool byType) => eltaVik?.Sigma_LayerSort(byType);
     }
 }

@@ -31,7 +31,7 @@ using EltaVikDrawLib.SigmaDrawerUtil;
 using ColumnSuite.Forms;
 using ColumnSuite.Resources;
 using ColumnSuite.Resources.Common;
-using EltaVikDrawLib.EltaVikLib;
+using static EltaVikDrawLib.EltaVikLib;
 using EltaVikDrawLib.EltaVikXYOperation.WellPoleUtils;
 using EltaVikDrawLib.SigmaDrawerUtil.WndProcess;
 using System.Linq;

@@ -1100,3 +1100,18 @@ namespace UCDraw
         #endregion
     }
 }
+
+namespace UCDraw
+{
+    /// <summary>
+    /// Lets the dialog's foreach loops take a dictionary entry apart as (key, value) on .NET Framework.
+    /// </summary>
+    internal static class KeyValuePairDeconstruction
+    {
+        public static void Deconstruct<TKey, TValue>(this KeyValuePair<TKey, TValue> pair, out TKey key, out TValue value)
+        {
+            key = pair.Key;
+            value = pair.Value;
+        }
+    }
+}

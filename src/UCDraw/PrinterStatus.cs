@@ -192,6 +192,8 @@ namespace UCDraw
 
             // Returns only the listed sizes that the current printer supports, in alphabetical
             // rather than size order.
+            try
+            {
             foreach (PaperSize item in this.PrintDoc.PrinterSettings.PaperSizes)
             {
                 foreach (var name in paperNames)
@@ -203,6 +205,8 @@ namespace UCDraw
                     }
                 }
             }
+            }
+            catch (InvalidPrinterException) { } // no printer installed (Mono without a CUPS printer): no paper supported
 
             names.Sort();
             return names;

@@ -85,7 +85,7 @@ namespace EltaVik.UCDraw
     /// </summary>
     public class SelectedElementsArgs : EventArgs
     {
-        public List<SigmaDrawerElement.DrawerElementProperty>? Elements { get; set; }
+        public List<global::SigmaDrawerElement.DrawerElementProperty>? Elements { get; set; }
 
         /// <summary>
         /// Elements stays null when nothing is selected, so handlers must check for null before
@@ -96,7 +96,7 @@ namespace EltaVik.UCDraw
             this.Elements = null;
         }
 
-        public SelectedElementsArgs(List<SigmaDrawerElement.DrawerElementProperty> elements)
+        public SelectedElementsArgs(List<global::SigmaDrawerElement.DrawerElementProperty> elements)
         {
             this.Elements = elements;
         }

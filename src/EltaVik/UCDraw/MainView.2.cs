@@ -24,7 +24,6 @@ using System.Text;
 using EltaVik.UCDraw.UC;
 using EltaVik.UCDraw.Forms;
 using EltaVikDrawLib.Dialog;
-using EltaVikXY.Controls;
 using EltaVik.UCDraw.IntegratedAnalysis;
 namespace EltaVik.UCDraw
 {

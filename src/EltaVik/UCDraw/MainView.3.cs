@@ -503,7 +503,7 @@ namespace EltaVik.UCDraw
             if (string.IsNullOrEmpty(xml))
             {
                 this.dgvStatics.DataSource = null;
-                this.ShowStatisticResult?.Invoke(this, new Tool.DataControlArgs("曲线交点统计"));
+                this.ShowStatisticResult?.Invoke(this, new global::UCDraw.Tool.DataControlArgs("曲线交点统计"));
                 return;
             }
 
@@ -545,7 +545,7 @@ namespace EltaVik.UCDraw
                 // 4. 绑定Grid数据源
                 this.dgvStatics.DataSource = dt;
 
-                this.ShowStatisticResult?.Invoke(this, new Tool.DataControlArgs("曲线交点统计"));
+                this.ShowStatisticResult?.Invoke(this, new global::UCDraw.Tool.DataControlArgs("曲线交点统计"));
             }
             catch (Exception ex)
             {
@@ -558,7 +558,7 @@ namespace EltaVik.UCDraw
             if (string.IsNullOrEmpty(xml))
             {
                 this.dgvStatics.DataSource = null;
-                this.ShowStatisticResult?.Invoke(this, new Tool.DataControlArgs("井点倾角统计"));
+                this.ShowStatisticResult?.Invoke(this, new global::UCDraw.Tool.DataControlArgs("井点倾角统计"));
                 return;
             }
 
@@ -610,7 +610,7 @@ namespace EltaVik.UCDraw
                 // 4. 绑定Grid数据源
                 this.dgvStatics.DataSource = dt;
 
-                this.ShowStatisticResult?.Invoke(this, new Tool.DataControlArgs("井点倾角统计"));
+                this.ShowStatisticResult?.Invoke(this, new global::UCDraw.Tool.DataControlArgs("井点倾角统计"));
             }
             catch (Exception ex)
             {

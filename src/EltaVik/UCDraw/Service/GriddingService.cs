@@ -20,7 +20,7 @@ namespace EltaVik.UCDraw.Service
         /// <returns>加载结果</returns>
         public async Task<bool> LoadFileAsync(GriddingContext context, string filePath)
         {
-            ArgumentNullException.ThrowIfNull(context);
+            if (context == null) throw new ArgumentNullException(nameof(context));
             // Null or empty paths are rejected here before reaching the context. A whitespace-only
             // path is passed through.
             if (string.IsNullOrEmpty(filePath))
@@ -38,7 +38,7 @@ namespace EltaVik.UCDraw.Service
         /// <param name="connections">列连接列表</param>
         public void SetColumnMapping(GriddingContext context, List<ShapeConnection> connections)
         {
-            ArgumentNullException.ThrowIfNull(context);
+            if (context == null) throw new ArgumentNullException(nameof(context));
             context.SetColumnMapping(connections);
         }
 
@@ -49,7 +49,7 @@ namespace EltaVik.UCDraw.Service
         /// <param name="dataType">导入数据类型</param>
         public async Task ImportAsync(GriddingContext context, DataLoaderModel.ImportDataType dataType)
         {
-            ArgumentNullException.ThrowIfNull(context);
+            if (context == null) throw new ArgumentNullException(nameof(context));
             await context.ImportAsync(dataType);
         }
 
@@ -59,7 +59,7 @@ namespace EltaVik.UCDraw.Service
         /// <param name="context">建模上下文</param>
         public List<string> GetAvailableColumns(GriddingContext context)
         {
-            ArgumentNullException.ThrowIfNull(context);
+            if (context == null) throw new ArgumentNullException(nameof(context));
             return context.GetAvailableColumns();
         }
 
@@ -87,7 +87,7 @@ namespace EltaVik.UCDraw.Service
         /// <param name="context">建模上下文</param>
         public string GetPreviewData(GriddingContext context)
         {
-            ArgumentNullException.ThrowIfNull(context);
+            if (context == null) throw new ArgumentNullException(nameof(context));
             // Passes 20 to the markdown conversion to keep the preview short. The current table
             // comes from the loader after the last load.
             return context.CurrentTable.ToMarkdownTable(20);
@@ -100,7 +100,7 @@ namespace EltaVik.UCDraw.Service
         /// <param name="targetFilePath">目标文件</param>
         public async Task<GriddingResult> GriddingAsync(GriddingContext context, string targetFilePath)
         {
-            ArgumentNullException.ThrowIfNull(context);
+            if (context == null) throw new ArgumentNullException(nameof(context));
             // Null or empty targets are rejected before any import results are applied to the
             // model.
             if (string.IsNullOrEmpty(targetFilePath))
@@ -116,7 +116,7 @@ namespace EltaVik.UCDraw.Service
         /// <param name="context">建模上下文</param>
         public string[] ValidateParameter(GriddingContext context)
         {
-            ArgumentNullException.ThrowIfNull(context);
+            if (context == null) throw new ArgumentNullException(nameof(context));
             // Returns whatever messages the gridding model reports. Callers treat an empty array
             // as no validation errors.
             return context.ValidateParameter();

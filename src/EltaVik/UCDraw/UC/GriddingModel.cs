@@ -1,5 +1,5 @@
 using Construction.BatchCreateMap;
-using EltaVik.Drawer.Common;
+// using EltaVik.Drawer.Common; (would make namespace EltaVik.Drawer hide class UCDraw.Drawer)
 using EltaVik.SigmaDrawerStyle;
 using EltaVik.UCDraw.Grid;
 using EltaVik.UCDraw.Service;
@@ -511,7 +511,7 @@ namespace EltaVik.UCDraw.UC
 
         private void AddProportion(GridCreateParameter parameter, DrawerData drawerData)
         {
-            var property = new SigmaDrawerElement.DrawerElementProperty();
+            var property = new global::SigmaDrawerElement.DrawerElementProperty();
             var propertion = new SigmaDrawerElement.DrawerProportion();
             property.Element = propertion;
             property.ElementType = DrawElementType.Proportion;

@@ -76,7 +76,7 @@ namespace EltaVik.UCDraw.UC
                     Type = "Choice",
                     Options = new List<string> { "XYZ", "Well" },
                     Getter = () => settings.DataType.ToString(),
-                    Setter = val => settings.DataType = Enum.Parse<global::UCDraw.GraphDataType>(val.ToString())
+                    Setter = val => settings.DataType = (global::UCDraw.GraphDataType)Enum.Parse(typeof(global::UCDraw.GraphDataType), val.ToString())
                 },
                 new ParameterMapping{
                     Name = nameof(settings.XMin),
@@ -167,7 +167,7 @@ namespace EltaVik.UCDraw.UC
                     Description = "控制输出范围",
                     Type = "Number",
                     Getter = () => settings.IsLableOutType,
-                    Setter = val => settings.IsLableOutType = Enum.Parse<Construction.BatchCreateMap.ConverLableType>(val.ToString())
+                    Setter = val => settings.IsLableOutType = (Construction.BatchCreateMap.ConverLableType)Enum.Parse(typeof(Construction.BatchCreateMap.ConverLableType), val.ToString())
                 },
                 new ParameterMapping{
                     Name = nameof(settings.LableOutMinValue),
@@ -189,14 +189,14 @@ namespace EltaVik.UCDraw.UC
                     Type = "Choice",
                     Options = new List<string> { "XY" ,"IDM" ,"NatureNeighbor" ,"Curvature" ,"QuikGrid" ,"GmtSplineGrid" },
                     Getter = () => settings.CreateType.ToString(),
-                    Setter = val => settings.CreateType = Enum.Parse<Construction.BatchCreateMap.ModelCreateType>(val.ToString())
+                    Setter = val => settings.CreateType = (Construction.BatchCreateMap.ModelCreateType)Enum.Parse(typeof(Construction.BatchCreateMap.ModelCreateType), val.ToString())
                 },
                 new ParameterMapping{
                     Name = nameof(settings.IsModelOutType),
                     Description = "风格化输出控制",
                     Type = "Number",
                     Getter = () => settings.IsModelOutType,
-                    Setter = val => settings.IsModelOutType = Enum.Parse<Construction.BatchCreateMap.ConverGridType>(val.ToString())
+                    Setter = val => settings.IsModelOutType = (Construction.BatchCreateMap.ConverGridType)Enum.Parse(typeof(Construction.BatchCreateMap.ConverGridType), val.ToString())
                 },
                 new ParameterMapping{
                     Name = nameof(settings.AddOtherData),

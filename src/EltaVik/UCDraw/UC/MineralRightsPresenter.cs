@@ -25,8 +25,8 @@ namespace EltaVik.UCDraw.UC
 
         public MineralRightsPresenter(IMineralRightsView view, MainView mainView)
         {
-            ArgumentNullException.ThrowIfNull(view, nameof(view));
-            ArgumentNullException.ThrowIfNull(mainView, nameof(mainView));
+            if (view == null) throw new ArgumentNullException(nameof(view));
+            if (mainView == null) throw new ArgumentNullException(nameof(mainView));
             this.view = view;
             this.mainView = mainView;
             drawer = this.mainView.ViewControl.Drawer;

@@ -73,7 +73,7 @@ namespace EltaVik.UCDraw.UC
             string timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
             // The counter is shared by all panels, so two panels made in the same second still get
             // different names.
-            int currentId = Interlocked.Increment(ref id);
+            int currentId = System.Threading.Interlocked.Increment(ref id);
             // With a timestamp of 20240101120000 and a counter of 2, this gives
             // "202401011200002.kev".
             fileName = $"{timestamp}{id}.kev";

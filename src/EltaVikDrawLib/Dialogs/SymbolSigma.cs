@@ -1,0 +1,5 @@
+namespace EltaVikDrawLib
+{
+    /// <summary>Hook the property panel keeps for symbol requests (PanelProperty.GetSigmaEvent).</summary>
+    public delegate void SymbolSigma(string symbolName);
+}

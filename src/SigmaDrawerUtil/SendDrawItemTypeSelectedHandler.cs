@@ -1,0 +1,4 @@
+namespace SigmaDrawerUtil
+{
+    public delegate void SendDrawItemTypeSelectedHandler(UCDraw.DrawItemType itemType);
+}

@@ -1,0 +1,15 @@
+// Stand-in for the native drawing engine (not available here): its log line and clipboard listener calls.
+namespace UCDraw
+{
+    public static class EltaVikLib
+    {
+        public static void SigmaLog(string message) => Console.WriteLine("[EltaVik] " + message);
+
+        /// <summary>Windows clipboard notices: nothing to ask for on this platform.</summary>
+        public static bool AddClipboardFormatListener(IntPtr hwnd) => false;
+    }
+
+    public static class DrawWNTLib
+    {
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading.Tasks;
+using EltaVik.UCDraw;
+using EltaVik.UCDraw.Service;
+using EltaVik.UCDraw.UC;
+using EltaVikDrawLib;
+using UCDraw;
+using Xunit;
+
+namespace UCDraw.Tests
+{
+    public class GriddingPrintTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "GriddingPrintTests", Guid.NewGuid().ToString("N"));
+        private readonly GriddingService service = new GriddingService();
+        private readonly List<GriddingContext> contexts = new List<GriddingContext>();
+
+        public void Dispose()
+        {
+            contexts.ForEach(c => c.griddingModel.Dispose());
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+
+        private async Task<GriddingContext> LoadPoints(string text)
+        {
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "points.csv");
+            File.WriteAllText(file, text);
+            var context = new GriddingContext(dir) { CurrentImportDataType = DataLoaderModel.ImportDataType.Xyz, CurrentDataType = GraphDataType.XYZ };
+            contexts.Add(context);
+            Assert.True(await service.LoadFileAsync(context, file));
+            return context;
+        }
+
+        [Fact]
+        public async Task Preview_IsMarkdownTableOfLoadedPointFile()
+        {
+            var context = await LoadPoints("X,Y,Z\n1,2,3\n4,5,6\n");
+            string preview = service.GetPreviewData(context);
+            Assert.Contains("- 总行数: 2", preview);
+            Assert.Contains("| X | Y | Z |", preview);
+            Assert.Contains("| 4 | 5 | 6 |", preview);
+        }
+
+        [Fact]
+        public async Task ColumnMapping_WithoutX_IsRejectedOnImport()
+        {
+            var context = await LoadPoints("X,Y,Z\n1,2,3\n");
+            service.SetColumnMapping(context, new List<ShapeConnection> { new ShapeConnection("Y", "Y"), new ShapeConnection("Z", "Z") });
+            var ex = await Assert.ThrowsAsync<InvalidOperationException>(() => service.ImportAsync(context, DataLoaderModel.ImportDataType.Xyz));
+            Assert.Contains("X", ex.Message);
+        }
+
+        [Fact]
+        public void Parameters_WrittenToYamlAndReadBack()
+        {
+            var context = new GriddingContext(dir);
+            contexts.Add(context);
+            context.SetParametersFromYaml("M: 50\nCreateType: IDM\nXMin: 10.5\n");
+            Assert.Equal(50, context.griddingModel.GriddingSettings.M);
+
+            var back = GriddingModelExtensions.DeserializeParametersFromYaml(context.GetParametersYamlForAI());
+            Assert.Equal("IDM", ((IDictionary<object, object>)back["CreateType"])["Value"]);
+            Assert.Equal("10.5", ((IDictionary<object, object>)back["XMin"])["Value"]);
+        }
+
+        [Fact]
+        public async Task Gridding_ValidPoints_ReachEngineAndEndInFailedResult()
+        {
+            var context = await LoadPoints("X,Y,Z\n0,0,1\n100,0,2\n0,100,3\n100,100,4\n");
+            await service.ImportAsync(context, DataLoaderModel.ImportDataType.Xyz);
+            Assert.Empty(service.ValidateParameter(context));
+
+            var result = await service.GriddingAsync(context, Path.Combine(dir, "Output", "grid.kev"));
+            Assert.False(result.Success);
+            Assert.Equal("网格化失败", result.ErrorMessage);
+        }
+
+        [Fact]
+        public void PreviewPartition_StepsPagesByPaperLessOverlap()
+        {
+            var geo = new EltaVikXY();
+            var partition = new PrintPartition { kind = (int)PaginationKind.Horizontal, col = 3, countOfPage = 3, currentPage = 1, bPreview = 1, overlapWidth = 10 };
+            var mgr = new PreviewPartitionMgr();
+            // A4 (210 x 297 mm) at 2 pixels per mm, 10 mm overlap -> each page steps 420 - 20 pixels.
+            mgr.Init(partition, 2.0, new Rectangle(0, 0, 420, 594), geo);
+            var start = new ViewFactor();
+            geo.GetViewFactors(ref start);
+
+            Assert.True(mgr.NextPage());
+            Assert.True(mgr.NextPage());
+            Assert.False(mgr.NextPage());
+            var last = new ViewFactor();
+            geo.GetViewFactors(ref last);
+            Assert.Equal(start.offsetX + geo.GetRealWidth(800), last.offsetX, 6);
+            Assert.Equal(start.offsetY, last.offsetY, 6);
+
+            Assert.True(mgr.BackPage());
+            geo.GetViewFactors(ref last);
+            Assert.Equal(start.offsetX + geo.GetRealWidth(400), last.offsetX, 6);
+        }
+
+        [Fact]
+        public void PrintPartition_KeepsPageListFromPageText()
+        {
+            var mgr = new UCPrintPartitionMgr();
+            mgr.Reset(new EltaVikXY(), new Rectangle(0, 0, 420, 594), "全部分幅");
+            var pages = new List<int>();
+            Assert.True(PageParser.Parse("4-5,2", pages));
+            mgr.SetPageNumbers(pages);
+
+            Assert.Equal(2, mgr.GetCurrentPageNumber());
+            Assert.Equal(0, mgr.IsPrintOver());
+            Assert.True(mgr.NextPage());
+            Assert.Equal(4, mgr.GetCurrentPageNumber());
+            Assert.True(mgr.NextPage());
+            Assert.Equal(5, mgr.GetCurrentPageNumber());
+            Assert.Equal(1, mgr.IsPrintOver());
+            Assert.False(mgr.NextPage());
+        }
+    }
+}
