@@ -1,12 +1,12 @@
 namespace EltaVikDrawLib
 {
     /// <summary>
-    /// Lays out the plain dialogs: one row per label and input, then 确定/取消.
-    /// A row with a null label spans both columns.
+    /// Lays out the plain dialogs: label/input rows in a two-column table, a row with a null label
+    /// on its own at full width, then 确定/取消.
     /// </summary>
     internal static class DialogLayout
     {
-        public static TableLayoutPanel Build(Form form, string title, params (string Label, Control Input)[] rows)
+        public static void Build(Form form, string title, params (string Label, Control Input)[] rows)
         {
             form.Text = title;
             form.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -16,14 +16,20 @@ namespace EltaVikDrawLib
             form.StartPosition = FormStartPosition.CenterParent;
             form.AutoSize = true;
             form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            var table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
+            var flow = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, WrapContents = false, Padding = new Padding(8) };
+            TableLayoutPanel table = null;
             foreach (var row in rows)
             {
                 if (row.Label == null)
                 {
-                    table.Controls.Add(row.Input);
-                    table.SetColumnSpan(row.Input, 2);
+                    table = null;
+                    flow.Controls.Add(row.Input);
                     continue;
+                }
+                if (table == null)
+                {
+                    table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Margin = Padding.Empty };
+                    flow.Controls.Add(table);
                 }
                 table.Controls.Add(new Label { Text = row.Label, AutoSize = true, Anchor = AnchorStyles.Left });
                 if (!(row.Input is CheckBox) && row.Input.Width < 180)
@@ -32,15 +38,13 @@ namespace EltaVikDrawLib
             }
             var ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
             var cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Dock = DockStyle.Fill };
-            buttons.Controls.Add(cancel);
+            var buttons = new FlowLayoutPanel { AutoSize = true, Anchor = AnchorStyles.Right };
             buttons.Controls.Add(ok);
-            table.Controls.Add(buttons);
-            table.SetColumnSpan(buttons, 2);
-            form.Controls.Add(table);
+            buttons.Controls.Add(cancel);
+            flow.Controls.Add(buttons);
+            form.Controls.Add(flow);
             form.AcceptButton = ok;
             form.CancelButton = cancel;
-            return table;
         }
 
         public static NumericUpDown Number(decimal value, int decimals, decimal min = -1000000000m, decimal max = 1000000000m)
