@@ -308,7 +308,7 @@ namespace UCDraw
 			viewFactor = new ViewFactor();
 			viewFactor.zoomFactor = 1;
 			printerStatus = new PrinterStatus();
-			printPreview = new PrintPreviewControl();
+			printPreview = new PrintPreviewControl { Dock = DockStyle.Fill }; // fills the place of the hidden drawer
 			printerDrawer = new PrinterDrawer(printerStatus, printPreview);
 			pnlMain.Controls.Add(printPreview);
 		}

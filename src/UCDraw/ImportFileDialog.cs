@@ -856,7 +856,8 @@ namespace UCDraw
                 Indent = true
             };
             // The writer is disposed before ToArray so its buffered bytes reach the stream.
-            using (XmlWriter xmlWriter = XmlWriter.Create(stream, settings))
+            // Mono's gb2312 encoder fails XmlWriter's final encoder flush; a StreamWriter encodes instead.
+            using (XmlWriter xmlWriter = XmlWriter.Create(new StreamWriter(stream, settings.Encoding), settings))
             {
                 xmlDoc.Save(xmlWriter);
             }

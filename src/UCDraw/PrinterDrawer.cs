@@ -325,6 +325,7 @@ namespace UCDraw
             // Setting Document again is what makes the preview control rerender, which calls
             // PrintPage.
             printPreviewCtrl.Document = printDoc;
+            printPreviewCtrl.InvalidatePreview(); // the same Document again does not rerender by itself
         }
 
     }

@@ -567,10 +567,10 @@ namespace EltaVikDrawLib
         {
             factor.offsetX = orgX; factor.offsetY = orgY; factor.zoomFactor = scaleX;
         }
-        /// <summary>Moves the view by a real offset and multiplies the zoom.</summary>
+        /// <summary>Moves the view by a real offset in screen directions (X right, Y down, as pages are tiled) and multiplies the zoom.</summary>
         public void SetViewFactor(double offsetX, double offsetY, double zoom)
         {
-            orgX += offsetX; orgY += offsetY;
+            orgX += offsetX; orgY -= offsetY;
             if (zoom > 0) { scaleX /= zoom; scaleY /= zoom; }
         }
         /// <summary>Real length per pixel along X and Y.</summary>
@@ -598,16 +598,32 @@ namespace EltaVikDrawLib
         public void SetSymbolView(bool isSymbolView) { }
         public void EnableMeshPackage(bool enable, bool force) { }
 
-        // printing: the print view is the whole map on the page
+        // printing: the page is the drawing area the printer code sets (SetDC, in device pixels), drawn at the view's scale from its origin
         public void Print_SetScreenRect(int width, int height) => SetScreenRect(width, height);
         public void Print_ViewAll() => ViewAll();
-        public int Print_GetNumberOfPartition(ref int col, ref int row, double overlap) { col = 1; row = 1; return 1; }
-        public int Print_GetNumberOfPartition(ref int col, ref int row, int overlap) { col = 1; row = 1; return 1; }
+        /// <summary>Pages (columns, rows) that cover the map extent at the view's scale, from the view's origin (the first page) to the map's
+        /// right and bottom edges, each page stepping by its size less the overlap (pixels); -1 when the overlap leaves no step.</summary>
+        public int Print_GetNumberOfPartition(ref int col, ref int row, double overlap)
+        {
+            if (screenW - overlap <= 0 || screenH - overlap <= 0) return -1;
+            var r = doc.Range();
+            int Pages(double length, int page) => length <= page ? 1 : 1 + (int)Math.Ceiling((length - page) / (page - overlap));
+            col = Pages((r.Right - orgX) / scaleX, screenW);
+            row = Pages((orgY - r.Top) / scaleY, screenH);
+            return col * row;
+        }
+        public int Print_GetNumberOfPartition(ref int col, ref int row, int overlap) => Print_GetNumberOfPartition(ref col, ref row, (double)overlap);
+        /// <summary>Draws the view (from its origin, at its scale) into the page rectangle of the device context.</summary>
         public void EltaVik_Print(IntPtr hdc, int left, int top, int right, int bottom)
         {
             int w = screenW, h = screenH;
             SetScreenRect(right - left, bottom - top);
-            Render(hdc, false);
+            using (var g = Graphics.FromHdc(hdc))
+            {
+                g.SetClip(Rectangle.FromLTRB(left, top, right, bottom));
+                g.TranslateTransform(left, top);
+                Render(g, false);
+            }
             screenW = w; screenH = h;
         }
         int marginTop = 10, marginBottom = 10, marginLeft = 10, marginRight = 10;

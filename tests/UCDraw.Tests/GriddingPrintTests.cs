@@ -80,6 +80,22 @@ namespace UCDraw.Tests
         }
 
         [Fact]
+        public void PanelGraph_OpensInAWindowWithTheGriddingParameters()
+        {
+            using (var host = new System.Windows.Forms.Form())
+            {
+                var panel = new PanelGraph { Dock = System.Windows.Forms.DockStyle.Fill };
+                host.Controls.Add(panel);
+                host.Show();
+                System.Windows.Forms.Application.DoEvents();
+                var grid = (DevExpress.XtraVerticalGrid.PropertyGridControl)typeof(PanelGraph)
+                    .GetField("propertyGrid", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
+                Assert.IsType<GriddingParameter>(grid.SelectedObject);
+                Assert.True(panel.Visible);
+            }
+        }
+
+        [Fact]
         public void PreviewPartition_StepsPagesByPaperLessOverlap()
         {
             var geo = new EltaVikXY();

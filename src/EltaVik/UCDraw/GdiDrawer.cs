@@ -124,6 +124,7 @@ namespace EltaVik.UCDraw
             // GetHdc and ReleaseHdc must pair; the Graphics can't be used for managed drawing in
             // between.
             IntPtr hDC = this.G.GetHdc();
+            try {
             // NOTXORPEN makes drawing the same line twice restore the original pixels, so a
             // crosshair is erased by drawing it again at the same point.
             int nDrawModeOld = SetROP2(hDC, R2_NOTXORPEN);
@@ -134,7 +135,8 @@ namespace EltaVik.UCDraw
             LineTo(hDC, right, point.y);
             // Restores the previous raster mode so later GDI drawing on this DC is not inverted.
             SetROP2(hDC, nDrawModeOld);
-            this.G.ReleaseHdc(hDC);
+            } catch (DllNotFoundException) { } // gdi32 is Windows-only: no crosshair elsewhere
+            finally { this.G.ReleaseHdc(hDC); }
         }
         #endregion
 

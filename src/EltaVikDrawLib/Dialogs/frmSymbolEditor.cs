@@ -13,6 +13,11 @@ namespace EltaVikDrawLib
 
         public EltaVikXY DrawerGeo { get; set; }
 
+        private SymbolNameWrapper chosen;
+        /// <summary>The edited wrapper, or a new one for the chosen symbol: not written into the property here, so the
+        /// property grid that gets it back from MarkEditor sees a changed value, sets it and reports PropertyValueChanged.</summary>
+        public new SymbolNameWrapper Value => chosen ?? base.Value;
+
         private readonly TreeView nodes = new TreeView { Dock = DockStyle.Left, Width = 180, HideSelection = false };
         private readonly ListBox symbols = new ListBox { Dock = DockStyle.Fill };
 
@@ -36,11 +41,7 @@ namespace EltaVikDrawLib
             FormClosing += (s, e) =>
             {
                 if (DialogResult == DialogResult.OK && symbols.SelectedItem is string name && Value != null)
-                {
-                    var wrapper = Value;
-                    wrapper.SymbolName = name;
-                    Value = wrapper;
-                }
+                    chosen = new SymbolNameWrapper { SymbolName = name, DrawerGeo = Value.DrawerGeo };
             };
         }
 

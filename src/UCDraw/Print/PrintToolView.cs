@@ -49,7 +49,7 @@ namespace UCDraw.Print
             int dx = p.X - last.Value.X, dy = p.Y - last.Value.Y;
             last = p;
             if (dx == 0 && dy == 0) return;
-            drawer.Geo.SetViewFactor(-drawer.Geo.GetRealWidth(dx), drawer.Geo.GetRealHeight(dy), 1);
+            drawer.Geo.SetViewFactor(-drawer.Geo.GetRealWidth(dx), -drawer.Geo.GetRealHeight(dy), 1);
         }
     }
 }
