@@ -836,7 +836,7 @@ namespace UCDraw
                         }
                     }
                 }
-                else if (tag is DrawerPointStyle && pointStyle)
+                else if (IsPointStyle(tag) && pointStyle)
                 {
                     if (predPoint())
                     {
@@ -1311,7 +1311,7 @@ namespace UCDraw
                 }
                 else
                 {
-                    var pstyle = tag as DrawerPointStyle;
+                    var pstyle = IsPointStyle(tag) ? currentStyle?.PontStyle : null;
                     if (pstyle != null)
                     {
                         if (pointStyle == null)

@@ -322,10 +322,10 @@ namespace UCDraw
                 return;
             }
 
-            // Setting Document again is what makes the preview control rerender, which calls
-            // PrintPage.
+            // Invalidating the preview is what makes the control rerender, which calls PrintPage;
+            // setting the same Document again does not do it by itself.
             printPreviewCtrl.Document = printDoc;
-            printPreviewCtrl.InvalidatePreview(); // the same Document again does not rerender by itself
+            printPreviewCtrl.InvalidatePreview();
         }
 
     }

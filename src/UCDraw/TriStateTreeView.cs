@@ -118,6 +118,14 @@ namespace UCDraw
             Rectangle b = target.Bounds;
             bool beChild = pt.Y > b.Top + b.Height / 4 && pt.Y < b.Bottom - b.Height / 4;
             TreeNodeDragEvent?.Invoke(target, dragNode, beChild);
+            // The tree follows the engine: a child of the target, or just above it among the same siblings.
+            if (!beChild && dragNode.Parent != target.Parent)
+                return;
+            dragNode.Remove();
+            if (beChild)
+                target.Nodes.Insert(0, dragNode);
+            else
+                (target.Parent?.Nodes ?? Nodes).Insert(target.Index, dragNode);
         }
 
         private static bool IsAncestor(TreeNode node, TreeNode of)

@@ -326,7 +326,6 @@ namespace EltaVikDrawLib
         public void CreateProportionFull(string name, double x, double y, double w, double h, double scale, int parts, double fontSize) { }
         public void CreateFaultStatistic(string csvPath, string layer, int mode) { }
         public string StatiscResourceComment(string layer) => "";
-        public string StaticCurveCorssPoints(string layer, bool withChildren) => "";
         public string StatisticWellInclination(string layer, bool withChildren, double radius, string faultLayer, string borderLayer) => "";
         public void StatisticsGraph_GetRange(IntPtr graph, ref double xMin, ref double xMax, ref double yMin, ref double yMax, ref int count) { count = 0; }
         public string StaticBlockWells(string blockLine) => "";

@@ -48,9 +48,9 @@ namespace EltaVikDrawLib
             el.Name = e.Name;
             el.Layer = e.Layer;
             var p = new DrawerElementProperty { ElementType = TypeOf(e), Element = el };
-            var l = doc.FindLayer(e.Layer);
-            p.CurveStyle = CurveStyleOf(e.CurveStyles.Count > 0 ? e.CurveStyles : l?.CurveStyles, e.Layer);
-            p.PointStyle = PointStyleOf(!string.IsNullOrEmpty(e.PointStyle) ? e.PointStyle : l?.PointStyle);
+            // The element's own decorations only: the layer's stay the layer's.
+            p.CurveStyle = CurveStyleOf(e.CurveStyles, e.Layer);
+            p.PointStyle = PointStyleOf(e.PointStyle);
             return p;
         }
 
@@ -389,8 +389,67 @@ namespace EltaVikDrawLib
                     sb.Append("<Item><ID>").Append(++i).Append("</ID><Name>").Append(X(e.Name)).Append("</Name><Type>点</Type><WellType></WellType><X>").Append(N(e.X))
                       .Append("</X><Y>").Append(N(e.Y)).Append("</Y><Z>").Append(N(e.Z)).Append("</Z><Position>").Append(e.Id).Append("</Position><MapZ></MapZ><Error></Error></Item>");
             }
+            else if (mode == (int)MainViewBottomType.Survey)
+            {
+                // A survey line is an open curve; its stake numbers are the Z of its end nodes, left empty when the nodes carry none.
+                foreach (var e in elems.Where(e => e.Kind == EK.Curve && !e.Closed && e.Nodes.Count >= 2))
+                {
+                    double s0 = e.Nodes[0][2], s1 = e.Nodes[e.Nodes.Count - 1][2];
+                    bool staked = s0 != 0 || s1 != 0;
+                    sb.Append("<Item><ID>").Append(++i).Append("</ID><Name>").Append(X(e.Name)).Append("</Name><Type>测线</Type><First>").Append(staked ? N(s0) : "")
+                      .Append("</First><Last>").Append(staked ? N(s1) : "").Append("</Last><StakeLength>").Append(staked ? N(Math.Abs(s1 - s0)) : "")
+                      .Append("</StakeLength><Length>").Append(N(e.Length())).Append("</Length><Azimuth>").Append(N(Azimuth(e)))
+                      .Append("</Azimuth><Position>").Append(e.Id).Append("</Position></Item>");
+                }
+            }
+            else if (mode == (int)MainViewBottomType.BlockElements)
+            {
+                // Points and texts of the layer inside each closed curve of the layer.
+                foreach (var b in elems.Where(e => e.Kind == EK.Curve && e.Area() > 0))
+                    foreach (var e in elems.Where(e => (e.Kind == EK.Point || e.Kind == EK.Text) && Inside(e, b.Nodes)))
+                        sb.Append("<Item><ID>").Append(++i).Append("</ID><Block>").Append(X(b.Name)).Append("</Block><BlockLayer>").Append(X(b.Layer))
+                          .Append("</BlockLayer><Name>").Append(X(e.Name)).Append("</Name><Layer>").Append(X(e.Layer)).Append("</Layer><X>").Append(N(e.X))
+                          .Append("</X><Y>").Append(N(e.Y)).Append("</Y><Z>").Append(e.Kind == EK.Point ? N(e.Z) : "").Append("</Z><Position>").Append(e.Id).Append("</Position></Item>");
+            }
+            else if (mode == (int)MainViewBottomType.Azimuth)
+            {
+                // Start-to-end direction of each open curve, clockwise from north in degrees.
+                foreach (var e in elems.Where(e => e.Kind == EK.Curve && !e.Closed && e.Nodes.Count >= 2))
+                    sb.Append("<Item><ID>").Append(++i).Append("</ID><名字>").Append(X(e.Name)).Append("</名字><长度>").Append(N(e.Length()))
+                      .Append("</长度><方位角>").Append(N(Azimuth(e))).Append("</方位角><Position>").Append(e.Id).Append("</Position></Item>");
+            }
             else return "";
             return i == 0 ? "" : sb.Append("</ROOT>").ToString();
+        }
+        /// <summary>Points where two curves of the layer cross: the two names and X, Y.</summary>
+        public string StaticCurveCorssPoints(string layer, bool withChildren)
+        {
+            var curves = InLayer(layer, withChildren).Where(e => e.Kind == EK.Curve && e.Nodes.Count >= 2).ToList();
+            var sb = new StringBuilder("<ROOT>");
+            int n = 0;
+            for (int a = 0; a < curves.Count; a++)
+                for (int b = a + 1; b < curves.Count; b++)
+                {
+                    var seen = new HashSet<string>();
+                    foreach (var p in Segments(curves[a]).SelectMany(s => Segments(curves[b]).Select(t => Cross(s, t))).Where(p => p != null && seen.Add(N(p[0]) + "," + N(p[1]))))
+                        sb.Append("<Item><名称>").Append(X(curves[a].Name + "-" + curves[b].Name)).Append("</名称><X>").Append(N(p[0])).Append("</X><Y>").Append(N(p[1])).Append("</Y></Item>");
+                    n += seen.Count;
+                }
+            return n == 0 ? "" : sb.Append("</ROOT>").ToString();
+        }
+        static IEnumerable<double[][]> Segments(EngElem e)
+        {
+            for (int i = 1; i < e.Nodes.Count; i++) yield return new[] { e.Nodes[i - 1], e.Nodes[i] };
+            if (e.Closed && e.Nodes.Count > 2) yield return new[] { e.Nodes[e.Nodes.Count - 1], e.Nodes[0] };
+        }
+        /// <summary>The point where two segments meet (ends included), null when they do not or run parallel.</summary>
+        static double[] Cross(double[][] s, double[][] t)
+        {
+            double dx1 = s[1][0] - s[0][0], dy1 = s[1][1] - s[0][1], dx2 = t[1][0] - t[0][0], dy2 = t[1][1] - t[0][1];
+            double d = dx1 * dy2 - dy1 * dx2;
+            if (d == 0) return null;
+            double u = ((t[0][0] - s[0][0]) * dy2 - (t[0][1] - s[0][1]) * dx2) / d, v = ((t[0][0] - s[0][0]) * dy1 - (t[0][1] - s[0][1]) * dx1) / d;
+            return u < 0 || u > 1 || v < 0 || v > 1 ? null : new[] { s[0][0] + u * dx1, s[0][1] + u * dy1 };
         }
         /// <summary>Layers under the given one with their point and curve decorations.</summary>
         public string StatiscLayer(string layer, ref long size)

@@ -87,6 +87,7 @@ namespace EltaVikDrawLib
                 if (message == null)
                     return;
                 MessageBox.Show(form, message, "提示");
+                form.DialogResult = DialogResult.None; // else a later close (X) would check again
                 e.Cancel = true;
             };
         }

@@ -21,6 +21,8 @@ namespace EltaVikDrawLib
                 zmax.Value = (decimal)surface.RulerRangeZ.Zmax;
             }
             DialogLayout.Build(this, "色标区间调整", ("最小值:", zmin), ("最大值:", zmax));
+            // shown modeless (Drawer.editColorList), where a DialogResult button does not close the form
+            foreach (var b in new[] { (Button)AcceptButton, (Button)CancelButton }) b.Click += (s, e) => Close();
             DialogLayout.Validate(this, () =>
             {
                 if (surface == null)

@@ -34,6 +34,8 @@ namespace UCDraw
             };
             form = new Form();
             EltaVikDrawLib.DialogLayout.Build(form, "编辑文字", (null, box));
+            var shown = form; // modeless: a DialogResult button alone does not close it
+            foreach (var b in new[] { (Button)form.AcceptButton, (Button)form.CancelButton }) b.Click += (s, e) => shown.Close();
             form.AcceptButton = null;
             form.FormClosed += (s, e) =>
             {

@@ -27,6 +27,7 @@ namespace UCDraw.Drawtool
                     if (target.Nodes.ContainsKey(name))
                         continue;
                     var node = target.Nodes.Add(name, name);
+                    node.ImageIndex = node.SelectedImageIndex = 0;
                     // The layer name is the node path below the root node "图层".
                     var layerName = string.Join("\\", node.FullPath.Split('\\').Skip(1));
                     (owner as LayerTree)?.DrawViewer?.FindAddLayer(layerName, false);

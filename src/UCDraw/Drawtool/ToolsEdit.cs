@@ -174,9 +174,8 @@ namespace UCDraw
             if (!string.IsNullOrEmpty(xml))
             {
                 var root = XElement.Parse(xml);
-                var items = root.Elements("Item").ToList();
-                // the last row holds the totals and stays
-                foreach (var item in items.Take(items.Count - 1))
+                // MainView adds the totals row itself
+                foreach (var item in root.Elements("Item").ToList())
                     if ((string)item.Element("Type") != "曲线" || !string.IsNullOrEmpty((string)item.Element("Name")))
                         item.Remove();
                 drawer.ENCurveLoadHandler?.Invoke(root.ToString(SaveOptions.DisableFormatting));
