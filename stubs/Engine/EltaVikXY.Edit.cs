@@ -187,7 +187,7 @@ namespace EltaVikDrawLib
         bool Is(params DrawItemType[] t) => t.Any(x => (int)x == item);
         bool IsSelectItem => Is(DrawItemType.ITEM_SELECT, DrawItemType.ITEM_DEFAULT, DrawItemType.ITEM_SELECT_ELEMENT);
         bool IsCurveItem => Is(DrawItemType.ITEM_CURVE, DrawItemType.ITEM_SOLID, DrawItemType.ITEM_MEASURE, DrawItemType.ITEM_LINK_CURVE, DrawItemType.ITEM_IMAGE_TRACE);
-        bool IsDragShape => Is(DrawItemType.ITEM_RECTANGLE, DrawItemType.ITEM_2POINT_TO_RECT, DrawItemType.ITEM_ELLIPSE, DrawItemType.ITEM_CIRCLE, DrawItemType.ITEM_FRAME, DrawItemType.ITEM_VIEW_WINDOW);
+        bool IsDragShape => Is(DrawItemType.ITEM_RECTANGLE, DrawItemType.ITEM_2POINT_TO_RECT, DrawItemType.ITEM_ELLIPSE, DrawItemType.ITEM_CIRCLE, DrawItemType.ITEM_FRAME, DrawItemType.ITEM_VIEW_WINDOW, DrawItemType.ITEM_ARC, DrawItemType.ITEM_EQUILATERAL);
 
         public void OnLButtonDown(int x, int y, IntPtr hdc, Keys key = Keys.None)
         {
@@ -270,6 +270,20 @@ namespace EltaVikDrawLib
                 for (int i = 0; i < 72; i++) e.Nodes.Add(new[] { cx + a * Math.Cos(i * Math.PI / 36), cy + b * Math.Sin(i * Math.PI / 36), 0.0 });
                 AddNew(e);
             }
+            else if (Is(DrawItemType.ITEM_ARC, DrawItemType.ITEM_EQUILATERAL))
+                AddNew(new EngElem { Kind = EK.Curve, Closed = Is(DrawItemType.ITEM_EQUILATERAL), Nodes = ArcOrPentagon(x1, y1, x2, y2) });
+        }
+
+        /// <summary>弧形: upper half of the ellipse in the box (arc, chord and pie share the item); 正五边形: centre, first vertex.</summary>
+        List<double[]> ArcOrPentagon(double x1, double y1, double x2, double y2)
+        {
+            var nodes = new List<double[]>();
+            double r = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1)), a0 = Math.Atan2(y2 - y1, x2 - x1);
+            if (Is(DrawItemType.ITEM_ARC))
+                for (int i = 0; i <= 36; i++) nodes.Add(new[] { (x1 + x2) / 2 + Math.Abs(x2 - x1) / 2 * Math.Cos(i * Math.PI / 36), (y1 + y2) / 2 + Math.Abs(y2 - y1) / 2 * Math.Sin(i * Math.PI / 36), 0.0 });
+            else
+                for (int i = 0; i < 5; i++) nodes.Add(new[] { x1 + r * Math.Cos(a0 + i * 0.4 * Math.PI), y1 + r * Math.Sin(a0 + i * 0.4 * Math.PI), 0.0 });
+            return nodes;
         }
 
         /// <summary>A double click ends the curve being drawn.</summary>
@@ -325,6 +339,11 @@ namespace EltaVikDrawLib
                 {
                     var pts = pending.Select(n => Scr(n[0], n[1])).Concat(new[] { (PointF)curPt }).ToArray();
                     if (pts.Length > 1) g.DrawLines(pen, pts);
+                }
+                else if (down && !moving && Is(DrawItemType.ITEM_ARC, DrawItemType.ITEM_EQUILATERAL))
+                {
+                    var pts = ArcOrPentagon(GetRealX(downPt.X), GetRealY(downPt.Y), GetRealX(curPt.X), GetRealY(curPt.Y)).Select(n => Scr(n[0], n[1])).ToArray();
+                    if (Is(DrawItemType.ITEM_ARC)) g.DrawLines(pen, pts); else g.DrawPolygon(pen, pts);
                 }
                 else if (down && !moving && (IsDragShape || IsSelectItem))
                 {
