@@ -1,16 +1,17 @@
 namespace UCDraw
 {
     /// <summary>
-    /// 水平标尺：drawn by HRulerCommon over the drawer's world range; the square of one ruler width
-    /// at its left sits above the vertical ruler. A mark follows the mouse.
+    /// A ruler beside the drawer: drawn by its RulerCommon over the drawer's world range, with a mark
+    /// that follows the mouse.
     /// </summary>
-    public class HRuler : Control
+    public abstract class RulerControl : Control
     {
-        private readonly HRulerCommon ruler = new HRulerCommon();
-        private int mouseX = -1;
+        protected readonly RulerCommon ruler;
+        protected int mouse = -1;
 
-        public HRuler()
+        protected RulerControl(RulerCommon ruler)
         {
+            this.ruler = ruler;
             DoubleBuffered = true;
             ResizeRedraw = true;
         }
@@ -22,9 +23,15 @@ namespace UCDraw
 
         public void ProcessMouseMove(object sender, MouseEventArgs e)
         {
-            mouseX = e.X;
+            mouse = this is HRuler ? e.X : e.Y;
             Invalidate();
         }
+    }
+
+    /// <summary>水平标尺：the square of one ruler width at its left sits above the vertical ruler.</summary>
+    public class HRuler : RulerControl
+    {
+        public HRuler() : base(new HRulerCommon()) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -32,34 +39,16 @@ namespace UCDraw
             g.Clear(BackColor);
             ruler.UpdateCavasRect(new Rectangle(0, 0, Math.Max(0, Width - Height), Height));
             ruler.DrawScaleAndNumbers(ref g);
-            if (mouseX >= 0)
-                g.DrawLine(ruler.MousePen, Height + mouseX, 0, Height + mouseX, Height);
+            if (mouse >= 0)
+                g.DrawLine(ruler.MousePen, Height + mouse, 0, Height + mouse, Height);
             g.DrawLine(ruler.MousePen, 0, Height - 1, Width, Height - 1);
         }
     }
 
     /// <summary>垂直标尺：world Y grows upwards, so ticks are placed from the bottom.</summary>
-    public class VRuler : Control
+    public class VRuler : RulerControl
     {
-        private readonly VRulerCommon ruler = new VRulerCommon();
-        private int mouseY = -1;
-
-        public VRuler()
-        {
-            DoubleBuffered = true;
-            ResizeRedraw = true;
-        }
-
-        public void InitTransform(IRangeGetter rangeGetter) => ruler.InitTransform(rangeGetter);
-        public void InitGeo(EltaVikDrawLib.EltaVikXY geo) => ruler.InitGeo(geo);
-        public void Zoom() => Invalidate();
-        public void ReDraw() => Invalidate();
-
-        public void ProcessMouseMove(object sender, MouseEventArgs e)
-        {
-            mouseY = e.Y;
-            Invalidate();
-        }
+        public VRuler() : base(new VRulerCommon()) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -67,8 +56,8 @@ namespace UCDraw
             g.Clear(BackColor);
             ruler.UpdateCavasRect(ClientRectangle);
             ruler.DrawScaleAndNumbers(ref g);
-            if (mouseY >= 0)
-                g.DrawLine(ruler.MousePen, 0, mouseY, Width, mouseY);
+            if (mouse >= 0)
+                g.DrawLine(ruler.MousePen, 0, mouse, Width, mouse);
             g.DrawLine(ruler.MousePen, Width - 1, 0, Width - 1, Height);
         }
 

@@ -13,40 +13,13 @@ using Xunit;
 namespace UCDraw.Tests
 {
     // Data jobs of the main window (import, statistics, find/replace, layer tree, layer style), driven as Program.cs joins MainView.
-    public class MainViewDataJobsTests : IDisposable
+    public class MainViewDataJobsTests : MainViewHost
     {
-        private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "MainViewDataJobsTests", Guid.NewGuid().ToString("N"));
-        private readonly Form host = new Form { Width = 900, Height = 700 };
-        private readonly MainView view = new MainView(EltaVikXY.eViewType.viewTypeWorld) { Dock = DockStyle.Fill };
-
         public MainViewDataJobsTests()
         {
-            Directory.CreateDirectory(dir);
-            host.Controls.Add(view);
-            view.Show();
-            host.Show();
-            Application.DoEvents();
-            string map = Path.Combine(dir, "map.kev");
-            File.WriteAllText(map, "EltaVikDoc 1\nCurrent 井位\n\nLayer M 地层\\断层\n\nPline.F1\n0,0\n300,0\n300,400\n\n"
+            OpenMap("EltaVikDoc 1\nCurrent 井位\n\nLayer M 地层\\断层\n\nPline.F1\n0,0\n300,0\n300,400\n\n"
                 + "Layer M 井位\n\nPoint.W1\n100,200,5\n\nPoint.W2\n150,250,6\n");
-            Assert.True(view.OpenFile(map));
-            Application.DoEvents();
         }
-
-        public void Dispose()
-        {
-            host.Dispose();
-            Directory.Delete(dir, true);
-        }
-
-        private static object Field(object o, string name) => o.GetType().GetField(name, All).GetValue(o);
-
-        private static object Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
-
-        private EltaVikXY Geo => view.ViewControl.Geo;
-        private LayerTree Tree => (LayerTree)Field(view, "layerTree");
 
         private TreeNode Node(string path) =>
             Tree.TreeControl.Nodes[0].TraverseTreeNode().First(n => n.FullPath == "图层\\" + path);

@@ -12,33 +12,8 @@ using Xunit;
 namespace UCDraw.Tests
 {
     // The user's jobs on the main window, driven as Program.cs joins it: a host Form holding MainView(viewTypeWorld).
-    public class MainViewJobsTests : IDisposable
+    public class MainViewJobsTests : MainViewHost
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "MainViewJobsTests", Guid.NewGuid().ToString("N"));
-        private readonly Form host = new Form { Width = 900, Height = 700 };
-        private readonly MainView view = new MainView(EltaVikXY.eViewType.viewTypeWorld) { Dock = DockStyle.Fill };
-
-        public MainViewJobsTests()
-        {
-            Directory.CreateDirectory(dir);
-            host.Controls.Add(view);
-            view.Show();
-            host.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            host.Dispose();
-            Directory.Delete(dir, true);
-        }
-
-        private static object Field(object o, string name) =>
-            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
-        private static void Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-
         // A toolbar button or menu item clicked through its own Click hookup.
         private static void Press(object owner, string item) => ((ToolStripItem)Field(owner, item)).PerformClick();
 
@@ -46,7 +21,7 @@ namespace UCDraw.Tests
 
         private List<string> TreeLayers()
         {
-            var tree = ((LayerTree)Field(view, "layerTree")).TreeControl;
+            var tree = Tree.TreeControl;
             var paths = new List<string>();
             void Walk(TreeNodeCollection nodes) { foreach (TreeNode n in nodes) { paths.Add(n.FullPath); Walk(n.Nodes); } }
             Walk(tree.Nodes);
@@ -54,7 +29,7 @@ namespace UCDraw.Tests
         }
 
         private int ElementCount() =>
-            Regex.Matches(view.ViewControl.Geo.Statisc(null, true, (int)MainViewBottomType.Element, 0), "<Item>").Count;
+            Regex.Matches(Geo.Statisc(null, true, (int)MainViewBottomType.Element, 0), "<Item>").Count;
 
         private void Click(string handler, int x, int y)
         {
@@ -81,7 +56,7 @@ namespace UCDraw.Tests
             Assert.False(view.OpenFile(missing));
             Assert.Equal(title, view.Text);
             Assert.Equal(tree, TreeLayers());
-            Assert.Null(view.ViewControl.Geo);
+            Assert.Null(Geo);
             Assert.False(((ToolStrip)Field(view, "tspElement")).Enabled);
 
             string file = WriteMap();
@@ -116,9 +91,9 @@ namespace UCDraw.Tests
             Click("Drawer_MouseDoubleClick", 250, 220);
             Assert.Equal(1, ElementCount());
             string data = "";
-            Assert.Equal(1, view.ViewControl.Geo.LayerGetCurves("0", ref data));
+            Assert.Equal(1, Geo.LayerGetCurves("0", ref data));
             long pos = 0;
-            Assert.True(view.ViewControl.Geo.SelectGetElement(ref data, ref pos));
+            Assert.True(Geo.SelectGetElement(ref data, ref pos));
             Assert.True(pos > 0);
         }
 
@@ -132,7 +107,7 @@ namespace UCDraw.Tests
 
             Press(view, "tsbSelect");
             Click(null, 300, 300);
-            Assert.Equal(1, view.ViewControl.Geo.SelectGetCount());
+            Assert.Equal(1, Geo.SelectGetCount());
             Press(Drawer, "deleteMenuItem");
             Assert.Equal(0, ElementCount());
 
@@ -146,7 +121,7 @@ namespace UCDraw.Tests
         public void ZoomInOut_ChangeScale_ViewAllShowsWholeMap()
         {
             view.OpenFile(WriteMap());
-            var geo = view.ViewControl.Geo;
+            var geo = Geo;
             double s0 = geo.GetScaleX();
             Press(view, "btnZoomIn");
             Assert.Equal(s0 / 2, geo.GetScaleX(), 6);
@@ -181,7 +156,7 @@ namespace UCDraw.Tests
             Assert.Equal(layers, TreeLayers());
             Assert.Equal(3, ElementCount());
             string data = "";
-            Assert.True(view.ViewControl.Geo.GetDataByLayer("井位", ref data));
+            Assert.True(Geo.GetDataByLayer("井位", ref data));
             Assert.Contains("W1", data);
         }
     }

@@ -12,33 +12,12 @@ namespace UCDraw.Tests
 {
     // Print preview of the open map, as the print button reaches it (DrawViewer.PreviewPrint). Needs an installed printer
     // (CI starts CUPS with a cups-pdf queue): without one Mono's PrintPreviewControl shows a blocking error box.
-    public class PrintPreviewTests : IDisposable
+    public class PrintPreviewTests : MainViewHost
     {
-        private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "PrintPreviewTests", Guid.NewGuid().ToString("N"));
-        private readonly Form host = new Form { Width = 900, Height = 700 };
-        private readonly MainView view = new MainView(EltaVikXY.eViewType.viewTypeWorld) { Dock = DockStyle.Fill };
-
         public PrintPreviewTests()
         {
-            Directory.CreateDirectory(dir);
-            host.Controls.Add(view);
-            view.Show();
-            host.Show();
-            Application.DoEvents();
-            string map = Path.Combine(dir, "map.kev");
-            File.WriteAllText(map, "EltaVikDoc 1\nCurrent A\n\nLayer M A\n\nPline.L1\nClosed\n0,0\n3000,0\n3000,100\n0,100\n");
-            Assert.True(view.OpenFile(map));
-            Application.DoEvents();
+            OpenMap("EltaVikDoc 1\nCurrent A\n\nLayer M A\n\nPline.L1\nClosed\n0,0\n3000,0\n3000,100\n0,100\n");
         }
-
-        public void Dispose()
-        {
-            host.Dispose();
-            Directory.Delete(dir, true);
-        }
-
-        private static object Field(object o, string name) => o.GetType().GetField(name, All).GetValue(o);
 
         // Lets the preview control render its page; whether the page holds any dark (drawn) pixel.
         private static bool PageDrawn(PrintPreviewControl preview)

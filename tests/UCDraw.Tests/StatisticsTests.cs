@@ -12,27 +12,15 @@ using Xunit;
 namespace UCDraw.Tests
 {
     // Layer tree 统计 ▸ 交点统计 as Program.cs joins MainView: crossings of the layer's curves reach the statistic grid.
-    public class StatisticsTests
+    public class StatisticsTests : MainViewHost
     {
-        private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
         [Fact]
         public void CrossPoints_CurvesOfLayerCross_NoCrossingGivesEmptyGrid()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "StatisticsTests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string map = Path.Combine(dir, "map.kev");
-            File.WriteAllText(map, "EltaVikDoc 1\nCurrent 测线\n\nLayer M 测线\n\nPline.L1\n0,0\n300,400\n\nPline.L2\n0,400\n300,0\n\n"
+            OpenMap("EltaVikDoc 1\nCurrent 测线\n\nLayer M 测线\n\nPline.L1\n0,0\n300,400\n\nPline.L2\n0,400\n300,0\n\n"
                 + "Pline.L3\n400,0\n400,400\n\nLayer M 空\n\nPline.A\n0,0\n10,0\n\nPline.B\n0,5\n10,5\n");
-            using var host = new Form { Width = 900, Height = 700 };
-            var view = new MainView(EltaVikXY.eViewType.viewTypeWorld) { Dock = DockStyle.Fill };
-            host.Controls.Add(view);
-            view.Show();
-            host.Show();
-            Application.DoEvents();
-            Assert.True(view.OpenFile(map));
-            var tree = (LayerTree)typeof(MainView).GetField("layerTree", All).GetValue(view);
-            var grid = (DevExpress.XtraGrid.GridControl)typeof(MainView).GetField("dgvStatics", All).GetValue(view);
+            var tree = Tree;
+            var grid = (DevExpress.XtraGrid.GridControl)Field(view, "dgvStatics");
             var click = typeof(LayerTree).GetMethod("CrossPointStatisticsToolStripMenuItem_Click", All);
 
             tree.TreeControl.SelectedNode = tree.TreeControl.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "测线");
@@ -43,7 +31,6 @@ namespace UCDraw.Tests
             tree.TreeControl.SelectedNode = tree.TreeControl.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "空");
             click.Invoke(tree, new object[] { null, EventArgs.Empty });
             Assert.Null(grid.DataSource);
-            Directory.Delete(dir, true);
         }
     }
 }
