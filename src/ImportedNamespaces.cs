@@ -1,53 +1,47 @@
 // Namespaces that files import but that hold none of the types they use; each must exist.
-namespace BatchCreateMap { internal static class NamespaceMarker { } }
-namespace ColumnSuite.Forms { internal static class NamespaceMarker { } }
-namespace ColumnSuite.Resources { internal static class NamespaceMarker { } }
-namespace ColumnSuite.Resources.Common { internal static class NamespaceMarker { } }
-namespace ColumnSuite.Utils.Message { internal static class NamespaceMarker { } }
-namespace EltaVik.BatchCreateMap { internal static class NamespaceMarker { } }
-namespace EltaVik.DrawerLanguage { internal static class NamespaceMarker { } }
-namespace EltaVik.EltaVikDraw { internal static class NamespaceMarker { } }
-namespace EltaVik.EltaVikDraw.GeometryClass { internal static class NamespaceMarker { } }
-namespace EltaVik.EltaVikDraw.GraphicsClass { internal static class NamespaceMarker { } }
-namespace EltaVik.EltaVikDraw.MapLayerClass { internal static class NamespaceMarker { } }
-namespace EltaVik.EltaVikDraw.StyleClass { internal static class NamespaceMarker { } }
-namespace EltaVik.EltaVikDraw.TableClass.Model { internal static class NamespaceMarker { } }
-namespace EltaVik.EltaVikDraw.TopologyClass { internal static class NamespaceMarker { } }
-namespace EltaVik.EltaVikDrawer { internal static class NamespaceMarker { } }
-namespace EltaVik.GeoControl { internal static class NamespaceMarker { } }
-namespace EltaVik.Get3DViewRange.Entity { internal static class NamespaceMarker { } }
-namespace EltaVik.Model { internal static class NamespaceMarker { } }
-namespace EltaVik.NetTopologySuiteTest { internal static class NamespaceMarker { } }
-namespace EltaVik.SigmaDrawerStyle.UCStyle { internal static class NamespaceMarker { } }
-namespace EltaVik.SigmaDrawerUtil.Controls { internal static class NamespaceMarker { } }
-namespace EltaVik.TreeXMLCommand { internal static class NamespaceMarker { } }
-namespace EltaVik.UCDraw.DrawToolUcDraw { internal static class NamespaceMarker { } }
-namespace EltaVik.UCDraw.Drawtool.TmpWellPole { internal static class NamespaceMarker { } }
-namespace EltaVik.UCDraw.Dyd.Share { internal static class NamespaceMarker { } }
-namespace EltaVik.UCDraw.FormForNewUI { internal static class NamespaceMarker { } }
-namespace EltaVik.UCDraw.Forms { internal static class NamespaceMarker { } }
-namespace EltaVik.UCDraw.IntegratedAnalysis { internal static class NamespaceMarker { } }
-namespace EltaVik.UCDraw.SigmaIcon { internal static class NamespaceMarker { } }
-namespace EltaVik.UCDraw.UC.Result { internal static class NamespaceMarker { } }
-namespace EltaVik.UCDraw.UCService { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.Base { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.Dialog { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.DrawtLib { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.EltaVikXYOperation { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.EltaVikXYOperation.WellPoleUtils { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.SigmaDrawerElement { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.SigmaDrawerElement.Base { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.SigmaDrawerElement.ElementProperty { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.SigmaDrawerStyle { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.SigmaDrawerUtil { internal static class NamespaceMarker { } }
-namespace EltaVikDrawLib.SigmaDrawerUtil.WndProcess { internal static class NamespaceMarker { } }
-namespace EltaVikGripStyle { internal static class NamespaceMarker { } }
-namespace EltaVikXYAdditionLib { internal static class NamespaceMarker { } }
-namespace MapLibraryIntegration.MapTools { internal static class NamespaceMarker { } }
-namespace SigmaDrawerElement.Geometry { internal static class NamespaceMarker { } }
-namespace SigmaDrawerUtil.LogLib { internal static class NamespaceMarker { } }
-namespace SqlServerDAL { internal static class NamespaceMarker { } }
-namespace StyleLibManager { internal static class NamespaceMarker { } }
-namespace UCDraw.Util { internal static class NamespaceMarker { } }
-namespace UCDraw.Util.Attibutes { internal static class NamespaceMarker { } }
-namespace UCDraw.Util.Tools { internal static class NamespaceMarker { } }
+namespace BatchCreateMap { }
+namespace ColumnSuite.Forms { }
+namespace ColumnSuite.Resources.Common { }
+namespace ColumnSuite.Utils.Message { }
+namespace EltaVik.BatchCreateMap { }
+namespace EltaVik.DrawerLanguage { }
+namespace EltaVik.EltaVikDraw.GeometryClass { }
+namespace EltaVik.EltaVikDraw.GraphicsClass { }
+namespace EltaVik.EltaVikDraw.MapLayerClass { }
+namespace EltaVik.EltaVikDraw.StyleClass { }
+namespace EltaVik.EltaVikDraw.TableClass.Model { }
+namespace EltaVik.EltaVikDraw.TopologyClass { }
+namespace EltaVik.EltaVikDrawer { }
+namespace EltaVik.GeoControl { }
+namespace EltaVik.Get3DViewRange.Entity { }
+namespace EltaVik.Model { }
+namespace EltaVik.NetTopologySuiteTest { }
+namespace EltaVik.SigmaDrawerStyle.UCStyle { }
+namespace EltaVik.SigmaDrawerUtil.Controls { }
+namespace EltaVik.TreeXMLCommand { }
+namespace EltaVik.UCDraw.DrawToolUcDraw { }
+namespace EltaVik.UCDraw.Drawtool.TmpWellPole { }
+namespace EltaVik.UCDraw.Dyd.Share { }
+namespace EltaVik.UCDraw.FormForNewUI { }
+namespace EltaVik.UCDraw.Forms { }
+namespace EltaVik.UCDraw.IntegratedAnalysis { }
+namespace EltaVik.UCDraw.SigmaIcon { }
+namespace EltaVik.UCDraw.UC.Result { }
+namespace EltaVik.UCDraw.UCService { }
+namespace EltaVikDrawLib.Base { }
+namespace EltaVikDrawLib.Dialog { }
+namespace EltaVikDrawLib.DrawtLib { }
+namespace EltaVikDrawLib.EltaVikXYOperation.WellPoleUtils { }
+namespace EltaVikDrawLib.SigmaDrawerElement.Base { }
+namespace EltaVikDrawLib.SigmaDrawerElement.ElementProperty { }
+namespace EltaVikDrawLib.SigmaDrawerStyle { }
+namespace EltaVikDrawLib.SigmaDrawerUtil.WndProcess { }
+namespace EltaVikGripStyle { }
+namespace EltaVikXYAdditionLib { }
+namespace MapLibraryIntegration.MapTools { }
+namespace SigmaDrawerElement.Geometry { }
+namespace SigmaDrawerUtil.LogLib { }
+namespace SqlServerDAL { }
+namespace StyleLibManager { }
+namespace UCDraw.Util.Attibutes { }
+namespace UCDraw.Util.Tools { }

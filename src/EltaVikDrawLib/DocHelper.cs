@@ -5,7 +5,7 @@ namespace EltaVikDrawLib
         /// <summary>
         /// The formats a map document can be saved as; SaveAs sends ".pdf" to the PDF export.
         /// </summary>
-        public const string SaveFilter = "KE Files (*.kev)|*.kev|PCG (*.pcg)|*.pcg|DoubleFox Ascii Files (*.dfd)|*.dfd|GDBX (*.gdbx)|*.gdbx|KML (*.kml)|*.kml|PDF (*.pdf)|*.pdf";
+        private const string SaveFilter = "KE Files (*.kev)|*.kev|PCG (*.pcg)|*.pcg|DoubleFox Ascii Files (*.dfd)|*.dfd|GDBX (*.gdbx)|*.gdbx|KML (*.kml)|*.kml|PDF (*.pdf)|*.pdf";
 
         /// <summary>
         /// Asks where to save, proposing the given name or path; returns the chosen path, or an

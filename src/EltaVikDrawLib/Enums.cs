@@ -145,4 +145,12 @@ namespace EltaVikDrawLib
     {
         WA_WELLPOLETEXT = 1
     }
+
+    /// <summary>鼠标的视图操作方式：平移或窗口放大；缺省时鼠标交给当前工具。</summary>
+    public enum ViewOperationKind
+    {
+        viewKindDefault = 0,
+        viewKindpan = 1,
+        viewKindZoomIn = 2
+    }
 }

@@ -3,7 +3,7 @@ namespace EltaVikDrawLib
     /// <summary>
     /// 打印分幅状态：kind 为分幅方式（0 不分幅，见 PaginationKind），页码从 1 开始
     /// </summary>
-    public partial struct PrintPartition
+    public struct PrintPartition
     {
         public int bPartitin;
         public int bPreview;
@@ -28,7 +28,7 @@ namespace EltaVikDrawLib
     /// <summary>
     /// 视图状态（原点与缩放），用于预览后恢复视图
     /// </summary>
-    public partial struct ViewFactor
+    public struct ViewFactor
     {
         public double offsetX;
         public double offsetY;

@@ -9,12 +9,6 @@ namespace EltaVikDrawLib
     /// </summary>
     public struct PointD
     {
-        public PointD(double x, double y)
-        {
-            X = x;
-            Y = y;
-        }
-
         public double X { get; set; }
         public double Y { get; set; }
     }
@@ -121,9 +115,7 @@ namespace EltaVikDrawLib
 
     public class OperationResult
     {
-        public bool Succeeded { get; private set; }
-
-        public static OperationResult Success() => new OperationResult { Succeeded = true };
+        public static OperationResult Success() => new OperationResult();
     }
 
     public class DrawerFrame

@@ -53,21 +53,3 @@ namespace UCDraw
         double GetMaxY();
     }
 }
-
-namespace UCDraw.Drawtool
-{
-    public delegate void TextEditorFontColorChangedHandler(Color color);
-    public delegate void TextEditorLogFontChangedHandler(EltaVikDrawLib.LogFont logFont);
-}
-
-namespace EltaVikDrawLib
-{
-    /// <summary>鼠标的视图操作方式：平移或窗口放大；缺省时鼠标交给当前工具。</summary>
-    public enum ViewOperationKind
-    {
-        viewKindDefault = 0,
-        OVK_NONE = viewKindDefault,
-        viewKindpan = 1,
-        viewKindZoomIn = 2
-    }
-}

@@ -6,10 +6,8 @@ using SigmaDrawerElement;
 namespace UCDraw
 {
     /// <summary>
-    /// The drawer's core: document, painting, mouse/key/wheel dispatch to the view operation and the
-    /// active tool, view commands, clipboard and images, and the context-menu handlers.
-    /// Painting: the engine draws the document into Bmp when EnableRedraw is set (ReDraw); the
-    /// control shows Bmp, then PaintingImage at ImgLocation (a tool's drag picture) and the frames.
+    /// The engine draws the document into Bmp when EnableRedraw is set (ReDraw); the control shows
+    /// Bmp, then PaintingImage at ImgLocation (a tool's drag picture) and the dashed frames.
     /// </summary>
     public partial class Drawer
     {
@@ -45,7 +43,7 @@ namespace UCDraw
                 Cursor = Cursors.Hand;
             else if (kind == ViewOperationKind.viewKindZoomIn)
                 Cursor = Cursors.Cross;
-            else if (tools != null && tools[(int)activeTool] != null)
+            else
                 Cursor = tools[(int)activeTool].ToolCursor;
         }
         #endregion
@@ -102,8 +100,7 @@ namespace UCDraw
 
         public void ClearGeo()
         {
-            if (tools != null)
-                tools[(int)activeTool]?.End();
+            tools[(int)activeTool].End();
             activeTool = DrawToolType.Default;
             geo?.Dispose();
             geo = null;
@@ -344,8 +341,6 @@ namespace UCDraw
             x = (int)Math.Round(geo.GetScreenX(wx));
             y = (int)Math.Round(geo.GetScreenY(wy));
         }
-
-        public void ReportLengthAngle(string info) => getLengthAngle(info);
         #endregion
 
         #region 视图
@@ -455,9 +450,8 @@ namespace UCDraw
         {
             if (geo == null)
                 return;
-            geo.Cutx();
+            processCtrlX();
             InvokeSelectedChanged(null, 0);
-            ReDraw();
         }
 
         /// <summary>mode 0 pastes into the layers the elements came from, 1 into the current layer.</summary>
@@ -1006,7 +1000,6 @@ namespace UCDraw
                 default:
                     menu = geo.SelectGetCount() > 0 ? ctmCommon : ctmDefault; break;
             }
-            bOnContextMenu = true;
             menu.Show(this, location);
         }
 

@@ -61,7 +61,6 @@ namespace UCDraw
                     return;
                 geo.ViewPan(dx, dy);
                 drawer.ViewChanged();
-                drawer.DrawerViewPan?.Invoke();
             }
             else
             {

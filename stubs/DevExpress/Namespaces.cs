@@ -10,11 +10,6 @@ namespace DevExpress.XtraGauges.Core.Base
 {
     public struct Thickness
     {
-        public Thickness(int all) { Left = Top = Right = Bottom = all; }
-
-        public int Left { get; }
-        public int Top { get; }
-        public int Right { get; }
-        public int Bottom { get; }
+        public Thickness(int all) { }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Controls and Mask (not available here): editor enums and items, members the program calls only.
-using System.Collections.ObjectModel;
-
 namespace DevExpress.XtraEditors.Controls
 {
     public enum BorderStyles { Default, NoBorder, Simple }
@@ -30,18 +28,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public object Value { get; }
         public string Description { get; }
-    }
-
-    // Tells its radio group to rebuild its buttons on every change.
-    public class RadioGroupItemCollection : Collection<RadioGroupItem>
-    {
-        private readonly Action changed;
-
-        public RadioGroupItemCollection(Action changed) { this.changed = changed; }
-
-        protected override void InsertItem(int index, RadioGroupItem item) { base.InsertItem(index, item); changed(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); changed(); }
-        protected override void ClearItems() { base.ClearItems(); changed(); }
     }
 }
 

@@ -1,4 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Repository (not available here): editor settings (Properties, ColumnEdit), members the program calls only.
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -77,9 +78,10 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemRadioGroup : RepositoryItem
     {
-        public RepositoryItemRadioGroup(RadioGroup owner) : base(owner) { Items = new RadioGroupItemCollection(owner.ItemsChanged); }
+        // The group rebuilds its buttons on every change.
+        public RepositoryItemRadioGroup(RadioGroup owner) : base(owner) { Items.CollectionChanged += (s, e) => owner.ItemsChanged(); }
 
-        public RadioGroupItemCollection Items { get; }
+        public ObservableCollection<RadioGroupItem> Items { get; } = new ObservableCollection<RadioGroupItem>();
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem

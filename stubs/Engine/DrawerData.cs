@@ -30,8 +30,8 @@ namespace EltaVikDrawLib
         /// <summary>Map extent, top-left corner first; Left at 1e101 when the map is empty.</summary>
         public RectangleD GetRange()
         {
-            var r = xy.doc.Range();
             if (xy.doc.Elems.Count == 0) return new RectangleD(1e101, 1e101, 0, 0);
+            var r = xy.doc.Range();
             return new RectangleD(r.Left, r.Bottom, r.Width, r.Height);
         }
         public long AddPoint(string layer, PointData point) => xy.AddPoint(layer, point.X, point.Y, point.Z, point.Name);

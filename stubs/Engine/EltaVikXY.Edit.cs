@@ -1,4 +1,6 @@
 // Stand-in for the native drawing engine (not available here): mouse items, selection, simple edits and their undo.
+using System.Drawing.Drawing2D;
+using System.Text;
 using UCDraw;
 
 namespace EltaVikDrawLib
@@ -31,6 +33,8 @@ namespace EltaVikDrawLib
         #region 选择
         readonly HashSet<long> selection = new HashSet<long>();
         IEnumerable<EngElem> Selected() => doc.Elems.Where(e => selection.Contains(e.Id));
+        /// <summary>The first selected closed curve, null when none.</summary>
+        EngElem SelectedBorder() => Selected().FirstOrDefault(e => e.Kind == EK.Curve && e.Closed);
         bool selectionChanged, locationChanged, moving;
 
         const int Tol = 5;
@@ -59,7 +63,7 @@ namespace EltaVikDrawLib
             double px = a[0] + t * dx - x, py = a[1] + t * dy - y;
             return Math.Sqrt(px * px + py * py);
         }
-        internal static bool InPolygon(List<double[]> poly, double x, double y)
+        static bool InPolygon(List<double[]> poly, double x, double y)
         {
             bool inside = false;
             for (int i = 0, j = poly.Count - 1; i < poly.Count; j = i++)
@@ -114,7 +118,7 @@ namespace EltaVikDrawLib
         /// <summary>Selects what lies inside the selected closed curve, of one element type (None: all).</summary>
         public int SelectInCurveRange(DrawElementType type = DrawElementType.None)
         {
-            var border = Selected().FirstOrDefault(e => e.Kind == EK.Curve && e.Closed);
+            var border = SelectedBorder();
             if (border == null) return 0;
             return SelectWhere(e => e != border && (type == DrawElementType.None || TypeOf(e) == type) && Inside(e, border.Nodes));
         }
@@ -180,7 +184,6 @@ namespace EltaVikDrawLib
             ItemEnd();
             item = itemType;
         }
-        public int GetItem() => item;
         /// <summary>Text the text item puts at the next click.</summary>
         public void SetItemText(string text) => itemText = text ?? "";
 
@@ -288,7 +291,6 @@ namespace EltaVikDrawLib
 
         /// <summary>A double click ends the curve being drawn.</summary>
         public void OnLButtonDblClk(int x, int y, IntPtr hdc) => ItemEnd();
-        public void OnRButtonDown(int x, int y, IntPtr hdc) => ItemEnd();
 
         /// <summary>Finishes the item under way (the curve being clicked node by node); true when an element was made.</summary>
         public bool ItemEnd()
@@ -333,7 +335,7 @@ namespace EltaVikDrawLib
 
         void DrawItemFeedback(Graphics g)
         {
-            using (var pen = new Pen(Color.DimGray) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash })
+            using (var pen = new Pen(Color.DimGray) { DashStyle = DashStyle.Dash })
             {
                 if (IsCurveItem && pending.Count > 0)
                 {
@@ -377,13 +379,12 @@ namespace EltaVikDrawLib
             doc.Elems.RemoveAll(e => set.Contains(e.Id));
             Changed();
         }
-        public bool DeleteElement(long position) { DeleteElement(new[] { position }); return true; }
 
         static string clip;
         public void Copy()
         {
             if (selection.Count == 0) return;
-            var sb = new System.Text.StringBuilder();
+            var sb = new StringBuilder();
             foreach (var g in Selected().GroupBy(e => e.Layer))
             {
                 sb.Append("Layer M ").Append(g.Key).Append("\r\n\r\n");
@@ -599,8 +600,8 @@ namespace EltaVikDrawLib
             return hits.Count;
         }
         /// <summary>Element names that are numbers become their Z (curves and points).</summary>
-        public int Select_NameToZ() => EditNames(e => { if (double.TryParse(e.Name, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double z)) { e.Z = z; return true; } return false; });
-        public int Select_ZToName() => EditNames(e => { e.Name = e.Z.ToString(System.Globalization.CultureInfo.InvariantCulture); return true; });
+        public int Select_NameToZ() => EditNames(e => { if (EngDoc.TryNum(e.Name, out double z)) { e.Z = z; return true; } return false; });
+        public int Select_ZToName() => EditNames(e => { e.Name = e.Z.ToString(Inv); return true; });
         int EditNames(Func<EngElem, bool> f)
         {
             var targets = (selection.Count > 0 ? Selected() : doc.Elems.Where(doc.Editable)).Where(e => e.Kind != EK.Image).ToList();
@@ -621,7 +622,7 @@ namespace EltaVikDrawLib
         {
             Record();
             foreach (var e in doc.Elems.Where(e => e.Kind == EK.Curve))
-                if (double.TryParse(e.Name, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double v)) e.Name = (-v).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                if (EngDoc.TryNum(e.Name, out double v)) e.Name = (-v).ToString(Inv);
             Changed();
         }
         public void EltaVik_ExchangeXY()
@@ -662,13 +663,17 @@ namespace EltaVikDrawLib
         public int Layer_DeleteOutCurve(string layerName) => DeleteByRegion(layerName, false);
         int DeleteByRegion(string layerName, bool inside)
         {
-            var n = EngDoc.Norm(layerName);
-            var regions = doc.Elems.Where(e => e.Kind == EK.Curve && e.Closed && e.Layer.Equals(n, StringComparison.OrdinalIgnoreCase)).ToList();
+            var regions = InLayer(layerName, false).Where(e => e.Kind == EK.Curve && e.Closed).ToList();
             if (regions.Count == 0) return 0;
             var victims = doc.Elems.Where(e => !regions.Contains(e) && doc.Editable(e) && regions.Any(r => Inside(e, r.Nodes)) == inside).ToList();
             // nothing to remove: the count of region curves (0 is kept for "no curves in the layer")
-            if (victims.Count == 0) return regions.Count;
-            Record(ActionType.OperationLayerCurveDelete);
+            return victims.Count == 0 ? regions.Count : RemoveElems(victims, ActionType.OperationLayerCurveDelete);
+        }
+        /// <summary>Removes the elements as one edit; how many.</summary>
+        int RemoveElems(List<EngElem> victims, ActionType kind = 0)
+        {
+            if (victims.Count == 0) return 0;
+            Record(kind);
             doc.Elems.RemoveAll(victims.Contains);
             Changed();
             return victims.Count;
@@ -676,14 +681,9 @@ namespace EltaVikDrawLib
         /// <summary>Deletes the elements inside (or outside) the selected closed curve.</summary>
         public int Select_DeleteInRange(bool inside)
         {
-            var border = Selected().FirstOrDefault(e => e.Kind == EK.Curve && e.Closed);
+            var border = SelectedBorder();
             if (border == null) return 0;
-            var victims = doc.Elems.Where(e => e != border && doc.Editable(e) && Inside(e, border.Nodes) == inside).ToList();
-            if (victims.Count == 0) return 0;
-            Record();
-            doc.Elems.RemoveAll(victims.Contains);
-            Changed();
-            return victims.Count;
+            return RemoveElems(doc.Elems.Where(e => e != border && doc.Editable(e) && Inside(e, border.Nodes) == inside).ToList());
         }
         // breaking / extending a layer's curves at their crossings is not rebuilt: nothing done
         public int Layer_BreakCurve(string layerName) => 0;
@@ -693,7 +693,7 @@ namespace EltaVikDrawLib
         public long AddPoint(string layerName, double x, double y, double z, string name)
         {
             Record();
-            var e = doc.Add(new EngElem { Kind = EK.Point, X = x, Y = y, Z = z, Name = name ?? "" }, string.IsNullOrEmpty(layerName) ? doc.Current : layerName);
+            var e = doc.Add(new EngElem { Kind = EK.Point, X = x, Y = y, Z = z, Name = name ?? "" }, layerName);
             Changed();
             return e.Id;
         }
@@ -704,14 +704,7 @@ namespace EltaVikDrawLib
             Record();
             var e = new EngElem { Kind = EK.Curve, Name = name ?? "", Closed = closed, Z = z };
             for (int i = 0; i + 1 < xy.Length; i += 2) e.Nodes.Add(new[] { xy[i], xy[i + 1], 0.0 });
-            doc.Add(e, string.IsNullOrEmpty(layerName) ? doc.Current : layerName);
-            Changed();
-            return e.Id;
-        }
-        public long AddText(string layerName, string text, double x, double y, double height)
-        {
-            Record();
-            var e = doc.Add(new EngElem { Kind = EK.Text, Name = text ?? "", X = x, Y = y, Height = height > 0 ? height : 16 * scaleY }, string.IsNullOrEmpty(layerName) ? doc.Current : layerName);
+            doc.Add(e, layerName);
             Changed();
             return e.Id;
         }

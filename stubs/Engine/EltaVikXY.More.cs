@@ -24,6 +24,7 @@ namespace EltaVikDrawLib
         }
         static string Get(Dictionary<string, string> r, string k) => r.TryGetValue(k, out var v) ? v : "";
         static double Val(Dictionary<string, string> r, string k) => EngDoc.Num(Get(r, k));
+        static EngElem RowPoint(Dictionary<string, string> r) => new EngElem { Kind = EK.Point, X = Val(r, "X"), Y = Val(r, "Y"), Z = Val(r, "Z"), Name = Get(r, "名称") };
 
         int ImportPoints(string xml)
         {
@@ -31,7 +32,7 @@ namespace EltaVikDrawLib
             if (rows.Count == 0) return 0;
             Record();
             foreach (var r in rows)
-                doc.Add(new EngElem { Kind = EK.Point, X = Val(r, "X"), Y = Val(r, "Y"), Z = Val(r, "Z"), Name = Get(r, "名称") }, Get(r, "图层") is var l && l.Length > 0 ? l : doc.Current);
+                doc.Add(RowPoint(r), Get(r, "图层"));
             Changed();
             return rows.Count;
         }
@@ -52,8 +53,7 @@ namespace EltaVikDrawLib
                 var k = Get(r, "L") + "|" + Get(r, "名称") + "|" + Get(r, "图层");
                 if (cur == null || k != key)
                 {
-                    var layer = Get(r, "图层");
-                    cur = doc.Add(new EngElem { Kind = EK.Curve, Name = Get(r, "名称") }, layer.Length > 0 ? layer : doc.Current);
+                    cur = doc.Add(new EngElem { Kind = EK.Curve, Name = Get(r, "名称") }, Get(r, "图层"));
                     key = k; n++;
                 }
                 cur.Nodes.Add(new[] { Val(r, "X"), Val(r, "Y"), Val(r, "Z") });
@@ -71,8 +71,8 @@ namespace EltaVikDrawLib
             {
                 var f = g.First();
                 var layer = Get(f, "图层");
-                doc.Add(new EngElem { Kind = EK.Point, X = Val(f, "X"), Y = Val(f, "Y"), Z = Val(f, "Z"), Name = Get(f, "名称") }, layer.Length > 0 ? layer : doc.Current);
-                var c = doc.Add(new EngElem { Kind = EK.Curve, Name = Get(f, "名称") }, layer.Length > 0 ? layer : doc.Current);
+                doc.Add(RowPoint(f), layer);
+                var c = doc.Add(new EngElem { Kind = EK.Curve, Name = Get(f, "名称") }, layer);
                 foreach (var r in g) c.Nodes.Add(new[] { Val(r, "X") + Val(r, "DX"), Val(r, "Y") + Val(r, "DY"), 0.0 });
             }
             Changed();
@@ -86,8 +86,8 @@ namespace EltaVikDrawLib
             Record();
             foreach (var r in rows)
             {
-                var layer = Get(r, "图层"); if (layer.Length == 0) layer = doc.Current;
-                doc.Add(new EngElem { Kind = EK.Point, X = Val(r, "X"), Y = Val(r, "Y"), Z = Val(r, "Z"), Name = Get(r, "名称") }, layer);
+                var layer = Get(r, "图层");
+                doc.Add(RowPoint(r), layer);
                 if (Get(r, "井底X").Length > 0 && Get(r, "井底Y").Length > 0)
                     doc.Add(new EngElem { Kind = EK.Curve, Name = Get(r, "名称"), Nodes = { new[] { Val(r, "X"), Val(r, "Y"), 0.0 }, new[] { Val(r, "井底X"), Val(r, "井底Y"), 0.0 } } }, layer);
             }
@@ -174,18 +174,11 @@ namespace EltaVikDrawLib
         /// <summary>Removes the curves of a layer whose Z lies outside [min, max].</summary>
         public int FilterContourLines(string layer, double min, double max)
         {
-            var n = EngDoc.Norm(layer);
-            var out_ = doc.Elems.Where(e => e.Kind == EK.Curve && e.Layer.Equals(n, StringComparison.OrdinalIgnoreCase) && (e.Z < min || e.Z > max)).ToList();
-            if (out_.Count == 0) return 0;
-            Record();
-            doc.Elems.RemoveAll(out_.Contains);
-            Changed();
-            return out_.Count;
+            return RemoveElems(InLayer(layer, false).Where(e => e.Kind == EK.Curve && (e.Z < min || e.Z > max)).ToList());
         }
         public void Layer_SeparateTextAndCurve(string layerName, string textLayer, string curveLayer)
         {
-            var n = EngDoc.Norm(layerName);
-            var mine = doc.Elems.Where(e => e.Layer.Equals(n, StringComparison.OrdinalIgnoreCase) && (e.Kind == EK.Text || e.Kind == EK.Curve)).ToList();
+            var mine = InLayer(layerName, false).Where(e => e.Kind == EK.Text || e.Kind == EK.Curve).ToList();
             if (mine.Count == 0) return;
             Record(ActionType.OperationLayerAdd);
             string t = doc.AddLayer(textLayer).Name, c = doc.AddLayer(curveLayer).Name;
@@ -231,11 +224,7 @@ namespace EltaVikDrawLib
             var drop = new List<EngElem>();
             foreach (var e in Selected().Where(e => e.Kind == EK.Point))
                 if (kept.Any(k => SegDist(new[] { k.X, k.Y }, new[] { k.X, k.Y }, e.X, e.Y) < distance)) drop.Add(e); else kept.Add(e);
-            if (drop.Count == 0) return 0;
-            Record();
-            doc.Elems.RemoveAll(drop.Contains);
-            Changed();
-            return drop.Count;
+            return RemoveElems(drop);
         }
         /// <summary>Deletes the layer's lines by length (kind 0), polygons by area (1) or texts by height (2) compared with the threshold (0 &lt;, 1 &lt;=, 2 =, 3 &gt;=, 4 &gt;).</summary>
         public int Delete_Condition(DeletionCondition c)
@@ -247,12 +236,7 @@ namespace EltaVikDrawLib
                 : (Func<EngElem, double>)(e => e.Kind == EK.Text ? e.Height : double.NaN);
             bool Hit(double v) => !double.IsNaN(v) && (c.ConditionDeletion == 0 ? v < c.threshold : c.ConditionDeletion == 1 ? v <= c.threshold
                 : c.ConditionDeletion == 2 ? v == c.threshold : c.ConditionDeletion == 3 ? v >= c.threshold : v > c.threshold);
-            var victims = doc.Elems.Where(e => EngDoc.Under(e.Layer, n) && doc.Editable(e) && Hit(size(e))).ToList();
-            if (victims.Count == 0) return 0;
-            Record();
-            doc.Elems.RemoveAll(victims.Contains);
-            Changed();
-            return victims.Count;
+            return RemoveElems(doc.Elems.Where(e => EngDoc.Under(e.Layer, n) && doc.Editable(e) && Hit(size(e))).ToList());
         }
         public void SetXYScale(double xs, double ys) { if (xs > 0) xyScaleX = xs; if (ys > 0) xyScaleY = ys; modified = true; }
         public void GetXYScale(ref double xs, ref double ys) { xs = xyScaleX; ys = xyScaleY; }

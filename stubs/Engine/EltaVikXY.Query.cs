@@ -2,6 +2,7 @@
 using System.Globalization;
 using System.Security;
 using System.Text;
+using System.Text.RegularExpressions;
 using EltaVik.SigmaDrawerStyle;
 using SigmaDrawerElement;
 
@@ -12,8 +13,6 @@ namespace EltaVikDrawLib
     {
         readonly int value;
         public SelectedElementKind(int v) { value = v; }
-        public static bool operator ==(SelectedElementKind a, int b) => a.value == b;
-        public static bool operator !=(SelectedElementKind a, int b) => a.value != b;
         public static bool operator ==(SelectedElementKind a, DrawerElementType b) => a.value == (int)b;
         public static bool operator !=(SelectedElementKind a, DrawerElementType b) => a.value != (int)b;
         public static implicit operator int(SelectedElementKind k) => k.value;
@@ -140,8 +139,7 @@ namespace EltaVikDrawLib
         }
         public int LayerGetCurves(string layerName, ref string data)
         {
-            var n = EngDoc.Norm(layerName);
-            var curves = doc.Elems.Where(e => e.Kind == EK.Curve && e.Layer.Equals(n, StringComparison.OrdinalIgnoreCase)).ToList();
+            var curves = InLayer(layerName, false).Where(e => e.Kind == EK.Curve).ToList();
             data = ListXml(curves);
             return curves.Count;
         }
@@ -160,7 +158,7 @@ namespace EltaVikDrawLib
         public int Select_GetKindOfSelectedElement() => selection.Count == 0 ? -1 : (int)TypeOf(Selected().First());
         public int Select_PointCount() => Selected().Count(e => e.Kind == EK.Point);
         /// <summary>Position of the selected closed curve, 0 when none.</summary>
-        public long SelectGetPolygon() => Selected().FirstOrDefault(e => e.Kind == EK.Curve && e.Closed)?.Id ?? 0;
+        public long SelectGetPolygon() => SelectedBorder()?.Id ?? 0;
         public long FindPointByInfo(string name, double x, double y, string layerName)
         {
             var n = EngDoc.Norm(layerName);
@@ -284,12 +282,7 @@ namespace EltaVikDrawLib
         public int XyDeleteDupElements(string configXml)
         {
             var seen = new HashSet<string>();
-            var dups = doc.Elems.Where(e => !seen.Add(e.Kind + "|" + e.Layer + "|" + e.Name + "|" + e.X.ToString("R", Inv) + "|" + e.Y.ToString("R", Inv) + "|" + Coords(e))).ToList();
-            if (dups.Count == 0) return 0;
-            Record();
-            doc.Elems.RemoveAll(dups.Contains);
-            Changed();
-            return dups.Count;
+            return RemoveElems(doc.Elems.Where(e => !seen.Add(e.Kind + "|" + e.Layer + "|" + e.Name + "|" + e.X.ToString("R", Inv) + "|" + e.Y.ToString("R", Inv) + "|" + Coords(e))).ToList());
         }
         #endregion
 
@@ -341,8 +334,7 @@ namespace EltaVikDrawLib
         static string Replace(string text, string find, string rep, bool whole, bool matchCase)
         {
             if (whole) return rep;
-            return System.Text.RegularExpressions.Regex.Replace(text, System.Text.RegularExpressions.Regex.Escape(find), (rep ?? "").Replace("$", "$$"),
-                matchCase ? System.Text.RegularExpressions.RegexOptions.None : System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return Regex.Replace(text, Regex.Escape(find), (rep ?? "").Replace("$", "$$"), matchCase ? RegexOptions.None : RegexOptions.IgnoreCase);
         }
         #endregion
 
@@ -358,6 +350,7 @@ namespace EltaVikDrawLib
         }
         static string KindName(EngElem e) => e.Kind == EK.Point ? "点" : e.Kind == EK.Curve ? "曲线" : e.Kind == EK.Text ? "文字" : "图像";
 
+        /// <summary>Elements of a layer (and its sublayers if asked); null for all.</summary>
         IEnumerable<EngElem> InLayer(string layer, bool withChildren)
         {
             if (layer == null) return doc.Elems;

@@ -21,10 +21,10 @@ namespace EltaVikDrawLib
 
         internal EngDoc doc = new EngDoc();
         GCHandle handle;
-        public eViewType ViewType { get; set; }
 
         public EltaVikXY() { }
-        public EltaVikXY(eViewType viewType) { ViewType = viewType; }
+        // every view type is kept and drawn alike here
+        public EltaVikXY(eViewType viewType) { }
         EltaVikXY(EngDoc d) { doc = d; sharedDoc = true; }
         readonly bool sharedDoc;
 
@@ -46,11 +46,7 @@ namespace EltaVikDrawLib
         }
 
         /// <summary>Opens a file into this object; itself, or null when the file could not be read.</summary>
-        public EltaVikXY OpenFile(string fileName, eViewType viewType)
-        {
-            ViewType = viewType;
-            return OpenDocument(fileName) ? this : null;
-        }
+        public EltaVikXY OpenFile(string fileName, eViewType viewType) => OpenDocument(fileName) ? this : null;
 
         public bool NewDocument(string fileName)
         {
@@ -63,7 +59,6 @@ namespace EltaVikDrawLib
         }
 
         public bool ReloadDocument() => File.Exists(doc.FileName) && OpenDocument(doc.FileName);
-        public string FileName => doc.FileName;
 
         /// <summary>Writes the text form under any name (.kev .pcg .dfd ...); .xyz gets the point table. KML and PDF export are not rebuilt: false.</summary>
         public bool SaveDocument(string fileName)
@@ -79,17 +74,12 @@ namespace EltaVikDrawLib
         bool WriteFile(string fileName, Func<EngElem, bool> filter, IEnumerable<EngLayer> layers = null)
         {
             if (string.IsNullOrEmpty(fileName)) return false;
-            try
-            {
-                var ext = Path.GetExtension(fileName).ToLowerInvariant();
-                var text = ext == ".xyz" ? doc.WriteXyz(doc.Elems.Where(e => filter == null || filter(e))) : doc.Write(filter, layers);
-                File.WriteAllText(fileName, text, new UTF8Encoding(false));
-                return true;
-            }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
-            {
-                return false;
-            }
+            return WriteText(fileName, fileName.EndsWith(".xyz", StringComparison.OrdinalIgnoreCase) ? doc.WriteXyz(doc.Elems.Where(e => filter == null || filter(e))) : doc.Write(filter, layers));
+        }
+        static bool WriteText(string fileName, string text)
+        {
+            try { File.WriteAllText(fileName, text, new UTF8Encoding(false)); return true; }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException) { return false; }
         }
 
         public void FileSaveView(string fileName) { var r = RealView(); WriteFile(fileName, e => e.Bounds().IntersectsWith(r)); }
@@ -99,12 +89,7 @@ namespace EltaVikDrawLib
         public void FileSaveCleanCurve(string fileName) => WriteFile(fileName, e => e.Kind == EK.Curve && e.Nodes.Count > 1);
         public void FileSaveSolid(string fileName) => WriteFile(fileName, e => e.Kind == EK.Curve && e.Closed);
         public void FileSaveText(string fileName) => WriteFile(fileName, e => e.Kind == EK.Text);
-        public bool FileSaveToXyz(string fileName) => WriteXyz(fileName, doc.Elems.Where(e => e.Kind == EK.Point));
-        bool WriteXyz(string fileName, IEnumerable<EngElem> elems)
-        {
-            try { File.WriteAllText(fileName, doc.WriteXyz(elems)); return true; }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException) { return false; }
-        }
+        public bool FileSaveToXyz(string fileName) => WriteText(fileName, doc.WriteXyz(doc.Elems.Where(e => e.Kind == EK.Point)));
         public int LayerSaveActiveLayer(string layerName, string fileName) => SaveLayer(layerName, fileName, false);
         public int LayerSaveLayerToKev(string layerName, string fileName) => SaveLayer(layerName, fileName, false);
         public int LayerSaveLayerToXyz(string layerName, string fileName) => SaveLayer(layerName, fileName, true);
@@ -114,7 +99,7 @@ namespace EltaVikDrawLib
             var n = EngDoc.Norm(layerName);
             var elems = doc.Elems.Where(e => EngDoc.Under(e.Layer, n)).ToList();
             if (elems.Count == 0) return 0;
-            if (xyz) return WriteXyz(fileName, elems) ? elems.Count : 0;
+            if (xyz) return WriteText(fileName, doc.WriteXyz(elems)) ? elems.Count : 0;
             return WriteFile(fileName, e => EngDoc.Under(e.Layer, n), doc.Layers.Where(l => EngDoc.Under(l.Name, n))) ? elems.Count : 0;
         }
 
@@ -154,7 +139,7 @@ namespace EltaVikDrawLib
             Record();
             var e = new EngElem { Kind = EK.Image, Name = fileName, X = x1, Y = y1, X2 = x2, Y2 = y2, Img = img };
             if (x1 == x2 || y1 == y2) { e.X2 = x1 + img.Width; e.Y2 = y1 + img.Height; }
-            doc.Add(e, string.IsNullOrEmpty(layerName) ? doc.Current : layerName);
+            doc.Add(e, layerName);
             if (onBottom) { doc.Elems.Remove(e); doc.Elems.Insert(0, e); }
             Changed();
             return true;
@@ -202,7 +187,7 @@ namespace EltaVikDrawLib
         public static EltaVikXY OpenXy(IntPtr pxy)
         {
             var src = FromDrawerXy(pxy);
-            return src == null ? null : new EltaVikXY(src.doc) { ViewType = src.ViewType };
+            return src == null ? null : new EltaVikXY(src.doc);
         }
 
         public void ClearAll(bool withLayers)
@@ -226,7 +211,7 @@ namespace EltaVikDrawLib
             remark = Directory.Exists(symbolPath ?? "") ? "" : "符号库目录不存在: " + symbolPath;
             return remark.Length == 0;
         }
-        internal static string symbolLibraryPath;
+        static string symbolLibraryPath;
 
         bool modified;
         public bool Sigma_IsDocumentModified() => modified;
@@ -265,11 +250,16 @@ namespace EltaVikDrawLib
             string o = EngDoc.Norm(oldName), n = EngDoc.Norm(newName);
             if (o.Length == 0 || n.Length == 0 || doc.FindLayer(o) == null) return;
             Record(ActionType.OperationLayerAdd);
-            string Ren(string s) => EngDoc.Under(s, o) ? n + s.Substring(o.Length) : s;
+            RenameLayers(o, n);
+            Changed();
+        }
+        /// <summary>Layer "from" and its sublayers take the name "to".</summary>
+        void RenameLayers(string from, string to)
+        {
+            string Ren(string s) => EngDoc.Under(s, from) ? to + s.Substring(from.Length) : s;
             foreach (var l in doc.Layers) l.Name = Ren(l.Name);
             foreach (var e in doc.Elems) e.Layer = Ren(e.Layer);
             doc.Current = Ren(doc.Current);
-            Changed();
         }
         public void DeleteLayer(string[] layers, bool withSubLayer) => DeleteLayers(layers, withSubLayer);
         public void DeleteLayer(string layer, bool withSubLayer) => DeleteLayers(new[] { layer }, withSubLayer);
@@ -284,7 +274,6 @@ namespace EltaVikDrawLib
                 doc.Layers.RemoveAll(l => hit(l.Name));
                 doc.Elems.RemoveAll(e => hit(e.Layer));
             }
-            selection.RemoveWhere(id => doc.Get(id) == null);
             if (doc.FindLayer(doc.Current) == null) { if (doc.Layers.Count == 0) doc.AddLayer("0"); doc.Current = doc.Layers[doc.Layers.Count - 1].Name; }
             Changed();
         }
@@ -323,11 +312,7 @@ namespace EltaVikDrawLib
             if (beChild)
             {
                 var leaf = d.Contains("\\") ? d.Substring(d.LastIndexOf('\\') + 1) : d;
-                var nn = p.Length == 0 ? leaf : p + "\\" + leaf;
-                string Ren(string s) => EngDoc.Under(s, d) ? nn + s.Substring(d.Length) : s;
-                foreach (var l in doc.Layers) l.Name = Ren(l.Name);
-                foreach (var e in doc.Elems) e.Layer = Ren(e.Layer);
-                doc.Current = Ren(doc.Current);
+                RenameLayers(d, p.Length == 0 ? leaf : p + "\\" + leaf);
             }
             else
             {
@@ -345,52 +330,31 @@ namespace EltaVikDrawLib
         public bool Sigma_GetLayerSort() => sortByType;
 
         // layer styles: the program's style text, kept and handed back as given
-        public bool SetLayerHowtoViewCurve(string layerName, string data, int index)
+        bool EditLayer(string layerName, Func<EngLayer, bool> f)
         {
             var l = doc.FindLayer(layerName);
-            if (l == null) return false;
-            if (index >= 0 && index < l.CurveStyles.Count) l.CurveStyles[index] = data; else l.CurveStyles.Add(data);
+            if (l == null || !f(l)) return false;
             modified = true;
             return true;
         }
-        public bool SetLayerHowtoViewPoint(string layerName, string data, bool replace)
-        {
-            var l = doc.FindLayer(layerName);
-            if (l == null) return false;
-            l.PointStyle = replace || string.IsNullOrEmpty(l.PointStyle) ? data : l.PointStyle + data;
-            modified = true;
-            return true;
-        }
+        bool EditLayer(string layerName, Action<EngLayer> a) => EditLayer(layerName, l => { a(l); return true; });
+        public bool SetLayerHowtoViewCurve(string layerName, string data, int index) =>
+            EditLayer(layerName, l => { if (index >= 0 && index < l.CurveStyles.Count) l.CurveStyles[index] = data; else l.CurveStyles.Add(data); });
+        public bool SetLayerHowtoViewPoint(string layerName, string data, bool replace) =>
+            EditLayer(layerName, l => l.PointStyle = replace || string.IsNullOrEmpty(l.PointStyle) ? data : l.PointStyle + data);
         /// <summary>One curve view replaces the layer's list; a whole DrawerCurveStyle text gives the list its entries.</summary>
         public bool CreateLayerCurveStyle(string layerName, CurveStyleType type, string data) => PutCurveStyle(layerName, data, true);
         public bool AddLayerCurveStyle(string layerName, CurveStyleType type, string data) => PutCurveStyle(layerName, data, false);
-        bool PutCurveStyle(string layerName, string data, bool replace)
+        bool PutCurveStyle(string layerName, string data, bool replace) => !string.IsNullOrEmpty(data) && EditLayer(layerName, l =>
         {
-            var l = doc.FindLayer(layerName);
-            if (l == null || string.IsNullOrEmpty(data)) return false;
             var whole = SplitCurveStyle(data);
             if (whole != null) l.CurveStyles = whole;
             else { if (replace) l.CurveStyles.Clear(); l.CurveStyles.Add(data); }
-            modified = true;
-            return true;
-        }
+        });
         public bool CreateLayerPointStyle(string layerName, string data) => SetLayerHowtoViewPoint(layerName, data, true);
-        public bool RemoveCurveStyle(string layerName, int index)
-        {
-            var l = doc.FindLayer(layerName);
-            if (l == null || index < 0 || index >= l.CurveStyles.Count) return false;
-            l.CurveStyles.RemoveAt(index);
-            modified = true;
-            return true;
-        }
-        public bool RemovePointStyle(string layerName)
-        {
-            var l = doc.FindLayer(layerName);
-            if (l == null) return false;
-            l.PointStyle = "";
-            modified = true;
-            return true;
-        }
+        public bool RemoveCurveStyle(string layerName, int index) =>
+            EditLayer(layerName, l => { if (index < 0 || index >= l.CurveStyles.Count) return false; l.CurveStyles.RemoveAt(index); return true; });
+        public bool RemovePointStyle(string layerName) => EditLayer(layerName, l => l.PointStyle = "");
         public bool SetLayerMoveUpCurveStyle(string layerName, int index) => SwapStyle(doc.FindLayer(layerName)?.CurveStyles, index, index - 1);
         public bool SetLayerMoveDownCurveStyle(string layerName, int index) => SwapStyle(doc.FindLayer(layerName)?.CurveStyles, index, index + 1);
         static bool SwapStyle(List<string> list, int a, int b)
@@ -407,21 +371,11 @@ namespace EltaVikDrawLib
         }
         public void PasteLayerEmbellish(string layerName)
         {
-            var l = doc.FindLayer(layerName);
-            if (l == null || layerStyleClip == null) return;
+            if (layerStyleClip == null) return;
             var parts = layerStyleClip.Split('\u0002');
-            l.CurveStyles = parts[0].Split(new[] { '\u0001' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-            l.PointStyle = parts[1];
-            modified = true;
+            EditLayer(layerName, l => { l.CurveStyles = parts[0].Split(new[] { '\u0001' }, StringSplitOptions.RemoveEmptyEntries).ToList(); l.PointStyle = parts[1]; });
         }
-        public void LayerRemoveEmbellish(string layerName)
-        {
-            var l = doc.FindLayer(layerName);
-            if (l == null) return;
-            l.CurveStyles.Clear();
-            l.PointStyle = "";
-            modified = true;
-        }
+        public void LayerRemoveEmbellish(string layerName) => EditLayer(layerName, l => { l.CurveStyles.Clear(); l.PointStyle = ""; });
         #endregion
 
         #region 视图
@@ -437,17 +391,16 @@ namespace EltaVikDrawLib
         public double GetScaleY() => scaleY;
         public double GetScreenX(double x) => (x - orgX) / scaleX;
         public double GetScreenY(double y) => (orgY - y) / scaleY;
-        public double GetRealX(double sx) => orgX + sx * scaleX;
-        public double GetRealY(double sy) => orgY - sy * scaleY;
+        double GetRealX(double sx) => orgX + sx * scaleX;
+        double GetRealY(double sy) => orgY - sy * scaleY;
         public double GetRealWidth(double pixels) => pixels * scaleX;
         public double GetRealHeight(double pixels) => pixels * scaleY;
-        public int GetScreenWidth(double real) => (int)Math.Round(real / scaleX);
         /// <summary>Font convention: a height in pixels comes back negative.</summary>
         public int GetScreenHeight(double real) => -(int)Math.Round(real / scaleY);
         PointF Scr(double x, double y) => new PointF((float)GetScreenX(x), (float)GetScreenY(y));
 
         /// <summary>Size of the drawing area in pixels.</summary>
-        public void SetScreenRect(int width, int height)
+        void SetScreenRect(int width, int height)
         {
             if (width > 0) screenW = width;
             if (height > 0) screenH = height;
@@ -539,10 +492,6 @@ namespace EltaVikDrawLib
             var r = doc.Range();
             left = r.Left; top = r.Bottom; right = r.Right; bottom = r.Top;
         }
-        public void GetScreenReal(int left, int top, int right, int bottom, ref double realLeft, ref double realTop, ref double realRight, ref double realBottom)
-        {
-            realLeft = GetRealX(left); realTop = GetRealY(top); realRight = GetRealX(right); realBottom = GetRealY(bottom);
-        }
         public void GetScreenReal(double left, double top, double right, double bottom, ref double realLeft, ref double realTop, ref double realRight, ref double realBottom)
         {
             realLeft = GetRealX(left); realTop = GetRealY(top); realRight = GetRealX(right); realBottom = GetRealY(bottom);
@@ -603,7 +552,7 @@ namespace EltaVikDrawLib
         public void Print_ViewAll() => ViewAll();
         /// <summary>Pages (columns, rows) that cover the map extent at the view's scale, from the view's origin (the first page) to the map's
         /// right and bottom edges, each page stepping by its size less the overlap (pixels); -1 when the overlap leaves no step.</summary>
-        public int Print_GetNumberOfPartition(ref int col, ref int row, double overlap)
+        public int Print_GetNumberOfPartition(ref int col, ref int row, int overlap)
         {
             if (screenW - overlap <= 0 || screenH - overlap <= 0) return -1;
             var r = doc.Range();
@@ -612,7 +561,6 @@ namespace EltaVikDrawLib
             row = Pages((orgY - r.Top) / scaleY, screenH);
             return col * row;
         }
-        public int Print_GetNumberOfPartition(ref int col, ref int row, int overlap) => Print_GetNumberOfPartition(ref col, ref row, (double)overlap);
         /// <summary>Draws the view (from its origin, at its scale) into the page rectangle of the device context.</summary>
         public void EltaVik_Print(IntPtr hdc, int left, int top, int right, int bottom)
         {
@@ -633,7 +581,6 @@ namespace EltaVikDrawLib
 
         #region 绘制
         /// <summary>Draws the visible layers on the device context: grid, elements, selection, the item being drawn.</summary>
-        public void Draw(IntPtr hdc) => Render(hdc, true);
         public void Draw(IntPtr hdc, int width, int height) { SetScreenRect(width, height); Render(hdc, true); }
 
         void Render(IntPtr hdc, bool marks)
@@ -641,7 +588,7 @@ namespace EltaVikDrawLib
             using (var g = Graphics.FromHdc(hdc)) Render(g, marks);
         }
 
-        internal void Render(Graphics g, bool marks)
+        void Render(Graphics g, bool marks)
         {
             g.SmoothingMode = antiAlias ? SmoothingMode.AntiAlias : SmoothingMode.None;
             g.Clear(backColor);
@@ -706,8 +653,11 @@ namespace EltaVikDrawLib
                 case EK.Point:
                     {
                         var p = Scr(e.X, e.Y); p.X += dx; p.Y += dy;
-                        using (var b = new SolidBrush(color)) g.FillEllipse(b, p.X - 3, p.Y - 3, 6, 6);
-                        if (e.Name.Length > 0) using (var b = new SolidBrush(color)) g.DrawString(e.Name, SystemFonts.DefaultFont, b, p.X + 4, p.Y - 14);
+                        using (var b = new SolidBrush(color))
+                        {
+                            g.FillEllipse(b, p.X - 3, p.Y - 3, 6, 6);
+                            if (e.Name.Length > 0) g.DrawString(e.Name, SystemFonts.DefaultFont, b, p.X + 4, p.Y - 14);
+                        }
                         break;
                     }
                 case EK.Curve:

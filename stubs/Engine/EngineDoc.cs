@@ -123,9 +123,10 @@ namespace EltaVikDrawLib
             return l;
         }
         public EngElem Get(long id) => Elems.FirstOrDefault(e => e.Id == id);
-        public EngElem Add(EngElem e, string layer = null)
+        /// <summary>Adds an element to a layer (the current one when none is named).</summary>
+        public EngElem Add(EngElem e, string layer)
         {
-            e.Layer = AddLayer(layer ?? e.Layer ?? Current).Name;
+            e.Layer = AddLayer(string.IsNullOrEmpty(layer) ? Current : layer).Name;
             e.Id = NextId++;
             Elems.Add(e);
             return e;
@@ -279,18 +280,19 @@ namespace EltaVikDrawLib
 
         public static double Num(string s)
         {
-            double.TryParse(s.Trim(), NumberStyles.Float, Inv, out double d);
+            TryNum(s.Trim(), out double d);
             return d;
         }
+        public static bool TryNum(string s, out double d) => double.TryParse(s, NumberStyles.Float, Inv, out d);
 
         /// <summary>Plain point table: "x y z [name]" per line, blank, comma or tab separated; lines that do not start with a number are skipped.</summary>
-        public List<EngElem> ReadXyz(string text, string layer)
+        List<EngElem> ReadXyz(string text, string layer)
         {
             var added = new List<EngElem>();
             foreach (var raw in (text ?? "").Replace("\r\n", "\n").Split('\n'))
             {
                 var p = raw.Split(new[] { ' ', '\t', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-                if (p.Length < 2 || !double.TryParse(p[0], NumberStyles.Float, Inv, out double x) || !double.TryParse(p[1], NumberStyles.Float, Inv, out double y)) continue;
+                if (p.Length < 2 || !TryNum(p[0], out double x) || !TryNum(p[1], out double y)) continue;
                 double z = p.Length > 2 ? Num(p[2]) : 0;
                 added.Add(Add(new EngElem { Kind = EK.Point, X = x, Y = y, Z = z, Name = p.Length > 3 ? string.Join(" ", p.Skip(3)) : "" }, layer));
             }
@@ -308,7 +310,7 @@ namespace EltaVikDrawLib
             return sb.ToString();
         }
 
-        public static bool IsImageFile(string path)
+        static bool IsImageFile(string path)
         {
             var ext = Path.GetExtension(path ?? "").ToLowerInvariant();
             return ext == ".jpg" || ext == ".jpeg" || ext == ".bmp" || ext == ".png" || ext == ".gif" || ext == ".tif" || ext == ".tiff";
@@ -322,8 +324,8 @@ namespace EltaVikDrawLib
             {
                 Image img;
                 try { img = Image.FromFile(path); } catch (Exception) { return false; }
-                var e = Add(new EngElem { Kind = EK.Image, Name = path, X = 0, Y = 0, X2 = img.Width, Y2 = img.Height, Img = img }, layerForTables ?? Path.GetFileNameWithoutExtension(path));
-                return e != null;
+                Add(new EngElem { Kind = EK.Image, Name = path, X = 0, Y = 0, X2 = img.Width, Y2 = img.Height, Img = img }, layerForTables ?? Path.GetFileNameWithoutExtension(path));
+                return true;
             }
             var text = File.ReadAllText(path, Encoding.UTF8);
             var ext = Path.GetExtension(path).ToLowerInvariant();

@@ -21,15 +21,7 @@ namespace Krypton.Navigator
 
     public enum PopupPagePosition { NearMiddle }
 
-    public class CloseActionEventArgs : EventArgs
-    {
-        public CloseActionEventArgs(KryptonPage item)
-        {
-            Item = item;
-        }
-
-        public KryptonPage Item { get; }
-    }
+    public class CloseActionEventArgs : EventArgs { }
 
     public class ButtonSpecNavigator
     {

@@ -3,9 +3,9 @@ using System.ComponentModel;
 
 namespace Krypton.Toolkit
 {
-    public enum PaletteMode { Global, ProfessionalSystem }
+    public enum PaletteMode { Global }
 
-    public enum PaletteBackStyle { PanelClient, TabNavigatorStack }
+    public enum PaletteBackStyle { PanelClient }
 
     public enum PaletteButtonSpecStyle { ArrowLeft }
 

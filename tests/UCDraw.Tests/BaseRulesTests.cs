@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using EltaVik.UCDraw;
 using EltaVik.UCDraw.Tool;
-using UCDraw;
 using Xunit;
 
 namespace UCDraw.Tests

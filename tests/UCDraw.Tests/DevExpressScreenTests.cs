@@ -1,9 +1,7 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BELVOLOR.Construction.NewLook.Result;
-using UCDraw;
 using Xunit;
 
 namespace UCDraw.Tests

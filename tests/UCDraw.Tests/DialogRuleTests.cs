@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Windows.Forms;
 using EltaVik.SigmaDrawerStyle;
 using EltaVik.UCDraw.UC;

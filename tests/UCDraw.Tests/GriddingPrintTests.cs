@@ -7,7 +7,6 @@ using EltaVik.UCDraw;
 using EltaVik.UCDraw.Service;
 using EltaVik.UCDraw.UC;
 using EltaVikDrawLib;
-using UCDraw;
 using Xunit;
 
 namespace UCDraw.Tests

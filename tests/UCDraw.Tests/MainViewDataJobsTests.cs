@@ -1,13 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using EltaVik.UCDraw;
 using EltaVik.UCDraw.Tool;
 using EltaVikDrawLib;
-using UCDraw;
 using Xunit;
 
 namespace UCDraw.Tests

@@ -1,10 +1,7 @@
-using System;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using EltaVik.UCDraw;
 using EltaVikDrawLib;
 using Xunit;
 

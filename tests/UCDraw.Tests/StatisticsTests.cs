@@ -1,10 +1,7 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using EltaVik.UCDraw;
 using EltaVikDrawLib;
 using UCDraw;
 using Xunit;

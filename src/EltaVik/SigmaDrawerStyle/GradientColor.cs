@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Xml.Serialization;
 
 namespace EltaVik.SigmaDrawerStyle
@@ -8,9 +7,7 @@ namespace EltaVik.SigmaDrawerStyle
     {
         public enum SmoothMode
         {
-            [Description("无")]
             None,
-            [Description("连续")]
             Continue,
         }
 

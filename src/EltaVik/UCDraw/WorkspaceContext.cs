@@ -27,7 +27,6 @@ namespace EltaVik.UCDraw
             {
                 string full = Path.Combine(RootPath, path);
                 if (!File.Exists(full)) return false;
-                File.SetAttributes(full, FileAttributes.Normal);
                 File.Delete(full);
                 return true;
             }

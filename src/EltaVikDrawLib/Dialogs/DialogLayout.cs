@@ -1,3 +1,5 @@
+using SigmaDrawerElement;
+
 namespace EltaVikDrawLib
 {
     /// <summary>
@@ -59,6 +61,46 @@ namespace EltaVikDrawLib
             if (items.Length > 0)
                 box.SelectedIndex = 0;
             return box;
+        }
+
+        /// <summary>The path box with a 浏览... button: picks a folder, or a file to save when a filter is given.</summary>
+        public static FlowLayoutPanel PathRow(TextBox box, string saveFilter = null)
+        {
+            var browse = new Button { Text = "浏览...", AutoSize = true };
+            browse.Click += (s, e) =>
+            {
+                if (saveFilter == null)
+                {
+                    using (var dlg = new FolderBrowserDialog { SelectedPath = box.Text })
+                        if (dlg.ShowDialog(box.FindForm()) == DialogResult.OK)
+                            box.Text = dlg.SelectedPath;
+                }
+                else
+                {
+                    using (var dlg = new SaveFileDialog { Filter = saveFilter, FileName = box.Text })
+                        if (dlg.ShowDialog(box.FindForm()) == DialogResult.OK)
+                            box.Text = dlg.FileName;
+                }
+            };
+            var row = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
+            row.Controls.Add(box);
+            row.Controls.Add(browse);
+            return row;
+        }
+
+        /// <summary>Lists the elements found at the positions as "type  name  [layer]"; returns the positions listed.</summary>
+        public static List<long> ListElements(EltaVikXY geo, IEnumerable<long> found, ListBox list)
+        {
+            var positions = new List<long>();
+            foreach (var pos in found)
+            {
+                var prop = DrawerElementHelp.Deserialize(geo.GetElementByPosition(pos, false));
+                if (prop == null)
+                    continue;
+                positions.Add(pos);
+                list.Items.Add($"{prop.ElementType}  {(prop.Element as ElementBase)?.Name}  [{(prop.Element as ElementBase)?.Layer}]");
+            }
+            return positions;
         }
 
         /// <summary>Layer names the engine lists, one per line.</summary>

@@ -1,24 +1,15 @@
-using SigmaDrawerElement;
-
 namespace EltaVikDrawLib
 {
     /// <summary>查看当前信息: lists the selected elements; the one picked is returned by position.</summary>
     public class ElementListDialog : Form
     {
         private readonly ListBox list = new ListBox { Width = 320, Height = 220 };
-        private readonly List<long> positions = new List<long>();
+        private readonly List<long> positions;
 
         public ElementListDialog(EltaVikXY geo)
         {
             geo.SelectGetElementPositions(out long[] selected);
-            foreach (var pos in selected ?? new long[0])
-            {
-                var prop = DrawerElementHelp.Deserialize(geo.GetElementByPosition(pos, false));
-                if (prop == null)
-                    continue;
-                positions.Add(pos);
-                list.Items.Add($"{prop.ElementType}  {(prop.Element as ElementBase)?.Name}  [{(prop.Element as ElementBase)?.Layer}]");
-            }
+            positions = DialogLayout.ListElements(geo, selected ?? new long[0], list);
             if (list.Items.Count > 0)
                 list.SelectedIndex = 0;
             list.DoubleClick += (s, e) => { DialogResult = DialogResult.OK; };

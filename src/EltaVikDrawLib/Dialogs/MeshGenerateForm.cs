@@ -14,8 +14,8 @@ namespace EltaVikDrawLib
         }
 
         private readonly ComboBox data = new ComboBox { Name = "dataLayer", DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly ComboBox fault = new ComboBox { Name = "faultLayer", DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly ComboBox outline = new ComboBox { Name = "outlineLayer", DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox fault = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox outline = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly NumericUpDown xMin, yMin, xMax, yMax;
         private readonly NumericUpDown dx = DialogLayout.Number(100, 3, 0);
         private readonly NumericUpDown dy = DialogLayout.Number(100, 3, 0);

@@ -1,5 +1,4 @@
 using EltaVikDrawLib;
-using SigmaDrawerElement;
 
 namespace UCDraw
 {
@@ -14,26 +13,13 @@ namespace UCDraw
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(360, 300);
             var list = new ListBox { Dock = DockStyle.Fill };
-            var positions = new List<long>();
-            foreach (var pos in geo.FindReplacement_GetFound())
-            {
-                var prop = DrawerElementHelp.Deserialize(geo.GetElementByPosition(pos, false));
-                if (prop == null)
-                    continue;
-                positions.Add(pos);
-                list.Items.Add($"{prop.ElementType}  {(prop.Element as ElementBase)?.Name}  [{(prop.Element as ElementBase)?.Layer}]");
-            }
+            var positions = DialogLayout.ListElements(geo, geo.FindReplacement_GetFound(), list);
             list.DoubleClick += (s, e) =>
             {
-                if (list.SelectedIndex < 0)
+                if (list.SelectedIndex < 0 || drawer == null)
                     return;
-                if (drawer == null)
-                    geo.ActiveEelement(positions[list.SelectedIndex]);
-                else
-                {
-                    drawer.ActiveElement(positions[list.SelectedIndex]);
-                    drawer.ReDraw();
-                }
+                drawer.ActiveElement(positions[list.SelectedIndex]);
+                drawer.ReDraw();
             };
             Controls.Add(list);
             Controls.Add(new Label { Dock = DockStyle.Top, Height = 22, Text = $"共找到 {positions.Count} 个图元" });

@@ -10,19 +10,9 @@ namespace UCDraw
         public FindFilesDialog()
         {
             var folder = new TextBox { Width = 320 };
-            var browse = new Button { Text = "浏览...", AutoSize = true };
             var pattern = new TextBox { Text = "*.kev" };
             var sub = new CheckBox { Text = "包含子文件夹", AutoSize = true };
             var find = new Button { Text = "查找", AutoSize = true };
-            var folderRow = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
-            folderRow.Controls.Add(folder);
-            folderRow.Controls.Add(browse);
-            browse.Click += (s, e) =>
-            {
-                using (var dlg = new FolderBrowserDialog { SelectedPath = folder.Text })
-                    if (dlg.ShowDialog(this) == DialogResult.OK)
-                        folder.Text = dlg.SelectedPath;
-            };
             find.Click += (s, e) =>
             {
                 files.Items.Clear();
@@ -36,7 +26,7 @@ namespace UCDraw
                     foreach (var file in Directory.GetFiles(folder.Text, part.Trim(), option))
                         files.Items.Add(file, true);
             };
-            DialogLayout.Build(this, "查找文件", ("文件夹:", folderRow), ("文件类型:", pattern), (null, sub), (null, find), (null, files));
+            DialogLayout.Build(this, "查找文件", ("文件夹:", DialogLayout.PathRow(folder)), ("文件类型:", pattern), (null, sub), (null, find), (null, files));
         }
 
         public List<string> GetFileNames()

@@ -18,8 +18,6 @@ namespace UCDraw
         public ScaleGuideDialog()
         {
             x.Name = "xScale";
-            y.Name = "yScale";
-            linked.Name = "linked";
             x.ValueChanged += (s, e) => { if (linked.Checked) y.Value = x.Value; };
             linked.CheckedChanged += (s, e) =>
             {

@@ -6,12 +6,10 @@ namespace UCDraw.Drawtool
     /// <summary>In-place rich text box over a text element; its font follows the element's pixel font.</summary>
     public class DrawTextEditor : RichTextBox
     {
-        protected readonly Drawer drawer;
         private LogFont pixelFont;
 
         public DrawTextEditor(Drawer drawer)
         {
-            this.drawer = drawer;
             BorderStyle = BorderStyle.None;
             Multiline = true;
         }

@@ -14,7 +14,6 @@ namespace UCDraw
         public Cursor ToolCursor { get; set; } = Cursors.Cross;
         public DrawItemType ItemType { get; set; } = DrawItemType.ITEM_DEFAULT;
         public Drawer SigmaDrawer { get => drawer; set => drawer = value; }
-        public DrawToolType ToolType => toolType;
 
         protected void Init(DrawToolType type, DrawItemType item, Cursor cursor = null)
         {
@@ -114,7 +113,7 @@ namespace UCDraw
             drawer.RefreshProperty();
         }
 
-        protected static void WithHdc(Drawer drawArea, Action<IntPtr> action)
+        private static void WithHdc(Drawer drawArea, Action<IntPtr> action)
         {
             using (Graphics g = drawArea.CreateGraphics())
             {

@@ -153,8 +153,6 @@ namespace UCDraw
                     ConditionDeletion = Math.Max(0, Array.IndexOf(conditions, p.ConditionDeletion)),
                     layerName = p.LayerName
                 };
-                if (p.Method == EltaVik.SigmaDrawerStyle.DeletionMethod.Mark)
-                    con.method = 0;
                 drawer.Geo.Delete_Condition(con);
                 drawer.ReDraw();
             }

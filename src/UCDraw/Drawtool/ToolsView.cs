@@ -6,12 +6,7 @@ namespace UCDraw
     /// <summary>缺省工具：鼠标不做任何编辑。</summary>
     public class DrawToolDefault : DrawTool
     {
-        public DrawToolDefault()
-        {
-            ToolCursor = Cursors.Default;
-            ItemType = DrawItemType.ITEM_DEFAULT;
-            toolType = DrawToolType.Default;
-        }
+        public DrawToolDefault() => Init(DrawToolType.Default, DrawItemType.ITEM_DEFAULT, Cursors.Default);
 
         public override void OnLButtonDown(Drawer drawArea, MouseEventArgs e, Keys key = Keys.None) { }
         public override void OnLButtonUp(Drawer drawArea, MouseEventArgs e, Keys key = Keys.None) { }
@@ -22,11 +17,7 @@ namespace UCDraw
     /// <summary>指针</summary>
     public class DrawToolPointer : DrawToolDefault
     {
-        public DrawToolPointer()
-        {
-            ToolCursor = Cursors.Arrow;
-            toolType = DrawToolType.Pointer;
-        }
+        public DrawToolPointer() => Init(DrawToolType.Pointer, DrawItemType.ITEM_DEFAULT, Cursors.Arrow);
     }
 
     /// <summary>窗口放大：拖出的矩形成为新的视图。ActiveTool never starts it, so it works on the mouse alone.</summary>
@@ -34,12 +25,7 @@ namespace UCDraw
     {
         private ViewOperation operation;
 
-        public DrawToolViewWindow()
-        {
-            ToolCursor = Cursors.Cross;
-            ItemType = DrawItemType.ITEM_VIEW_WINDOW;
-            toolType = DrawToolType.ViewWindow;
-        }
+        public DrawToolViewWindow() => Init(DrawToolType.ViewWindow, DrawItemType.ITEM_VIEW_WINDOW);
 
         private ViewOperation Op(Drawer d)
         {
@@ -59,12 +45,7 @@ namespace UCDraw
         private string lastTip = string.Empty;
         public bool Enable { get; set; }
 
-        public DrawToolHighLightTip()
-        {
-            ToolCursor = CustomDrawCursors.Select;
-            ItemType = DrawItemType.ITEM_TOOLTIP;
-            toolType = DrawToolType.HighLightTip;
-        }
+        public DrawToolHighLightTip() => Init(DrawToolType.HighLightTip, DrawItemType.ITEM_TOOLTIP, CustomDrawCursors.Select);
 
         /// <summary>Called by the drawer on every mouse move while Enable is on.</summary>
         public void Track(Drawer drawArea, MouseEventArgs e)
@@ -86,12 +67,7 @@ namespace UCDraw
         private Point start;
         private bool measuring;
 
-        public DrawToolMeasure()
-        {
-            ToolCursor = Cursors.Cross;
-            ItemType = DrawItemType.ITEM_MEASURE;
-            toolType = DrawToolType.Measure;
-        }
+        public DrawToolMeasure() => Init(DrawToolType.Measure, DrawItemType.ITEM_MEASURE);
 
         public override void OnLButtonDown(Drawer drawArea, MouseEventArgs e, Keys key = Keys.None)
         {
@@ -111,7 +87,7 @@ namespace UCDraw
             double angle = (Math.Atan2(x2 - x1, y2 - y1) * 180 / Math.PI + 360) % 360;
             string info = $"长度:{len:F2}  方位角:{angle:F2}°";
             drawArea.MouseMoveInfo = info;
-            drawArea.ReportLengthAngle(info);
+            drawArea.GetLengthAngleEvent?.Invoke(info);
             drawArea.RubberLine(start, e.Location);
             return 1;
         }
@@ -134,15 +110,10 @@ namespace UCDraw
     /// <summary>截取范围：拖出的屏幕矩形复制为图像到剪贴板。</summary>
     public class DrawToolCopyRangeAsImage : DrawTool
     {
-        private Point start;
+        protected Point start;
         private bool dragging;
 
-        public DrawToolCopyRangeAsImage()
-        {
-            ToolCursor = CustomDrawCursors.Range;
-            ItemType = DrawItemType.ITEM_COPY_AS_IMAGE;
-            toolType = DrawToolType.CopyRangeAsImage;
-        }
+        public DrawToolCopyRangeAsImage() => Init(DrawToolType.CopyRangeAsImage, DrawItemType.ITEM_COPY_AS_IMAGE, CustomDrawCursors.Range);
 
         public override void OnLButtonDown(Drawer drawArea, MouseEventArgs e, Keys key = Keys.None)
         {
@@ -178,13 +149,8 @@ namespace UCDraw
     public class DrawToolCopyRangeAsImageEx : DrawToolCopyRangeAsImage
     {
         private Rectangle range = Rectangle.Empty;
-        private Point start;
 
-        public DrawToolCopyRangeAsImageEx()
-        {
-            ItemType = DrawItemType.ITEM_COPY_AS_IMAGE_EX;
-            toolType = DrawToolType.CopyRangeAsImageEx;
-        }
+        public DrawToolCopyRangeAsImageEx() => Init(DrawToolType.CopyRangeAsImageEx, DrawItemType.ITEM_COPY_AS_IMAGE_EX, CustomDrawCursors.Range);
 
         public override void OnLButtonDown(Drawer drawArea, MouseEventArgs e, Keys key = Keys.None) => start = e.Location;
 
@@ -218,12 +184,7 @@ namespace UCDraw
         /// <summary>Position of the selected polygon, set by the drawer before Start.</summary>
         public long PolygonPosition { get; set; }
 
-        public DrawToolCopyPolygonAsImage()
-        {
-            ToolCursor = CustomDrawCursors.Range;
-            ItemType = DrawItemType.ITEM_COPY_AS_IMAGE_POLYGON;
-            toolType = DrawToolType.PolygonToImage;
-        }
+        public DrawToolCopyPolygonAsImage() => Init(DrawToolType.PolygonToImage, DrawItemType.ITEM_COPY_AS_IMAGE_POLYGON, CustomDrawCursors.Range);
 
         public override void Start()
         {

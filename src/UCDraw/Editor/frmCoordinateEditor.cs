@@ -6,7 +6,7 @@ namespace UCDraw.Editor
     /// </summary>
     public class frmCoordinateEditor : DialogUIEditorFrom<string>
     {
-        private readonly TextBox box = new TextBox { Name = "coordinates", Multiline = true, ScrollBars = ScrollBars.Both, WordWrap = false, Width = 360, Height = 260 };
+        private readonly TextBox box = new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, WordWrap = false, Width = 360, Height = 260 };
 
         public frmCoordinateEditor()
         {

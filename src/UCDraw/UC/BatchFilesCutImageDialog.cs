@@ -12,23 +12,13 @@ namespace UCDraw.UC
         public BatchFilesCutImageDialog(EltaVikXY geo)
         {
             var add = new Button { Text = "添加文件...", AutoSize = true };
-            var browse = new Button { Text = "浏览...", AutoSize = true };
-            var folderRow = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
-            folderRow.Controls.Add(folder);
-            folderRow.Controls.Add(browse);
             add.Click += (s, e) =>
             {
                 using (var dlg = new OpenFileDialog { Multiselect = true, Filter = "图件文件 (*.kev;*.pcg;*.dfd)|*.kev;*.pcg;*.dfd|所有文件 (*.*)|*.*" })
                     if (dlg.ShowDialog(this) == DialogResult.OK)
                         files.Items.AddRange(dlg.FileNames.Where(f => !files.Items.Contains(f)).ToArray());
             };
-            browse.Click += (s, e) =>
-            {
-                using (var dlg = new FolderBrowserDialog { SelectedPath = folder.Text })
-                    if (dlg.ShowDialog(this) == DialogResult.OK)
-                        folder.Text = dlg.SelectedPath;
-            };
-            DialogLayout.Build(this, "批量截图", (null, add), (null, files), ("输出目录:", folderRow), ("图片格式:", format));
+            DialogLayout.Build(this, "批量截图", (null, add), (null, files), ("输出目录:", DialogLayout.PathRow(folder)), ("图片格式:", format));
             DialogLayout.Validate(this, () =>
             {
                 if (files.Items.Count == 0 || !Directory.Exists(folder.Text))

@@ -18,17 +18,7 @@ namespace EltaVik.SigmaDrawerStyle
             };
             var kind = DialogLayout.Choice(kinds.Select(k => k.Name).ToArray());
             var path = new TextBox { Width = 300 };
-            var browse = new Button { Text = "浏览...", AutoSize = true };
-            browse.Click += (s, e) =>
-            {
-                using (var dlg = new SaveFileDialog { Filter = "所有文件 (*.*)|*.*", FileName = path.Text })
-                    if (dlg.ShowDialog(this) == DialogResult.OK)
-                        path.Text = dlg.FileName;
-            };
-            var pathRow = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
-            pathRow.Controls.Add(path);
-            pathRow.Controls.Add(browse);
-            DialogLayout.Build(this, "导出数据", ("导出内容:", kind), ("文件:", pathRow));
+            DialogLayout.Build(this, "导出数据", ("导出内容:", kind), ("文件:", DialogLayout.PathRow(path, "所有文件 (*.*)|*.*")));
             DialogLayout.Validate(this, () =>
             {
                 if (string.IsNullOrWhiteSpace(path.Text))

@@ -1,5 +1,4 @@
 using Construction.BatchCreateMap;
-// using EltaVik.Drawer.Common; (would make namespace EltaVik.Drawer hide class UCDraw.Drawer)
 using EltaVik.SigmaDrawerStyle;
 using EltaVik.UCDraw.Grid;
 using EltaVik.UCDraw.Service;

@@ -21,19 +21,9 @@ namespace BELVOLOR.Construction.NewLook.Result
         {
             path.Text = filePath;
             paper.SelectedIndex = 4;
-            var browse = new Button { Text = "浏览...", AutoSize = true };
-            browse.Click += (s, e) =>
-            {
-                using (var dlg = new SaveFileDialog { Filter = "PDF 文件 (*.pdf)|*.pdf", FileName = path.Text })
-                    if (dlg.ShowDialog(this) == DialogResult.OK)
-                        path.Text = dlg.FileName;
-            };
-            var pathRow = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
-            pathRow.Controls.Add(path);
-            pathRow.Controls.Add(browse);
             fit.SelectedIndexChanged += (s, e) => paper.Enabled = direction.Enabled = fit.SelectedIndex == 1;
             paper.Enabled = direction.Enabled = false;
-            DialogLayout.Build(this, "导出PDF", ("文件:", pathRow), ("输出方式:", fit), ("纸张:", paper), ("方向:", direction),
+            DialogLayout.Build(this, "导出PDF", ("文件:", DialogLayout.PathRow(path, "PDF 文件 (*.pdf)|*.pdf")), ("输出方式:", fit), ("纸张:", paper), ("方向:", direction),
                 ("左边距(mm):", left), ("右边距(mm):", right), ("上边距(mm):", top), ("下边距(mm):", bottom));
             DialogLayout.Validate(this, () => string.IsNullOrWhiteSpace(path.Text) ? "请输入文件名" : null);
         }
