@@ -184,7 +184,7 @@ namespace EltaVikDrawLib
             ItemEnd();
             item = itemType;
         }
-        /// <summary>Text the text item puts at the next click.</summary>
+        /// <summary>Text the text item puts at the next click; for items that several tools share, which operation it is.</summary>
         public void SetItemText(string text) => itemText = text ?? "";
 
         bool Is(params DrawItemType[] t) => t.Any(x => (int)x == item);

@@ -14,12 +14,15 @@ namespace UCDraw
         public Cursor ToolCursor { get; set; } = Cursors.Cross;
         public DrawItemType ItemType { get; set; } = DrawItemType.ITEM_DEFAULT;
         public Drawer SigmaDrawer { get => drawer; set => drawer = value; }
+        /// <summary>Which operation the item does where several tools share one item; handed on as the item's text.</summary>
+        protected string ItemCommand { get; set; }
 
-        protected void Init(DrawToolType type, DrawItemType item, Cursor cursor = null)
+        protected void Init(DrawToolType type, DrawItemType item, Cursor cursor = null, string command = null)
         {
             toolType = type;
             ItemType = item;
             ToolCursor = cursor ?? Cursors.Cross;
+            ItemCommand = command;
         }
 
         public virtual void Start()
@@ -28,6 +31,8 @@ namespace UCDraw
             if (drawer == null)
                 return;
             drawer.Geo?.SetItem((int)ItemType);
+            if (ItemCommand != null)
+                drawer.Geo?.SetItemText(ItemCommand);
             drawer.Cursor = ToolCursor;
             drawer.CommandStart(toolType);
         }
