@@ -521,8 +521,8 @@ namespace UCDraw
 
         /// <summary>
         /// The menu only opens for the curve-node edit tool and the curve tool; otherwise opening
-        /// is cancelled. In node editing, cursor type 2 shows only add-node and type 3 only
-        /// delete-node; any other type also shows multi-node delete.
+        /// is cancelled. In node editing, add-node and delete-node always show; any cursor type
+        /// other than 2 and 3 also shows multi-node delete.
         /// </summary>
         private void ctmCurve_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -537,8 +537,8 @@ namespace UCDraw
                 this.CancelToolStripMenuItem.Visible = !bClosetCurve;
                 this.tsmiCancelAll.Visible = bClosetCurve;
                 this.EndToolStripMenuItem.Visible = bClosetCurve;
-                this.btnCurveAddNode.Visible = false;
-                this.btnCurveDeleteNode.Visible = false;
+                this.btnCurveAddNode.Visible = true;
+                this.btnCurveDeleteNode.Visible = true;
 
                 // The cast is valid only because activeTool was checked to be EditCurveNode just
                 // above.
@@ -546,16 +546,9 @@ namespace UCDraw
                 switch (type)
                 {
                     case 2:
-                        this.tsmiCancelAll.Visible = false;
-                        this.EndToolStripMenuItem.Visible = false;
-                        this.btnCurveAddNode.Visible = true;
-                        this.btnCurveDeleteNode.Visible = false;
-                        break;
                     case 3:
                         this.tsmiCancelAll.Visible = false;
                         this.EndToolStripMenuItem.Visible = false;
-                        this.btnCurveAddNode.Visible = false;
-                        this.btnCurveDeleteNode.Visible = true;
                         break;
                     default:
                         this.btnCurveDeleteMultNode.Visible = true;

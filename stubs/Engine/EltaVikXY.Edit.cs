@@ -227,7 +227,7 @@ namespace EltaVikDrawLib
         {
             curPt = new Point(x, y);
             if (down && moving) return;
-            if ((down && (IsDragShape || IsSelectItem)) || (IsCurveItem && pending.Count > 0))
+            if ((down && (IsDragShape || IsSelectItem || IsCurveEditDrag)) || (IsCurveItem && pending.Count > 0))
                 if (hdc != IntPtr.Zero) Render(hdc, true);
         }
 
@@ -260,6 +260,7 @@ namespace EltaVikDrawLib
                 moving = false;
                 return;
             }
+            if (CurveEditUp(x, y, dragged)) return;
             if (!dragged) return;
             double x1 = GetRealX(downPt.X), y1 = GetRealY(downPt.Y), x2 = GetRealX(x), y2 = GetRealY(y);
             if (Is(DrawItemType.ITEM_VIEW_WINDOW)) ViewWindow(downPt.X, downPt.Y, x, y);
@@ -326,6 +327,7 @@ namespace EltaVikDrawLib
 
         void AddNew(EngElem e)
         {
+            if (e.Kind == EK.Curve) e.Shape = ShapeOfItem();
             Record();
             doc.Add(e, doc.Current);
             Changed();
@@ -352,6 +354,7 @@ namespace EltaVikDrawLib
                     var r = Rectangle.FromLTRB(Math.Min(downPt.X, curPt.X), Math.Min(downPt.Y, curPt.Y), Math.Max(downPt.X, curPt.X), Math.Max(downPt.Y, curPt.Y));
                     if (Is(DrawItemType.ITEM_ELLIPSE)) g.DrawEllipse(pen, r); else g.DrawRectangle(pen, r);
                 }
+                else if (down) DrawCurveEditFeedback(g, pen);
             }
         }
         #endregion

@@ -304,7 +304,6 @@ namespace EltaVikDrawLib
         public bool Select_UngroupAll(ref int count) { count = 0; return false; }
         public string WellGroupStatistic() => "";
         public bool WellGroupClone(long position) => false;
-        public void SetLinkCurveMergeMode(int mode, bool deleteOld) { }
         public void AdjustDirectionAutomatically(int mode) { }
         public void AddLayerMask(string layer, string ranges) { }
         public void CreateProportionFull(string name, double x, double y, double w, double h, double scale, int parts, double fontSize) { }

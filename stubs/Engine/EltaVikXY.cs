@@ -666,6 +666,7 @@ namespace EltaVikDrawLib
                         var pts = e.Nodes.Select(n => { var p = Scr(n[0], n[1]); p.X += dx; p.Y += dy; return p; }).ToArray();
                         using (var pen = new Pen(color, (float)Math.Max(1, Math.Min(20, line?.Width ?? 1))))
                             if (e.Closed && pts.Length > 2) g.DrawPolygon(pen, pts); else g.DrawLines(pen, pts);
+                        DrawCurveName(g, e, color, dx, dy);
                         break;
                     }
                 case EK.Text:

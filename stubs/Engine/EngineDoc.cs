@@ -45,6 +45,9 @@ namespace EltaVikDrawLib
         public List<string> CurveStyles = new List<string>();
         public string PointStyle = "";
         public Image Img;
+        /// <summary>Curves: where the name is drawn (distance along the curve, -1 not drawn); the shape a drag item made, "" for a plain curve.</summary>
+        public double NameAt = -1;
+        public string Shape = "";
         public EngElem Clone()
         {
             var e = (EngElem)MemberwiseClone();
@@ -186,6 +189,8 @@ namespace EltaVikDrawLib
                     sb.Append("Pline.").Append(e.Name).Append("\r\n");
                     if (e.Z != 0) sb.Append("Z ").Append(F(e.Z)).Append("\r\n");
                     if (e.Closed) sb.Append("Closed\r\n");
+                    if (e.NameAt >= 0) sb.Append("NameAt ").Append(F(e.NameAt)).Append("\r\n");
+                    if (e.Shape.Length > 0) sb.Append("Shape ").Append(e.Shape).Append("\r\n");
                     foreach (var n in e.Nodes) sb.Append(F(n[0])).Append(',').Append(F(n[1])).Append(n[2] != 0 ? "," + F(n[2]) : "").Append("\r\n");
                     break;
                 case EK.Text:
@@ -231,6 +236,8 @@ namespace EltaVikDrawLib
                     }
                     else if (line == "Closed") cur.Closed = true;
                     else if (line.StartsWith("Z ")) cur.Z = Num(line.Substring(2));
+                    else if (line.StartsWith("NameAt ")) cur.NameAt = Num(line.Substring(7));
+                    else if (line.StartsWith("Shape ")) cur.Shape = line.Substring(6);
                     else if (line.StartsWith("Height ")) cur.Height = Num(line.Substring(7));
                     else if (line.StartsWith("Angle ")) cur.Angle = Num(line.Substring(6));
                     else if (line.StartsWith("Style ")) cur.Style = Unesc(line.Substring(6));

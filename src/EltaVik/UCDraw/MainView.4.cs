@@ -188,15 +188,15 @@ namespace EltaVik.UCDraw
 
         /// <summary>
         /// The merge tool is activated only when the dialog returns OK. The merge type and the
-        /// delete-old flag are then handed to Geo for the merge.
+        /// delete-old flag are handed to Geo first, as the tool merges curves already selected at once.
         /// </summary>
         public void ToolMergeCurve()
         {
             var dialog = new MergeCurveDialog();
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                viewer.ActiveTool = DrawToolType.MergeCurve;
                 viewer.Geo.SetLinkCurveMergeMode(dialog.Settings.MergeTypeNum, dialog.Settings.DeleteOld);
+                viewer.ActiveTool = DrawToolType.MergeCurve;
             }
         }
 

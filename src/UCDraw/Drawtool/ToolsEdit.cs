@@ -70,7 +70,7 @@ namespace UCDraw
     public class DrawToolCloseCurve : DrawToolPickOp { public DrawToolCloseCurve() : base(DrawToolType.CurveClose, g => g.Select_CloseCurve()) { } }
     public class DrawToolLinkCurve : DrawToolPickOp { public DrawToolLinkCurve() : base(DrawToolType.LinkCurve, g => g.Select_JoinCurves(), 2) { } }
     /// <summary>合并曲线：合并方式由 SetLinkCurveMergeMode 事先设定。</summary>
-    public class DrawToolMergeCurve : DrawToolPickOp { public DrawToolMergeCurve() : base(DrawToolType.MergeCurve, g => g.Select_JoinCurves(), 2) { } }
+    public class DrawToolMergeCurve : DrawToolPickOp { public DrawToolMergeCurve() : base(DrawToolType.MergeCurve, g => g.Select_MergeCurves(), 2) { } }
     public class DrawToolNameToZ : DrawToolPickOp { public DrawToolNameToZ() : base(DrawToolType.CurveNameToZ, g => g.Select_NameToZ()) { } }
     public class DrawToolZToName : DrawToolPickOp { public DrawToolZToName() : base(DrawToolType.CurveZToName, g => g.Select_ZToName()) { } }
     public class DrawToolDeleteIn : DrawToolPickOp { public DrawToolDeleteIn() : base(DrawToolType.DeleteIn, g => g.Select_DeleteInRange(true)) { } }
@@ -83,10 +83,10 @@ namespace UCDraw
     public class DrawToolExtendCurve : DrawTool { public DrawToolExtendCurve() => Init(DrawToolType.CurveExtend, DrawItemType.ITEM_EXTEND_CURVE, CustomDrawCursors.SelectElement); }
     public class DrawToolTrimCurve : DrawTool { public DrawToolTrimCurve() => Init(DrawToolType.CurveTrim, DrawItemType.ITEM_TRIM_CURVE, CustomDrawCursors.SelectElement); }
     public class DrawToolMoveCurveName : DrawTool { public DrawToolMoveCurveName() => Init(DrawToolType.CurveMoveName, DrawItemType.ITEM_CURVE_INNAME, CustomDrawCursors.SelectElement); }
-    public class DrawToolCurveSmooth : DrawTool { public DrawToolCurveSmooth() => Init(DrawToolType.CurveSmooth, DrawItemType.ITEM_CURVE_PROCESS, CustomDrawCursors.SelectElement); }
-    public class DrawToolArcToCurve : DrawTool { public DrawToolArcToCurve() => Init(DrawToolType.ArcToCurve, DrawItemType.ITEM_CURVE_PROCESS, CustomDrawCursors.SelectElement); }
-    public class DrawToolCurveBroaden : DrawTool { public DrawToolCurveBroaden() => Init(DrawToolType.CurveBroaden, DrawItemType.ITEM_CURVE_PROCESS, CustomDrawCursors.SelectElement); }
-    public class DrawToolFaultSymply : DrawTool { public DrawToolFaultSymply() => Init(DrawToolType.FaultSimplify, DrawItemType.ITEM_CURVE_PROCESS, CustomDrawCursors.SelectElement); }
+    public class DrawToolCurveSmooth : DrawTool { public DrawToolCurveSmooth() => Init(DrawToolType.CurveSmooth, DrawItemType.ITEM_CURVE_PROCESS, CustomDrawCursors.SelectElement, "Smooth"); }
+    public class DrawToolArcToCurve : DrawTool { public DrawToolArcToCurve() => Init(DrawToolType.ArcToCurve, DrawItemType.ITEM_CURVE_PROCESS, CustomDrawCursors.SelectElement, "ToCurve"); }
+    public class DrawToolCurveBroaden : DrawTool { public DrawToolCurveBroaden() => Init(DrawToolType.CurveBroaden, DrawItemType.ITEM_CURVE_PROCESS, CustomDrawCursors.SelectElement, "Broaden"); }
+    public class DrawToolFaultSymply : DrawTool { public DrawToolFaultSymply() => Init(DrawToolType.FaultSimplify, DrawItemType.ITEM_CURVE_PROCESS, CustomDrawCursors.SelectElement, "Simplify"); }
     public class DrawToolCurveZFromSurface : DrawTool { public DrawToolCurveZFromSurface() => Init(DrawToolType.CurveZFromSurface, DrawItemType.ITEM_CURVE_Z_SETTING, CustomDrawCursors.SelectElement); }
     public class DrawToolCurveNameSetting : DrawTool { public DrawToolCurveNameSetting() => Init(DrawToolType.CurveNameSetting, DrawItemType.ITEM_CURVE_NAME_AUTO, CustomDrawCursors.SelectElement); }
     public class DrawToolContourName : DrawTool { public DrawToolContourName() => Init(DrawToolType.ContourName, DrawItemType.ITEM_SET_CONTOUR_NAME); }
@@ -106,7 +106,7 @@ namespace UCDraw
     public class DrawToolCalculateSurfaceVolume : DrawTool { public DrawToolCalculateSurfaceVolume() => Init(DrawToolType.SurfaceVolume, DrawItemType.ITEM_MESH_PROCESS, CustomDrawCursors.SelectElement); }
     public class DrawToolEditGridPoint : DrawTool { public DrawToolEditGridPoint() => Init(DrawToolType.EditGridPoint, DrawItemType.ITEM_MESH_PROCESS, CustomDrawCursors.SelectElement); }
 
-    /// <summary>编辑曲线节点。CursorType: 2 添加节点, 3 删除节点, 4 删除范围内节点, 0 移动节点。</summary>
+    /// <summary>编辑曲线节点。CursorType: 2 添加节点, 3 删除节点, 4 删除范围内节点, 0 移动节点; the engine item hears the mode by name.</summary>
     public class DrawToolEditCurveNode : DrawTool
     {
         public int CursorType { get; private set; }
@@ -116,6 +116,7 @@ namespace UCDraw
         public override void Start()
         {
             CursorType = 0;
+            ItemCommand = "MoveNode";
             base.Start();
         }
 
@@ -126,8 +127,9 @@ namespace UCDraw
                 case "AddNode": CursorType = 2; break;
                 case "DeleteNode": CursorType = 3; break;
                 case "DeleteMultNode": CursorType = 4; break;
-                default: base.Execute(cmdString); break;
+                default: base.Execute(cmdString); return;
             }
+            drawer?.Geo?.SetItemText(cmdString);
         }
     }
 
