@@ -1052,6 +1052,8 @@ namespace UCDraw
         private void MergeToolStripMenuItem_Click_1(object sender, EventArgs e) => ActiveDrawTool.Execute("trace");
         private void AutoClosedToolStripMenuItem_Click_1(object sender, EventArgs e) => ActiveDrawTool.Execute("close");
         private void CancelToolStripMenuItem_Click_1(object sender, EventArgs e) => ActiveDrawTool.Execute("cancel");
+        // 填充菜单的取消
+        private void cancelMenuItem_Click(object sender, EventArgs e) => ActiveDrawTool.Execute("cancel");
 
         private void EndToolStripMenuItem_Click(object sender, EventArgs e)
         {

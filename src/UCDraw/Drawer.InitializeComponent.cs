@@ -826,6 +826,7 @@ public partial class Drawer : System.Windows.Forms.UserControl
         this.cancelMenuItem.Name = "cancelMenuItem";
         this.cancelMenuItem.Size = new System.Drawing.Size(100, 22);
         this.cancelMenuItem.Text = "取消";
+        this.cancelMenuItem.Click += new System.EventHandler(this.cancelMenuItem_Click);
         // 
         // ctmWellPole
         // 

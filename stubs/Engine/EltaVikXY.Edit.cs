@@ -190,13 +190,14 @@ namespace EltaVikDrawLib
         bool Is(params DrawItemType[] t) => t.Any(x => (int)x == item);
         bool IsSelectItem => Is(DrawItemType.ITEM_SELECT, DrawItemType.ITEM_DEFAULT, DrawItemType.ITEM_SELECT_ELEMENT);
         bool IsCurveItem => Is(DrawItemType.ITEM_CURVE, DrawItemType.ITEM_SOLID, DrawItemType.ITEM_MEASURE, DrawItemType.ITEM_LINK_CURVE, DrawItemType.ITEM_IMAGE_TRACE);
-        bool IsDragShape => Is(DrawItemType.ITEM_RECTANGLE, DrawItemType.ITEM_2POINT_TO_RECT, DrawItemType.ITEM_ELLIPSE, DrawItemType.ITEM_CIRCLE, DrawItemType.ITEM_FRAME, DrawItemType.ITEM_VIEW_WINDOW, DrawItemType.ITEM_ARC, DrawItemType.ITEM_EQUILATERAL);
+        bool IsDragShape => Is(DrawItemType.ITEM_RECTANGLE, DrawItemType.ITEM_2POINT_TO_RECT, DrawItemType.ITEM_ELLIPSE, DrawItemType.ITEM_CIRCLE, DrawItemType.ITEM_FRAME, DrawItemType.ITEM_VIEW_WINDOW, DrawItemType.ITEM_ARC, DrawItemType.ITEM_EQUILATERAL) || IsToolDrag;
 
         public void OnLButtonDown(int x, int y, IntPtr hdc, Keys key = Keys.None)
         {
             down = true; downPt = curPt = new Point(x, y);
             selectionChanged = false;
             double rx = GetRealX(x), ry = GetRealY(y);
+            if (ToolDown(x, y, rx, ry)) return;
             if (IsSelectItem)
             {
                 var hit = HitTest(x, y);
@@ -262,6 +263,7 @@ namespace EltaVikDrawLib
             }
             if (!dragged) return;
             double x1 = GetRealX(downPt.X), y1 = GetRealY(downPt.Y), x2 = GetRealX(x), y2 = GetRealY(y);
+            if (ToolUp(x1, y1, x2, y2)) return;
             if (Is(DrawItemType.ITEM_VIEW_WINDOW)) ViewWindow(downPt.X, downPt.Y, x, y);
             else if (Is(DrawItemType.ITEM_RECTANGLE, DrawItemType.ITEM_2POINT_TO_RECT, DrawItemType.ITEM_FRAME))
                 AddNew(new EngElem { Kind = EK.Curve, Closed = true, Nodes = { new[] { x1, y1, 0.0 }, new[] { x2, y1, 0.0 }, new[] { x2, y2, 0.0 }, new[] { x1, y2, 0.0 } } });
@@ -304,6 +306,7 @@ namespace EltaVikDrawLib
                 AddNew(new EngElem { Kind = EK.Curve, Nodes = new List<double[]>(pending), Closed = Is(DrawItemType.ITEM_SOLID) && pending.Count > 2 });
                 made = true;
             }
+            made |= ToolEnd();
             pending.Clear();
             return made;
         }

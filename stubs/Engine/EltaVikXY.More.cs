@@ -296,7 +296,6 @@ namespace EltaVikDrawLib
         public void EltaVik_Fill_Link() { }
         public bool Projection_SetParameter(SigmaProjectionParameter parameter) => false;
         public bool Projection_Change(ref SigmaProjectionParameter parameter) => false;
-        public bool Coordinate_ChangeByExpression(int objectType, string x, string y, string z, string l) => false;
         public bool SavePdfDocument(string fileName, double left, double right, double top, double bottom, int paperSize, int pdfType, int direction) => false;
         public bool Select_SaveSelectKml(long position, string fileName) => false;
         public bool Select_DisperseMetaEmf(long position, long timestamp) => false;
@@ -307,7 +306,6 @@ namespace EltaVikDrawLib
         public void SetLinkCurveMergeMode(int mode, bool deleteOld) { }
         public void AdjustDirectionAutomatically(int mode) { }
         public void AddLayerMask(string layer, string ranges) { }
-        public void CreateProportionFull(string name, double x, double y, double w, double h, double scale, int parts, double fontSize) { }
         public void CreateFaultStatistic(string csvPath, string layer, int mode) { }
         public string StatiscResourceComment(string layer) => "";
         public string StatisticWellInclination(string layer, bool withChildren, double radius, string faultLayer, string borderLayer) => "";

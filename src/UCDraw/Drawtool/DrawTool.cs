@@ -31,8 +31,8 @@ namespace UCDraw
             if (drawer == null)
                 return;
             drawer.Geo?.SetItem((int)ItemType);
-            if (ItemCommand != null)
-                drawer.Geo?.SetItemText(ItemCommand);
+            // also when null, so a tool without one does not act as the tool before it
+            drawer.Geo?.SetItemText(ItemCommand);
             drawer.Cursor = ToolCursor;
             drawer.CommandStart(toolType);
         }

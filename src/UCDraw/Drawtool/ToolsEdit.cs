@@ -89,22 +89,83 @@ namespace UCDraw
     public class DrawToolFaultSymply : DrawTool { public DrawToolFaultSymply() => Init(DrawToolType.FaultSimplify, DrawItemType.ITEM_CURVE_PROCESS, CustomDrawCursors.SelectElement); }
     public class DrawToolCurveZFromSurface : DrawTool { public DrawToolCurveZFromSurface() => Init(DrawToolType.CurveZFromSurface, DrawItemType.ITEM_CURVE_Z_SETTING, CustomDrawCursors.SelectElement); }
     public class DrawToolCurveNameSetting : DrawTool { public DrawToolCurveNameSetting() => Init(DrawToolType.CurveNameSetting, DrawItemType.ITEM_CURVE_NAME_AUTO, CustomDrawCursors.SelectElement); }
-    public class DrawToolContourName : DrawTool { public DrawToolContourName() => Init(DrawToolType.ContourName, DrawItemType.ITEM_SET_CONTOUR_NAME); }
+    /// <summary>所有曲线名字从图层名获取。</summary>
+    public class DrawToolContourName : DrawTool
+    {
+        public DrawToolContourName() => Init(DrawToolType.ContourName, DrawItemType.ITEM_SET_CONTOUR_NAME);
+
+        public override void Start()
+        {
+            base.Start();
+            drawer.Geo.Curve_NameByLayer();
+            drawer.ReDraw();
+            drawer.ActiveTool = DrawToolType.Finsih;
+        }
+    }
     public class DrawToolEditWellBranchCurve : DrawTool { public DrawToolEditWellBranchCurve() => Init(DrawToolType.EditWellBranchCurve, DrawItemType.ITEM_WELL_BRANCH_CURVE_EDIT, CustomDrawCursors.Select); }
-    public class DrawToolPointPropertyClear : DrawTool { public DrawToolPointPropertyClear() => Init(DrawToolType.PointPropertyClear, DrawItemType.ITEM_POINT_EDIT, CustomDrawCursors.SelectElement); }
-    public class DrawToolPointPropertySet : DrawTool { public DrawToolPointPropertySet() => Init(DrawToolType.PointPropertySet, DrawItemType.ITEM_POINT_EDIT, CustomDrawCursors.SelectElement); }
-    public class DrawToolCurvePropertyClear : DrawTool { public DrawToolCurvePropertyClear() => Init(DrawToolType.CurvePropertyClear, DrawItemType.ITEM_CURVE_EDIT, CustomDrawCursors.SelectElement); }
-    public class DrawToolCurvePropertySet : DrawTool { public DrawToolCurvePropertySet() => Init(DrawToolType.CurvePropertySet, DrawItemType.ITEM_CURVE_EDIT, CustomDrawCursors.SelectElement); }
+    public class DrawToolPointPropertyClear : DrawTool { public DrawToolPointPropertyClear() => Init(DrawToolType.PointPropertyClear, DrawItemType.ITEM_POINT_EDIT, CustomDrawCursors.SelectElement, "clear"); }
+    public class DrawToolPointPropertySet : DrawTool { public DrawToolPointPropertySet() => Init(DrawToolType.PointPropertySet, DrawItemType.ITEM_POINT_EDIT, CustomDrawCursors.SelectElement, "set"); }
+    public class DrawToolCurvePropertyClear : DrawTool { public DrawToolCurvePropertyClear() => Init(DrawToolType.CurvePropertyClear, DrawItemType.ITEM_CURVE_EDIT, CustomDrawCursors.SelectElement, "clear"); }
+    public class DrawToolCurvePropertySet : DrawTool { public DrawToolCurvePropertySet() => Init(DrawToolType.CurvePropertySet, DrawItemType.ITEM_CURVE_EDIT, CustomDrawCursors.SelectElement, "set"); }
     public class DrawToolPositiveNegativeSign : DrawTool { public DrawToolPositiveNegativeSign() => Init(DrawToolType.PositiveNegativeSign, DrawItemType.ITEM_POINT_PROCESS, CustomDrawCursors.SelectElement); }
     public class DrawToolSaveAsSymbol : DrawTool { public DrawToolSaveAsSymbol() => Init(DrawToolType.SaveAsSymbol, DrawItemType.ITEM_SAVE_TO_MARK, CustomDrawCursors.Range); }
-    public class DrawToolCalibrationTwo : DrawTool { public DrawToolCalibrationTwo() => Init(DrawToolType.CalibrationTwo, DrawItemType.ITEM_CALIBRATE); }
-    public class DrawToolCalibrationFour : DrawTool { public DrawToolCalibrationFour() => Init(DrawToolType.CalibrationFour, DrawItemType.ITEM_CALIBRATE); }
-    public class DrawToolCutOutByRect : DrawTool { public DrawToolCutOutByRect() => Init(DrawToolType.RangeCutOut, DrawItemType.ITEM_CUT_OUT, CustomDrawCursors.Range); }
-    public class DrawToolCutOutByPickup : DrawTool { public DrawToolCutOutByPickup() => Init(DrawToolType.PointCutout, DrawItemType.ITEM_CUT_OUT, CustomDrawCursors.SelectElement); }
-    public class DrawToolCutInByRect : DrawTool { public DrawToolCutInByRect() => Init(DrawToolType.RangeCutIn, DrawItemType.ITEM_CUT_IN, CustomDrawCursors.Range); }
-    public class DrawToolCutInByPickup : DrawTool { public DrawToolCutInByPickup() => Init(DrawToolType.PointCutin, DrawItemType.ITEM_CUT_IN, CustomDrawCursors.SelectElement); }
+    public class DrawToolCalibrationTwo : DrawToolCalibration { public DrawToolCalibrationTwo() : base(DrawToolType.CalibrationTwo, 2) { } }
+    public class DrawToolCalibrationFour : DrawToolCalibration { public DrawToolCalibrationFour() : base(DrawToolType.CalibrationFour, 4) { } }
+    public class DrawToolCutOutByRect : DrawTool { public DrawToolCutOutByRect() => Init(DrawToolType.RangeCutOut, DrawItemType.ITEM_CUT_OUT, CustomDrawCursors.Range, "rect"); }
+    public class DrawToolCutOutByPickup : DrawTool { public DrawToolCutOutByPickup() => Init(DrawToolType.PointCutout, DrawItemType.ITEM_CUT_OUT, CustomDrawCursors.SelectElement, "pick"); }
+    public class DrawToolCutInByRect : DrawTool { public DrawToolCutInByRect() => Init(DrawToolType.RangeCutIn, DrawItemType.ITEM_CUT_IN, CustomDrawCursors.Range, "rect"); }
+    public class DrawToolCutInByPickup : DrawTool { public DrawToolCutInByPickup() => Init(DrawToolType.PointCutin, DrawItemType.ITEM_CUT_IN, CustomDrawCursors.SelectElement, "pick"); }
     public class DrawToolCalculateSurfaceVolume : DrawTool { public DrawToolCalculateSurfaceVolume() => Init(DrawToolType.SurfaceVolume, DrawItemType.ITEM_MESH_PROCESS, CustomDrawCursors.SelectElement); }
     public class DrawToolEditGridPoint : DrawTool { public DrawToolEditGridPoint() => Init(DrawToolType.EditGridPoint, DrawItemType.ITEM_MESH_PROCESS, CustomDrawCursors.SelectElement); }
+
+    /// <summary>两点/四点校正：单击图上的点，输入它的实际坐标；点数够了，整幅图按拟合的变换校正。右键“取消”放弃已给的点。</summary>
+    public class DrawToolCalibration : DrawTool
+    {
+        private readonly int count;
+        private readonly List<double> measured = new List<double>(), truth = new List<double>();
+
+        protected DrawToolCalibration(DrawToolType type, int count)
+        {
+            Init(type, DrawItemType.ITEM_CALIBRATE);
+            this.count = count;
+        }
+
+        public override void Start()
+        {
+            measured.Clear();
+            truth.Clear();
+            base.Start();
+        }
+
+        public override void OnLButtonDown(Drawer drawArea, MouseEventArgs e, Keys key = Keys.None) { }
+
+        public override void OnLButtonUp(Drawer drawArea, MouseEventArgs e, Keys key = Keys.None)
+        {
+            if (drawArea.Geo == null)
+                return;
+            double x = 0, y = 0;
+            drawArea.EltaVik_ScreenToWorld(e.X, e.Y, ref x, ref y);
+            using (var dialog = new Drawtool.CoordinateDialog(x, y) { Text = $"第{measured.Count / 2 + 1}点的实际坐标" })
+            {
+                if (dialog.ShowDialog(drawArea) != DialogResult.OK)
+                    return;
+                measured.AddRange(new[] { x, y });
+                truth.AddRange(new[] { dialog.X, dialog.Y });
+            }
+            if (measured.Count < 2 * count)
+                return;
+            drawArea.Geo.Calibrate(measured.ToArray(), truth.ToArray());
+            drawArea.ReDraw();
+            drawArea.ActiveTool = DrawToolType.Finsih;
+        }
+
+        public override void Execute(string cmdString)
+        {
+            base.Execute(cmdString);
+            if (drawer != null && cmdString == "cancel")
+                drawer.ActiveTool = DrawToolType.Finsih;
+        }
+    }
 
     /// <summary>编辑曲线节点。CursorType: 2 添加节点, 3 删除节点, 4 删除范围内节点, 0 移动节点。</summary>
     public class DrawToolEditCurveNode : DrawTool

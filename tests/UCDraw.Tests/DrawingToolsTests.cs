@@ -1,0 +1,145 @@
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using UCDraw.Drawtool;
+using Xunit;
+
+namespace UCDraw.Tests
+{
+    // Drawing, clipping, calibration and per-element tools, from the main window's items to the saved file.
+    public class DrawingToolsTests : MainViewHost
+    {
+        private const string Map = "EltaVikDoc 1\nCurrent 0\n\nLayer M 0\n\nPline.L1\nZ 100\n0,500\n1000,500\n\n"
+            + "Pline.B1\nClosed\n200,200\n800,200\n800,800\n200,800\n\nPoint.P1\n100,100,12\n\nPoint.P2\n600,600,-5\n";
+
+        private Drawer Drawer => view.ViewControl.Drawer;
+
+        private static void Press(object owner, string item) => ((ToolStripItem)Field(owner, item)).PerformClick();
+
+        // A press at one map place and a release at another (the same place for a click).
+        private void Mouse(double x1, double y1, double x2, double y2)
+        {
+            MouseEventArgs At(double x, double y) => new MouseEventArgs(MouseButtons.Left, 1, (int)System.Math.Round(Geo.GetScreenX(x)), (int)System.Math.Round(Geo.GetScreenY(y)), 0);
+            Call(Drawer, "Drawer_MouseDown", Drawer, At(x1, y1));
+            Call(Drawer, "Drawer_MouseUp", Drawer, At(x2, y2));
+        }
+
+        private string Saved(string map)
+        {
+            Assert.True(view.SaveFile());
+            return File.ReadAllText(map);
+        }
+
+        // The nodes of the first curve of that name in the text form.
+        private static double[][] Nodes(string text, string name) =>
+            Regex.Match(text, Regex.Escape("Pline." + name) + @"\r\n(?:[A-Z].*\r\n)*((?:[-\d.]+,.*\r\n)+)").Groups[1].Value
+                .Split(new[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries)
+                .Select(l => l.Split(',').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToArray();
+
+        [Fact]
+        public void ClipSignAndScaleBar_ChangeTheSavedMap_EmptyPicksNothing()
+        {
+            string map = OpenMap(Map);
+            Press(view, "矩形ToolStripMenuItem"); // 内切 矩形
+            Mouse(100, 300, 900, 900);
+            Press(view, "zPositiveNegativeMenuItem");
+            Mouse(150, 500, 150, 500);
+            Mouse(950, 50, 950, 50);
+            Press(view, "拾取ToolStripMenuItem1"); // 外切 拾取
+            Mouse(950, 50, 950, 50);
+            Mouse(350, 400, 350, 400);
+            Press(view, "tsbProportionAdd");
+            Mouse(0, 950, 400, 850);
+            string text = Saved(map);
+
+            Assert.DoesNotContain("Point.", text);
+            Assert.Equal(2, Regex.Matches(text, @"Pline\.L1\r\nZ -100\r\n").Count);
+            Assert.InRange(Nodes(text, "L1").Min(n => n[0]), 95, 105);
+            Assert.Equal(200, Nodes(text, "L1").Max(n => n[0]), 6);
+            Assert.InRange(Nodes(text, "B1").Min(n => n[1]), 295, 305);
+            Assert.Equal(5, Regex.Matches(text, @"Pline\.比例尺").Count);
+            Assert.Matches(@"Text\.200\r\n", text);
+        }
+
+        [Fact]
+        public void FillByCrossings_EndMakesTheRegion_CancelNothing()
+        {
+            string map = OpenMap("EltaVikDoc 1\nCurrent 0\n\nLayer M 0\n\nPline.a\n100,100\n900,100\n\nPline.b\n200,0\n600,900\n\nPline.c\n800,0\n400,900\n");
+            void Pick()
+            {
+                Press(view, "fillByPointMenuItem");
+                Mouse(150, 100, 150, 100);
+                Mouse(300, 225, 300, 225);
+                Mouse(700, 225, 700, 225);
+            }
+            Pick();
+            Press(Drawer, "cancelMenuItem");
+            Press(view, "tsbSelect");
+            Assert.False(Geo.EltaVik_CanUndo());
+            Pick();
+            Press(Drawer, "endMenuItem");
+            string text = Saved(map);
+
+            Assert.Single(Regex.Matches(text, "Closed"));
+            var triangle = Nodes(text, "");
+            Assert.Equal(3, triangle.Length);
+            Assert.Contains(triangle, n => System.Math.Abs(n[0] - 500) < 1e-6 && System.Math.Abs(n[1] - 675) < 1e-6);
+        }
+
+        // Answers the next coordinate dialog with X and Y, or cancels it when x is null.
+        private static void Answer(string x, string y)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<CoordinateDialog>().FirstOrDefault();
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                if (x != null)
+                {
+                    dialog.Controls.Find("X", true)[0].Text = x;
+                    dialog.Controls.Find("Y", true)[0].Text = y;
+                }
+                dialog.DialogResult = x == null ? DialogResult.Cancel : DialogResult.OK;
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void TwoPointCalibration_MovesTheMap_CancelledPointOrLinePointsNothing()
+        {
+            string map = OpenMap(Map);
+            Press(view, "twoCalibrationMenuItem");
+            Answer(null, null);
+            Mouse(100, 100, 100, 100);
+            Assert.False(Geo.EltaVik_CanUndo());
+            Answer("1000", "1000");
+            Mouse(100, 100, 100, 100);
+            Answer("1000", "2000");
+            Mouse(600, 600, 600, 600);
+            string text = Saved(map);
+
+            // shift, turn by 45° and scale by √2: (200,200) of B1 goes to (1000,1200)
+            Assert.Contains(Nodes(text, "B1"), n => System.Math.Abs(n[0] - 1000) < 5 && System.Math.Abs(n[1] - 1200) < 5);
+            Assert.False(Geo.Calibrate(new double[] { 0, 0, 1, 1, 2, 2, 3, 3 }, new double[] { 0, 0, 1, 0, 2, 0, 3, 0 }));
+            Assert.Equal(text, Saved(map));
+        }
+
+        [Fact]
+        public void CoordinateExpressions_EveryPlace_EmptyOrUnworkableNothing()
+        {
+            string map = OpenMap(Map);
+            foreach (var x in new[] { " ", "x+", "x/0", "q" })
+                Assert.False(Geo.Coordinate_ChangeByExpression(0, x, "y", "z", "l"));
+            Assert.False(Geo.EltaVik_CanUndo());
+
+            Assert.True(Geo.Coordinate_ChangeByExpression(0, "x+1000", "y*2", "z-10", "l"));
+            string text = Saved(map);
+            Assert.Contains("Pline.L1\r\nZ 90\r\n1000,1000\r\n2000,1000\r\n", text);
+            Assert.Contains("Point.P1\r\n1100,200,2\r\n", text);
+        }
+    }
+}
