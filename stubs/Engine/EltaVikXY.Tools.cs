@@ -8,8 +8,6 @@ namespace EltaVikDrawLib
 {
     public partial class EltaVikXY
     {
-        static readonly GeometryFactory Gf = new GeometryFactory();
-
         #region 鼠标项
         // the two tools of one item hand on which they are: 内切/外切 "rect" or "pick", 个性 "set" or "clear"
         bool IsToolDrag => Is(DrawItemType.ITEM_PROPORTION, DrawItemType.ITEM_GRID, DrawItemType.ITEM_NET) || (Is(DrawItemType.ITEM_CUT_IN, DrawItemType.ITEM_CUT_OUT) && itemText == "rect");
@@ -69,7 +67,7 @@ namespace EltaVikDrawLib
             else if (Is(DrawItemType.ITEM_GRID, DrawItemType.ITEM_NET))
                 AddGrid(r, Is(DrawItemType.ITEM_GRID) ? "直角坐标网" : "经纬网");
             else
-                Clip(Gf.ToGeometry(new Envelope(r.Left, r.Right, r.Top, r.Bottom)), Is(DrawItemType.ITEM_CUT_IN), null);
+                Clip(geometry.ToGeometry(new Envelope(r.Left, r.Right, r.Top, r.Bottom)), Is(DrawItemType.ITEM_CUT_IN), null);
             return true;
         }
 
@@ -136,24 +134,16 @@ namespace EltaVikDrawLib
         #endregion
 
         #region 填充与裁剪
-        static Coordinate[] Coords(List<double[]> nodes, bool close)
-        {
-            var c = nodes.Select(n => (Coordinate)new CoordinateZ(n[0], n[1], n[2])).ToList();
-            if (close) c.Add(c[0].Copy());
-            return c.ToArray();
-        }
-        static List<double[]> Nodes(Coordinate[] c, bool ring) =>
-            c.Take(ring ? c.Length - 1 : c.Length).Select(p => new[] { p.X, p.Y, double.IsNaN(p.Z) ? 0 : p.Z }).ToList();
         /// <summary>A closed curve as an area (mended when it crosses itself), else the line of its nodes.</summary>
         static Geometry Shape(EngElem e)
         {
             if (e.Closed && e.Nodes.Count > 2)
             {
-                Geometry area = Gf.CreatePolygon(Coords(e.Nodes, true));
+                Geometry area = ToPolygon(e.Nodes);
                 if (!area.IsValid) area = area.Buffer(0);
                 if (!area.IsEmpty) return area;
             }
-            return Gf.CreateLineString(Coords(e.Nodes, e.Closed && e.Nodes.Count > 2));
+            return Line(e.Nodes, e.Closed && e.Nodes.Count > 2);
         }
         /// <summary>Node lists of the lines, or the rings of the areas, in a result.</summary>
         static List<(List<double[]> nodes, bool closed)> Pieces(Geometry g, bool areas)
@@ -173,16 +163,16 @@ namespace EltaVikDrawLib
         /// <summary>Closed curves around the region the curves bound between their crossings; false when they bound none.</summary>
         bool FillRegion(List<EngElem> curves)
         {
-            var lines = curves.Where(e => e.Kind == EK.Curve && e.Nodes.Count > 1).Select(e => (Geometry)Gf.CreateLineString(Coords(e.Nodes, e.Closed && e.Nodes.Count > 2))).ToList();
+            var lines = curves.Where(e => e.Kind == EK.Curve && e.Nodes.Count > 1).Select(e => (Geometry)Line(e.Nodes, e.Closed && e.Nodes.Count > 2)).ToList();
             if (lines.Count == 0) return false;
             Geometry region;
             try
             {
                 var faces = new Polygonizer();
-                faces.Add(Gf.BuildGeometry(lines).Union());
+                faces.Add(geometry.BuildGeometry(lines).Union());
                 var polygons = faces.GetPolygons();
                 if (polygons.Count == 0) return false;
-                region = Gf.BuildGeometry(polygons).Union();
+                region = geometry.BuildGeometry(polygons).Union();
             }
             catch (TopologyException) { return false; }
             var made = new List<EngElem>();
@@ -215,7 +205,7 @@ namespace EltaVikDrawLib
                 {
                     var b = e.Bounds();
                     double x = e.Kind == EK.Curve ? e.Nodes.FirstOrDefault()?[0] ?? e.X : b.Left + b.Width / 2, y = e.Kind == EK.Curve ? e.Nodes.FirstOrDefault()?[1] ?? e.Y : b.Top + b.Height / 2;
-                    if (area.Covers(Gf.CreatePoint(new Coordinate(x, y))) != keepInside) pieces = new List<(List<double[]>, bool)>();
+                    if (area.Covers(geometry.CreatePoint(new Coordinate(x, y))) != keepInside) pieces = new List<(List<double[]>, bool)>();
                 }
                 if (pieces == null) continue;
                 int at = doc.Elems.IndexOf(e);
