@@ -275,18 +275,9 @@ namespace EltaVikDrawLib
         public int MineralRightsOverlapDetection(string layer) => 0;
         public int MineralRightsGapDetection(string layer, double distance) => 0;
         public int MineralRightsAutoFix(string layer, double distance, double degrees, double d2, double d3) => 0;
-        public string Sigma_GetInfoStringForCreatingContour() => "";
-        public bool Sigma_CreateContour(string info) => false;
-        public bool Sigma_SmoothSurface(double ratio, int times) => false;
-        public bool Sigma_GridNormalization() => false;
         public bool Sigma_GridGenerationBoundary() => false;
         public bool Sigma_RBFGridExpansion(double left, double right, double top, double bottom, double maskRadius, double smoothing, int neighbors, int kernel, int steps) => false;
         public bool Sigma_IDWGridExpansion(double left, double right, double top, double bottom, double maskRadius, int k, double p, int steps) => false;
-        public bool GetGridPointValue(double x, double y, ref double z) => false;
-        public bool SurfaceGetZRange(long position, ref double zMin, ref double zMax) => false;
-        public bool SurfaceSaveAs(long position) => false;
-        public void SaveDataPointOnly(long position) { }
-        public int Surface_SetZValue(int x, int y, int mode, double z) => -1;
         public IntPtr GetSelectMesh() => IntPtr.Zero;
         public int CreateVoronoi() => 0;
         public long AddSeismicSection(string sectionData, float[] values) => 0;

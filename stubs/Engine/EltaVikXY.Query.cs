@@ -25,7 +25,7 @@ namespace EltaVikDrawLib
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
         static DrawElementType TypeOf(EngElem e) =>
-            e.Kind == EK.Point ? DrawElementType.Point : e.Kind == EK.Curve ? DrawElementType.CURVE : e.Kind == EK.Text ? DrawElementType.TEXT : DrawElementType.None;
+            e.Kind == EK.Point ? DrawElementType.Point : e.Kind == EK.Curve ? DrawElementType.CURVE : e.Kind == EK.Text ? DrawElementType.TEXT : e.Kind == EK.Surface ? DrawElementType.ESurface : DrawElementType.None;
 
         static string Coords(EngElem e) => string.Join("\r\n", e.Nodes.Select(n => n[0].ToString("R", Inv) + "," + n[1].ToString("R", Inv)));
 
@@ -42,6 +42,7 @@ namespace EltaVikDrawLib
                         el = t;
                         break;
                     }
+                case EK.Surface: el = SurfaceProperty(e); break;
                 default: el = new DrawerPoint(e.Name, e.X, e.Y, e.Z, e.Angle); break;
             }
             el.Name = e.Name;
@@ -102,6 +103,7 @@ namespace EltaVikDrawLib
                 }
                 if (nodes.Count > 0) e.Nodes = nodes;
             }
+            else if (el is DrawerSurface sf) SurfaceFromProperty(e, sf);
             if (p.CurveStyle != null) e.CurveStyles = p.CurveStyle.Properties.Select(c => c.SerialXml()).ToList();
             if (p.PointStyle != null) e.PointStyle = p.PointStyle.SerialXml();
         }
@@ -348,7 +350,7 @@ namespace EltaVikDrawLib
             var deg = Math.Atan2(b[0] - a[0], b[1] - a[1]) * 180 / Math.PI;
             return deg < 0 ? deg + 360 : deg;
         }
-        static string KindName(EngElem e) => e.Kind == EK.Point ? "点" : e.Kind == EK.Curve ? "曲线" : e.Kind == EK.Text ? "文字" : "图像";
+        static string KindName(EngElem e) => e.Kind == EK.Point ? "点" : e.Kind == EK.Curve ? "曲线" : e.Kind == EK.Text ? "文字" : e.Kind == EK.Surface ? "曲面" : "图像";
 
         /// <summary>Elements of a layer (and its sublayers if asked); null for all.</summary>
         IEnumerable<EngElem> InLayer(string layer, bool withChildren)

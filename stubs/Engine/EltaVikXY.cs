@@ -691,6 +691,7 @@ namespace EltaVikDrawLib
                         else g.DrawRectangle(Pens.Gray, rect.X, rect.Y, rect.Width, rect.Height);
                         break;
                     }
+                case EK.Surface: DrawSurface(g, e, dx, dy); break;
             }
         }
 

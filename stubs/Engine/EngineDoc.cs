@@ -4,7 +4,7 @@ using System.Text;
 
 namespace EltaVikDrawLib
 {
-    internal enum EK { Point, Curve, Text, Image }
+    internal enum EK { Point, Curve, Text, Image, Surface }
 
     /// <summary>A real-space rectangle in doubles (map coordinates are too large for float); Top is the smaller Y.</summary>
     internal struct DRect
@@ -45,10 +45,15 @@ namespace EltaVikDrawLib
         public List<string> CurveStyles = new List<string>();
         public string PointStyle = "";
         public Image Img;
+        // surface: Nx x Ny nodes from (X, Y) by (Dx, Dy), Z row by row from the bottom, NaN blank; colours span ZLo..ZHi when ZHi > ZLo
+        public int Nx, Ny;
+        public double Dx, Dy, ZLo, ZHi;
+        public double[] Grid;
         public EngElem Clone()
         {
             var e = (EngElem)MemberwiseClone();
             e.Nodes = Nodes.Select(n => (double[])n.Clone()).ToList();
+            e.Grid = (double[])Grid?.Clone();
             e.CurveStyles = new List<string>(CurveStyles);
             return e;
         }
@@ -66,6 +71,7 @@ namespace EltaVikDrawLib
                 double y2 = Kind == EK.Text ? Y + Height : Y2;
                 x0 = Math.Min(X, x2); x1 = Math.Max(X, x2); y0 = Math.Min(Y, y2); y1 = Math.Max(Y, y2);
             }
+            else if (Kind == EK.Surface) { x1 = X + (Nx - 1) * Dx; y1 = Y + (Ny - 1) * Dy; }
             return DRect.FromLTRB(x0, y0, x1, y1);
         }
         public double Length()
@@ -198,6 +204,11 @@ namespace EltaVikDrawLib
                     sb.Append("Image.").Append(e.Name).Append("\r\n");
                     sb.Append(F(e.X)).Append(',').Append(F(e.Y)).Append("\r\n").Append(F(e.X2)).Append(',').Append(F(e.Y2)).Append("\r\n");
                     break;
+                case EK.Surface:
+                    sb.Append("Surface.").Append(e.Name).Append("\r\nGrid ").Append(string.Join(" ", new[] { e.Nx, e.Ny, e.X, e.Y, e.Dx, e.Dy }.Select(F))).Append("\r\n");
+                    if (e.ZHi > e.ZLo) sb.Append("ColorRange ").Append(F(e.ZLo)).Append(' ').Append(F(e.ZHi)).Append("\r\n");
+                    for (int j = 0; j < e.Ny; j++) sb.Append(string.Join(" ", e.Grid.Skip(j * e.Nx).Take(e.Nx).Select(z => double.IsNaN(z) ? "1.70141e38" : F(z)))).Append("\r\n");
+                    break;
             }
             if (!string.IsNullOrEmpty(e.Style)) sb.Append("Style ").Append(Esc(e.Style)).Append("\r\n");
             foreach (var cs in e.CurveStyles) sb.Append("CurveStyle ").Append(Esc(cs)).Append("\r\n");
@@ -226,10 +237,18 @@ namespace EltaVikDrawLib
                         var v = line.Split(new[] { ',', ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries).Select(Num).ToArray();
                         if (v.Length < 2) continue;
                         if (cur.Kind == EK.Curve) cur.Nodes.Add(new[] { v[0], v[1], v.Length > 2 ? v[2] : 0 });
+                        else if (cur.Kind == EK.Surface) foreach (var z in v.Take(cur.Grid.Length - coords)) cur.Grid[coords++] = z >= 1e38 ? double.NaN : z;
                         else if (cur.Kind == EK.Image && coords++ > 0) { cur.X2 = v[0]; cur.Y2 = v[1]; }
                         else { cur.X = v[0]; cur.Y = v[1]; if (v.Length > 2) cur.Z = v[2]; coords++; }
                     }
                     else if (line == "Closed") cur.Closed = true;
+                    else if (line.StartsWith("Grid ") && cur.Kind == EK.Surface)
+                    {
+                        var g = line.Substring(5).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(Num).ToArray();
+                        cur.Nx = (int)g[0]; cur.Ny = (int)g[1]; cur.X = g[2]; cur.Y = g[3]; cur.Dx = g[4]; cur.Dy = g[5];
+                        cur.Grid = Enumerable.Repeat(double.NaN, cur.Nx * cur.Ny).ToArray();
+                    }
+                    else if (line.StartsWith("ColorRange ")) { var r = line.Substring(11).Split(' '); cur.ZLo = Num(r[0]); cur.ZHi = Num(r[r.Length - 1]); }
                     else if (line.StartsWith("Z ")) cur.Z = Num(line.Substring(2));
                     else if (line.StartsWith("Height ")) cur.Height = Num(line.Substring(7));
                     else if (line.StartsWith("Angle ")) cur.Angle = Num(line.Substring(6));
@@ -263,6 +282,7 @@ namespace EltaVikDrawLib
                     else if (head == "Pline") kind = EK.Curve;
                     else if (head == "Text") { kind = EK.Text; name = Unesc(name); }
                     else if (head == "Image") kind = EK.Image;
+                    else if (head == "Surface") kind = EK.Surface;
                     else continue;
                     cur = Add(new EngElem { Kind = kind, Name = name, Style = pendingStyle }, layer);
                     coords = 0;

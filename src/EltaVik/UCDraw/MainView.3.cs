@@ -933,6 +933,10 @@ namespace EltaVik.UCDraw
         #endregion
 
 
+        private void contourMenuItem_Click(object sender, EventArgs e)
+        {
+            GridGeneraterContour();
+        }
         public void GridGeneraterContour()
         {
             this.viewer.GridGenerateContour();
@@ -954,6 +958,10 @@ namespace EltaVik.UCDraw
             }
         }
 
+        private void surfaceSmoothMenuItem_Click(object sender, EventArgs e)
+        {
+            ToolGridSmooth();
+        }
         public void ToolGridSmooth()
         {
             this.viewer.GridSmooth();

@@ -694,6 +694,10 @@ namespace EltaVik.UCDraw
             viewer.ActiveTool = DrawToolType.SetZValueOfSurface;
         }
 
+        private void statisticsMenuItem_Click(object sender, EventArgs e)
+        {
+            ToolGridStatics();
+        }
         public void ToolGridStatics()
         {
             viewer.GridStatics();

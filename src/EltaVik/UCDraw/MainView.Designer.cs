@@ -1460,18 +1460,21 @@ namespace EltaVik.UCDraw
             this.contourMenuItem.Name = "contourMenuItem";
             this.contourMenuItem.Size = new System.Drawing.Size(152, 22);
             this.contourMenuItem.Text = "生成等值线";
+            this.contourMenuItem.Click += new System.EventHandler(this.contourMenuItem_Click);
             // 
             // surfaceSmoothMenuItem
             // 
             this.surfaceSmoothMenuItem.Name = "surfaceSmoothMenuItem";
             this.surfaceSmoothMenuItem.Size = new System.Drawing.Size(152, 22);
             this.surfaceSmoothMenuItem.Text = "曲面平滑";
+            this.surfaceSmoothMenuItem.Click += new System.EventHandler(this.surfaceSmoothMenuItem_Click);
             // 
             // statisticsMenuItem
             // 
             this.statisticsMenuItem.Name = "statisticsMenuItem";
             this.statisticsMenuItem.Size = new System.Drawing.Size(152, 22);
             this.statisticsMenuItem.Text = "统计图";
+            this.statisticsMenuItem.Click += new System.EventHandler(this.statisticsMenuItem_Click);
             // 
             // tsbEnableMeshPackage
             // 

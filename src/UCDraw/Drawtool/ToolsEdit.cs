@@ -103,7 +103,6 @@ namespace UCDraw
     public class DrawToolCutOutByPickup : DrawTool { public DrawToolCutOutByPickup() => Init(DrawToolType.PointCutout, DrawItemType.ITEM_CUT_OUT, CustomDrawCursors.SelectElement); }
     public class DrawToolCutInByRect : DrawTool { public DrawToolCutInByRect() => Init(DrawToolType.RangeCutIn, DrawItemType.ITEM_CUT_IN, CustomDrawCursors.Range); }
     public class DrawToolCutInByPickup : DrawTool { public DrawToolCutInByPickup() => Init(DrawToolType.PointCutin, DrawItemType.ITEM_CUT_IN, CustomDrawCursors.SelectElement); }
-    public class DrawToolCalculateSurfaceVolume : DrawTool { public DrawToolCalculateSurfaceVolume() => Init(DrawToolType.SurfaceVolume, DrawItemType.ITEM_MESH_PROCESS, CustomDrawCursors.SelectElement); }
     public class DrawToolEditGridPoint : DrawTool { public DrawToolEditGridPoint() => Init(DrawToolType.EditGridPoint, DrawItemType.ITEM_MESH_PROCESS, CustomDrawCursors.SelectElement); }
 
     /// <summary>编辑曲线节点。CursorType: 2 添加节点, 3 删除节点, 4 删除范围内节点, 0 移动节点。</summary>
