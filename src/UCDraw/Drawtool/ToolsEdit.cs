@@ -115,7 +115,6 @@ namespace UCDraw
     public class DrawToolCutOutByPickup : DrawTool { public DrawToolCutOutByPickup() => Init(DrawToolType.PointCutout, DrawItemType.ITEM_CUT_OUT, CustomDrawCursors.SelectElement, "pick"); }
     public class DrawToolCutInByRect : DrawTool { public DrawToolCutInByRect() => Init(DrawToolType.RangeCutIn, DrawItemType.ITEM_CUT_IN, CustomDrawCursors.Range, "rect"); }
     public class DrawToolCutInByPickup : DrawTool { public DrawToolCutInByPickup() => Init(DrawToolType.PointCutin, DrawItemType.ITEM_CUT_IN, CustomDrawCursors.SelectElement, "pick"); }
-    public class DrawToolCalculateSurfaceVolume : DrawTool { public DrawToolCalculateSurfaceVolume() => Init(DrawToolType.SurfaceVolume, DrawItemType.ITEM_MESH_PROCESS, CustomDrawCursors.SelectElement); }
     public class DrawToolEditGridPoint : DrawTool { public DrawToolEditGridPoint() => Init(DrawToolType.EditGridPoint, DrawItemType.ITEM_MESH_PROCESS, CustomDrawCursors.SelectElement); }
 
     /// <summary>两点/四点校正：单击图上的点，输入它的实际坐标；点数够了，整幅图按拟合的变换校正。右键“取消”放弃已给的点。</summary>
