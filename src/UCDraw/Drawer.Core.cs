@@ -1014,6 +1014,8 @@ namespace UCDraw
             var kind = count == 1 ? (DrawElementType)geo.Select_GetKindOfSelectedElement() : DrawElementType.None;
             editMenuItem.Enabled = kind == DrawElementType.CURVE || kind == DrawElementType.TEXT;
             showCoordinateMenuItem.Enabled = count == 1;
+            tsmiMakeGroup.Enabled = count > 1;
+            tsmiUnGroup.Enabled = geo.Select_IsGrouped();
             pasteMenuItem.Enabled = pasteToCurrentLayerMenuItem.Enabled = geo.CanPaste();
             foreach (ToolStripItem item in ctmCommon.Items)
             {

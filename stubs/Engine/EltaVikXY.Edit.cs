@@ -204,7 +204,7 @@ namespace EltaVikDrawLib
                 if (hit != null && !moving)
                 {
                     if ((key & (Keys.Shift | Keys.Control)) == 0) selection.Clear();
-                    if (!selection.Remove(hit.Id)) selection.Add(hit.Id);
+                    ToggleMembers(hit);
                     moving = selection.Contains(hit.Id);
                     selectionChanged = true;
                 }
@@ -251,6 +251,7 @@ namespace EltaVikDrawLib
                     var r = DRect.FromLTRB(GetRealX(downPt.X), GetRealY(downPt.Y), GetRealX(x), GetRealY(y));
                     if ((key & (Keys.Shift | Keys.Control)) == 0) selection.Clear();
                     foreach (var e in doc.Elems.Where(e => doc.Editable(e) && r.Contains(e.Bounds()))) selection.Add(e.Id);
+                    SelectWholeGroups();
                     selectionChanged = true;
                 }
                 else if (!moving && HitTest(x, y) == null && selection.Count > 0 && (key & (Keys.Shift | Keys.Control)) == 0)

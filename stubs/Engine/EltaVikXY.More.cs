@@ -125,14 +125,9 @@ namespace EltaVikDrawLib
         public bool MarkDrawByName(string name, IntPtr hdc, int cx, int cy)
         {
             if (name == null || !doc.Marks.TryGetValue(name, out var data)) return false;
-            var view = new EltaVikXY();
-            view.doc.Read(data);
-            if (view.doc.Elems.Count == 0) return false;
-            view.SetScreenRect(cx, cy);
-            view.ViewAll();
-            view.backColor = Color.Transparent;
-            using (var g = Graphics.FromHdc(hdc)) view.Render(g, false);
-            return true;
+            var d = new EngDoc();
+            d.Read(data);
+            return DrawInBox(d, hdc, cx, cy);
         }
         /// <summary>Symbol files under the library folder given to InitLibrary, one a line.</summary>
         public static bool MarkLibraryLoopName(StringBuilder names)
@@ -142,8 +137,6 @@ namespace EltaVikDrawLib
             foreach (var f in files) names.Append(f.Substring(symbolLibraryPath.Length).TrimStart('\\', '/')).Append("\r\n");
             return files.Length > 0;
         }
-        /// <summary>Library symbols are in the maker's own format, which is not read here.</summary>
-        public static bool MarkLibraryDrawByName(string name, IntPtr hdc, int cx, int cy) => false;
         #endregion
 
         #region 其它编辑
@@ -288,7 +281,6 @@ namespace EltaVikDrawLib
         public void SaveDataPointOnly(long position) { }
         public int Surface_SetZValue(int x, int y, int mode, double z) => -1;
         public IntPtr GetSelectMesh() => IntPtr.Zero;
-        public int CreateVoronoi() => 0;
         public long AddSeismicSection(string sectionData, float[] values) => 0;
         public void DeleteSeismicSection() { }
         public bool DeleteSeismicSection(long position) => false;
@@ -300,8 +292,6 @@ namespace EltaVikDrawLib
         public bool SavePdfDocument(string fileName, double left, double right, double top, double bottom, int paperSize, int pdfType, int direction) => false;
         public bool Select_SaveSelectKml(long position, string fileName) => false;
         public bool Select_DisperseMetaEmf(long position, long timestamp) => false;
-        public long Select_CreateGroup() => 0;
-        public bool Select_UngroupAll(ref int count) { count = 0; return false; }
         public string WellGroupStatistic() => "";
         public bool WellGroupClone(long position) => false;
         public void SetLinkCurveMergeMode(int mode, bool deleteOld) { }

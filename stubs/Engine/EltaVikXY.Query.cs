@@ -24,7 +24,7 @@ namespace EltaVikDrawLib
     {
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
-        static DrawElementType TypeOf(EngElem e) =>
+        static DrawElementType TypeOf(EngElem e) => HeadTypes.TryGetValue(e.Head, out var t) ? t :
             e.Kind == EK.Point ? DrawElementType.Point : e.Kind == EK.Curve ? DrawElementType.CURVE : e.Kind == EK.Text ? DrawElementType.TEXT : DrawElementType.None;
 
         static string Coords(EngElem e) => string.Join("\r\n", e.Nodes.Select(n => n[0].ToString("R", Inv) + "," + n[1].ToString("R", Inv)));

@@ -34,6 +34,10 @@ namespace EltaVikDrawLib
     {
         public long Id;
         public EK Kind;
+        /// <summary>Head of a kind the program branches on (Fault, Border, Well; see EltaVikXY.Kinds), "" for a plain point or curve.</summary>
+        public string Head = "";
+        /// <summary>Group the element belongs to (Select_CreateGroup), 0 for none.</summary>
+        public long Group;
         public string Layer = "";
         public string Name = "";
         public double X, Y, Z;
@@ -179,11 +183,11 @@ namespace EltaVikDrawLib
             switch (e.Kind)
             {
                 case EK.Point:
-                    sb.Append("Point.").Append(e.Name).Append("\r\n");
+                    sb.Append(e.Head.Length > 0 ? e.Head : "Point").Append('.').Append(e.Name).Append("\r\n");
                     sb.Append(F(e.X)).Append(',').Append(F(e.Y)).Append(',').Append(F(e.Z)).Append("\r\n");
                     break;
                 case EK.Curve:
-                    sb.Append("Pline.").Append(e.Name).Append("\r\n");
+                    sb.Append(e.Head.Length > 0 ? e.Head : "Pline").Append('.').Append(e.Name).Append("\r\n");
                     if (e.Z != 0) sb.Append("Z ").Append(F(e.Z)).Append("\r\n");
                     if (e.Closed) sb.Append("Closed\r\n");
                     foreach (var n in e.Nodes) sb.Append(F(n[0])).Append(',').Append(F(n[1])).Append(n[2] != 0 ? "," + F(n[2]) : "").Append("\r\n");
@@ -202,6 +206,7 @@ namespace EltaVikDrawLib
             if (!string.IsNullOrEmpty(e.Style)) sb.Append("Style ").Append(Esc(e.Style)).Append("\r\n");
             foreach (var cs in e.CurveStyles) sb.Append("CurveStyle ").Append(Esc(cs)).Append("\r\n");
             if (!string.IsNullOrEmpty(e.PointStyle)) sb.Append("PointStyle ").Append(Esc(e.PointStyle)).Append("\r\n");
+            if (e.Group != 0) sb.Append("Group ").Append(e.Group).Append("\r\n");
             sb.Append("\r\n");
         }
 
@@ -214,6 +219,7 @@ namespace EltaVikDrawLib
             EngElem cur = null;
             EngLayer curLayer = null;
             int coords = 0;
+            var groups = new Dictionary<string, long>();
             var lines = (text ?? "").Replace("\r\n", "\n").Split('\n');
             for (int i = 0; i < lines.Length; i++)
             {
@@ -236,6 +242,8 @@ namespace EltaVikDrawLib
                     else if (line.StartsWith("Style ")) cur.Style = Unesc(line.Substring(6));
                     else if (line.StartsWith("CurveStyle ")) cur.CurveStyles.Add(Unesc(line.Substring(11)));
                     else if (line.StartsWith("PointStyle ")) cur.PointStyle = Unesc(line.Substring(11));
+                    // a group of the text is a new group here (a pasted copy is not grouped with its original)
+                    else if (line.StartsWith("Group ")) cur.Group = groups.TryGetValue(line, out long g) ? g : groups[line] = NextId++;
                     continue;
                 }
                 if (line.StartsWith("Layer M ") || line.StartsWith("Layer ")) { layer = Norm(line.Substring(line.StartsWith("Layer M ") ? 8 : 6)); curLayer = AddLayer(layer); }
@@ -263,8 +271,8 @@ namespace EltaVikDrawLib
                     else if (head == "Pline") kind = EK.Curve;
                     else if (head == "Text") { kind = EK.Text; name = Unesc(name); }
                     else if (head == "Image") kind = EK.Image;
-                    else continue;
-                    cur = Add(new EngElem { Kind = kind, Name = name, Style = pendingStyle }, layer);
+                    else if (!EltaVikXY.HeadKinds.TryGetValue(head, out kind)) continue;
+                    cur = Add(new EngElem { Kind = kind, Name = name, Style = pendingStyle, Head = EltaVikXY.HeadKinds.ContainsKey(head) ? head : "" }, layer);
                     coords = 0;
                     if (kind == EK.Image) { try { cur.Img = Image.FromFile(name); } catch (Exception) { } }
                     added.Add(cur);
