@@ -509,7 +509,12 @@ namespace UCDraw
 		{
 			try
 			{
-				eltaVik = this.drawer1.ReloadFile();
+				var reloaded = this.drawer1.ReloadFile();
+				if (reloaded == null)
+				{
+					return false;
+				}
+				eltaVik = reloaded;
 				hRuler1.InitGeo(eltaVik);
 				vRuler1.InitGeo(eltaVik);
 			}
@@ -536,18 +541,19 @@ namespace UCDraw
 			}
 		}
 		/// <summary>
-		/// Returns false when the drawer yields no EltaVikXY. In that case the rulers keep their
-		/// previous binding.
+		/// Returns false when the drawer yields no EltaVikXY. In that case the viewer keeps its
+		/// previous document and the rulers their binding.
 		/// </summary>
 		public bool OpenFile(string filePath, EltaVikXY.eViewType vType = EltaVikXY.eViewType.Default)
 		{
 			try
 			{
-				eltaVik = this.drawer1.OpenFile(filePath, vType);
-				if (eltaVik == null)
+				var opened = this.drawer1.OpenFile(filePath, vType);
+				if (opened == null)
 				{
 					return false;
 				}
+				eltaVik = opened;
 				eltaVik.EnableMeshPackage(this.enableMeshPack, false);
 				hRuler1.InitGeo(eltaVik);
 				vRuler1.InitGeo(eltaVik);
@@ -659,7 +665,12 @@ namespace UCDraw
 				{
 					System.Windows.Forms.MessageBox.Show("drawer1 == null");
 				}
-				eltaVik = this.drawer1.NewFile(fileName, mNewWellInfo, vType);
+				var created = this.drawer1.NewFile(fileName, mNewWellInfo, vType);
+				if (created == null)
+				{
+					return false;
+				}
+				eltaVik = created;
 			}
 			catch (Exception e)
 			{
