@@ -834,6 +834,8 @@ namespace EltaVik.UCDraw
             if (fileName == null)
                 throw new ArgumentNullException(nameof(fileName));
             viewer.Geo.ImageFileMerge(fileName, onBottom, locationX, locationY, endX, endY, layerName);
+            LoadLayerTree();
+            viewer.Redraw();
         }
         public bool FileMerge(string fileName, bool onBottom = false)
         {
@@ -842,6 +844,7 @@ namespace EltaVik.UCDraw
             viewer.Geo.FileMerge(fileName, onBottom);
             // The layer tree is reloaded because the merged file can add layers.
             LoadLayerTree();
+            viewer.Redraw();
             return true;
         }
         public bool WellPoleFileMerge(string fileName, bool onBottom = false)
@@ -876,6 +879,7 @@ namespace EltaVik.UCDraw
             // The merged content is placed before the named layer, then the tree is rebuilt to
             // show the new order.
             LoadLayerTree();
+            viewer.Redraw();
             return true;
         }
         public bool FileMergeAfter(string fileName, string layerAfter)
@@ -886,6 +890,7 @@ namespace EltaVik.UCDraw
                 throw new ArgumentNullException(layerAfter);
             viewer.Geo.FileMergeAfter(fileName, layerAfter);
             LoadLayerTree();
+            viewer.Redraw();
             return true;
         }
         public bool FileSaveView(string fileName)
