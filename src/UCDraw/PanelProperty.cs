@@ -899,18 +899,15 @@ namespace UCDraw
             curve.Geo = Viewer.Geo;
 
             node.Tag = curve;
-            // The new curve row is placed before a trailing DrawerPointStyle row so that such a
-            // row stays last. Only the very last row is checked. The rows added by
-            // AddPointStyleItem carry DrawerPointStyleText, Symbol and ZValue tags, not
-            // DrawerPointStyle.
+            // The new curve row is placed before the point rows (AddPointStyleItem's text, symbol
+            // and Z value rows), so the rows keep the order the layer's styles are read back in:
+            // curves first, each curve's row being the index the viewer is sent.
             if (lsv.Items.Count > 0)
             {
-                var pointItem = lsv.Items[lsv.Items.Count - 1];
-                if (pointItem != null && pointItem.Tag is DrawerPointStyle)
+                var pointItem = lsv.Items.OfType<ListViewItem>().FirstOrDefault(r => !(r.Tag is CurveView));
+                if (pointItem != null)
                 {
-                    pointItem.Remove();
-                    lsv.Items.Add(node);
-                    lsv.Items.Add(pointItem);
+                    lsv.Items.Insert(pointItem.Index, node);
                     lsv.SelectedItems.Clear();
                     node.Selected = true;
                 }

@@ -232,7 +232,8 @@ namespace EltaVikDrawLib
             }
             return sb.ToString();
         }
-        public string GetCurrentLayer() => Full(doc.Current);
+        /// <summary>The current layer by its name alone; callers add the "Layer:\" prefix where they need a tree path.</summary>
+        public string GetCurrentLayer() => doc.Current;
         public void SetCurrentLayer(string layerName)
         {
             var n = EngDoc.Norm(layerName);
