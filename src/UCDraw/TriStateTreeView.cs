@@ -2,11 +2,13 @@ namespace UCDraw
 {
     /// <summary>
     /// 图层树：每个节点前画一个勾选框（node.Checked）。NeedTriState 时勾选父节点带动子节点，部分子节点
-    /// 勾选的父节点画成半选。节点可拖放：落在节点中部成为其子节点，否则放在它前面（TreeNodeDragEvent）。
+    /// 勾选的父节点画成半选。有子节点的节点在勾选框前画展开/折叠标记，点击它展开或折叠（本控件自画自管，不用系统的加减号）。
+    /// 节点可拖放：落在节点中部成为其子节点，否则放在它前面（TreeNodeDragEvent）。
     /// </summary>
     public class TriStateTreeView : TreeView
     {
-        private const int BoxSize = 13;
+        private const int BoxSize = 13, MarkSize = 9;
+        private TreeNode pressedNode;
 
         public int ID { get; set; }
         public bool NeedTriState { get; set; }
@@ -15,6 +17,7 @@ namespace UCDraw
         public TriStateTreeView()
         {
             DrawMode = TreeViewDrawMode.OwnerDrawAll;
+            ShowPlusMinus = false;
             AllowDrop = true;
         }
 
@@ -50,6 +53,15 @@ namespace UCDraw
             Graphics g = e.Graphics;
             bool selected = node == SelectedNode;
             int x = node.Level * Indent + 4, cy = e.Bounds.Top + e.Bounds.Height / 2;
+            if (node.Nodes.Count > 0)
+            {
+                var mark = new Rectangle(x, cy - MarkSize / 2, MarkSize - 1, MarkSize - 1);
+                g.DrawRectangle(SystemPens.ControlDark, mark);
+                g.DrawLine(SystemPens.ControlText, mark.Left + 2, cy, mark.Right - 2, cy);
+                if (!node.IsExpanded)
+                    g.DrawLine(SystemPens.ControlText, x + MarkSize / 2, mark.Top + 2, x + MarkSize / 2, mark.Bottom - 2);
+            }
+            x += MarkSize + 3;
             var box = new Rectangle(x, cy - BoxSize / 2, BoxSize, BoxSize);
             int state = BoxState(node);
             ControlPaint.DrawCheckBox(g, box, state == 1 ? ButtonState.Checked : ButtonState.Normal);
@@ -78,9 +90,14 @@ namespace UCDraw
         protected override void OnMouseDown(MouseEventArgs e)
         {
             TreeNode node = GetNodeAt(e.Location);
+            // Mono raises ItemDrag with the node under the mouse once it has moved: the node dragged is the one pressed
+            pressedNode = e.Button == MouseButtons.Left ? node : null;
             if (e.Button == MouseButtons.Left && node != null)
             {
                 int x = node.Level * Indent + 4;
+                if (node.Nodes.Count > 0 && e.X >= x && e.X < x + MarkSize)
+                    node.Toggle();
+                x += MarkSize + 3;
                 if (e.X >= x && e.X <= x + BoxSize)
                 {
                     bool check = BoxState(node) != 1;
@@ -97,8 +114,8 @@ namespace UCDraw
         protected override void OnItemDrag(ItemDragEventArgs e)
         {
             base.OnItemDrag(e);
-            if (e.Button == MouseButtons.Left && e.Item is TreeNode)
-                DoDragDrop(e.Item, DragDropEffects.Move);
+            if (e.Button == MouseButtons.Left && (pressedNode ?? e.Item) is TreeNode node)
+                DoDragDrop(node, DragDropEffects.Move);
         }
 
         protected override void OnDragOver(DragEventArgs e)
