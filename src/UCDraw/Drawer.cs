@@ -785,6 +785,7 @@ namespace UCDraw
                 // The Graphics object is taken from the new handle so that direct drawing, such as
                 // the crosshair, targets this window.
                 gdiDrawer.G = CreateGraphics();
+                gdiDrawer.Owner = this;
             }
         }
 

@@ -69,6 +69,10 @@ namespace EltaVik.UCDraw
         /// 绘制容器
         /// </summary>
         public Graphics G { get; set; }
+        /// <summary>
+        /// G 所属的控件：没有 gdi32 时十字线按它在屏幕上的位置画
+        /// </summary>
+        public System.Windows.Forms.Control Owner { get; set; }
         #endregion
 
         #region 构造函数
@@ -135,8 +139,18 @@ namespace EltaVik.UCDraw
             LineTo(hDC, right, point.y);
             // Restores the previous raster mode so later GDI drawing on this DC is not inverted.
             SetROP2(hDC, nDrawModeOld);
-            } catch (DllNotFoundException) { } // gdi32 is Windows-only: no crosshair elsewhere
+            } catch (DllNotFoundException) { DrawReversibleCrossLine(point, left, top, right, bottom); }
             finally { this.G.ReleaseHdc(hDC); }
+        }
+
+        // gdi32 is Windows-only: elsewhere the same XOR lines are drawn by ControlPaint, in screen pixels
+        private void DrawReversibleCrossLine(POINTAPI point, int left, int top, int right, int bottom)
+        {
+            if (this.Owner == null)
+                return;
+            Point ToScreen(int x, int y) => this.Owner.PointToScreen(new Point(x, y));
+            System.Windows.Forms.ControlPaint.DrawReversibleLine(ToScreen(point.x, top), ToScreen(point.x, bottom), this.Owner.BackColor);
+            System.Windows.Forms.ControlPaint.DrawReversibleLine(ToScreen(left, point.y), ToScreen(right, point.y), this.Owner.BackColor);
         }
         #endregion
 
