@@ -352,12 +352,12 @@ namespace UCDraw
 		}
 
 		/// <summary>
-		/// The grid flag is held here, not read back from the drawing. DisplayBackgroundGrid does
-		/// not update it, so the next toggle starts from this field's last value.
+		/// The toggle starts from the drawing's own grid state, which the grid dialog, Ctrl+G and
+		/// DisplayBackgroundGrid also set.
 		/// </summary>
 		public void SwitchGrid()
 		{
-			bShowGrid = !bShowGrid;
+			bShowGrid = !this.eltaVik.SigmaView_IsShowBKGrid();
 			this.eltaVik.SigmaView_ShowBKGrid(bShowGrid ? 1 : 0);
 			this.drawer1.ReDraw();
 		}

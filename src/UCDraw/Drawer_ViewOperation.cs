@@ -54,12 +54,12 @@ namespace UCDraw
         }
 
         /// <summary>
-        /// The local flag and the engine state are toggled together; the engine takes 1 or 0 rather
-        /// than a bool.
+        /// The local flag is the engine state toggled, as the toolbar and the grid dialog also set it;
+        /// the engine takes 1 or 0 rather than a bool.
         /// </summary>
         private void processShowBKGrid()
         {
-            bShowBKGrird = !bShowBKGrird;
+            bShowBKGrird = !geo.SigmaView_IsShowBKGrid();
 
             if (bShowBKGrird)
                 geo.SigmaView_ShowBKGrid(1);
