@@ -74,6 +74,9 @@ namespace UCDraw
                 printerStatus.Partition.bPartitin = 1;
                 printPartitonMgr.Init(printerStatus.Partition, ratio, viewRect, geo);
             }
+            // The preview leaves its own print controller on the shared document (Mono keeps it):
+            // the printer gets the job through the standard one.
+            printDoc.PrintController = new StandardPrintController();
             printDoc.Print();
         }
 
@@ -220,7 +223,11 @@ namespace UCDraw
                 bInitParition = false;
             }
 
-            IntPtr hdc = g.GetHdc();
+            // Mono keeps a printer's page graphics busy while its HDC is out, so nothing can be drawn on it through that
+            // HDC: the engine draws on the HDC of a bitmap of the page's size, which is then put on the page.
+            var page = new Bitmap(paperWidth, paperHeight);
+            var pageGraphics = Graphics.FromImage(page);
+            IntPtr hdc = pageGraphics.GetHdc();
 
             // Initialize needs a real device context, which exists only inside this handler, so it
             // runs once on the first render.
@@ -234,7 +241,11 @@ namespace UCDraw
 
             Geo.EltaVik_Print(hdc, 0, 0, paperWidth, paperHeight);
 
-            g.ReleaseHdc(hdc);
+            pageGraphics.ReleaseHdc(hdc);
+            pageGraphics.Dispose();
+            g.PageUnit = GraphicsUnit.Pixel;
+            g.DrawImage(page, 0, 0, paperWidth, paperHeight);
+            page.Dispose();
 
             // Pages are printed one after another by asking for another PrintPage call until the
             // manager reports the last page; -1 and 1 both stop.
