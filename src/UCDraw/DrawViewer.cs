@@ -311,6 +311,8 @@ namespace UCDraw
 			printPreview = new PrintPreviewControl { Dock = DockStyle.Fill }; // fills the place of the hidden drawer
 			printerDrawer = new PrinterDrawer(printerStatus, printPreview);
 			pnlMain.Controls.Add(printPreview);
+			// Escape on the preview goes back to the map.
+			printPreview.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) OnClosePreviewWindow(s, e); };
 		}
 		public void CutX()
 		{
@@ -725,7 +727,11 @@ namespace UCDraw
 			drawer1.MouseMove -= new MouseEventHandler(vRuler1.ProcessMouseMove);
 			drawer1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
 			drawer1.Geo.GetViewFactors(ref viewFactor);
+			printPreview.Visible = true;
 			LayoutPreviewPrintCtrl();
+			// The page is made now: Mono shows a printing status window meanwhile, which takes the focus.
+			printPreview.Update();
+			printPreview.Focus();
 
 		}
 		public void OnClosePreviewWindow(Object sender, EventArgs e)
@@ -737,12 +743,13 @@ namespace UCDraw
 			printPreview.Visible = false;
 			drawer1.MouseMove += new MouseEventHandler(hRuler1.ProcessMouseMove);
 			drawer1.MouseMove += new MouseEventHandler(vRuler1.ProcessMouseMove);
-			drawer1.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right
-				| AnchorStyles.Bottom;
+			// PreviewPrint's Anchor took the drawer out of the docking: back between the rulers
+			drawer1.Dock = DockStyle.Fill;
 			// Restores the view factors captured in PreviewPrint. A close with no preview before
 			// it would pass the initial factor, which has a zoom of 1.
 			drawer1.RecoverView(viewFactor);
 			drawer1.Show();
+			drawer1.Focus();
 		}
 		protected void LayoutPreviewPrintCtrl()
 		{
