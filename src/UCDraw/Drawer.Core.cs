@@ -15,6 +15,7 @@ namespace UCDraw
         private Rectangle rubberFrame = Rectangle.Empty;
         private Point rubberFrom, rubberTo;
         private Form sketchForm;
+        private Image clipboardImage; // the picture last put on the clipboard, which the sketch shows
 
         #region 属性
         /// <summary>Setting it puts ImgLocation back to (0,0); a tool that moves the picture sets ImgLocation afterwards.</summary>
@@ -677,7 +678,7 @@ namespace UCDraw
             if (rect.Width < 2 || rect.Height < 2)
                 return false;
             // the clipboard keeps the image (Mono reads it later), so it is not disposed here
-            Clipboard.SetImage(Bmp.Clone(rect, Bmp.PixelFormat));
+            Clipboard.SetImage(clipboardImage = Bmp.Clone(rect, Bmp.PixelFormat));
             return true;
         }
 
@@ -702,7 +703,7 @@ namespace UCDraw
         {
             Bitmap image = RenderWholeMap(Math.Max(1, scale));
             if (image != null)
-                Clipboard.SetImage(image);
+                Clipboard.SetImage(clipboardImage = image);
         }
 
         private Bitmap RenderWholeMap(int scale)
@@ -757,18 +758,17 @@ namespace UCDraw
                 Bmp.Save(fileName, format);
                 return true;
             }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is System.Runtime.InteropServices.ExternalException)
+            // Mono's GDI+ reports a failed write (a folder that does not exist) as a plain Exception ("Generic Error")
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is System.Runtime.InteropServices.ExternalException || ex.GetType() == typeof(Exception))
             {
                 return false;
             }
         }
 
-        /// <summary>A small preview of the clipboard image beside the drawer, closing after two seconds.</summary>
+        /// <summary>A small preview of the picture just put on the clipboard (Mono cannot read it back), closing after two seconds.</summary>
         public void ShowClipboardSketch()
         {
-            if (!Clipboard.ContainsImage())
-                return;
-            Image image = Clipboard.GetImage();
+            Image image = clipboardImage;
             if (image == null)
                 return;
             sketchForm?.Close();
@@ -778,7 +778,7 @@ namespace UCDraw
             form.Location = PointToScreen(new Point(Math.Max(0, Width - form.Width - 10), 10));
             var timer = new System.Windows.Forms.Timer { Interval = 2000 };
             timer.Tick += (s, e) => form.Close();
-            form.FormClosed += (s, e) => { timer.Dispose(); image.Dispose(); if (sketchForm == form) sketchForm = null; };
+            form.FormClosed += (s, e) => { timer.Dispose(); if (sketchForm == form) sketchForm = null; };
             sketchForm = form;
             form.Show(FindForm());
             timer.Start();
