@@ -311,6 +311,8 @@ namespace UCDraw
 			printPreview = new PrintPreviewControl { Dock = DockStyle.Fill }; // fills the place of the hidden drawer
 			printerDrawer = new PrinterDrawer(printerStatus, printPreview);
 			pnlMain.Controls.Add(printPreview);
+			// Escape on the preview goes back to the map.
+			printPreview.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) OnClosePreviewWindow(s, e); };
 		}
 		public void CutX()
 		{
@@ -352,12 +354,12 @@ namespace UCDraw
 		}
 
 		/// <summary>
-		/// The grid flag is held here, not read back from the drawing. DisplayBackgroundGrid does
-		/// not update it, so the next toggle starts from this field's last value.
+		/// The toggle starts from the drawing's own grid state, which the grid dialog, Ctrl+G and
+		/// DisplayBackgroundGrid also set.
 		/// </summary>
 		public void SwitchGrid()
 		{
-			bShowGrid = !bShowGrid;
+			bShowGrid = !this.eltaVik.SigmaView_IsShowBKGrid();
 			this.eltaVik.SigmaView_ShowBKGrid(bShowGrid ? 1 : 0);
 			this.drawer1.ReDraw();
 		}
@@ -509,7 +511,12 @@ namespace UCDraw
 		{
 			try
 			{
-				eltaVik = this.drawer1.ReloadFile();
+				var reloaded = this.drawer1.ReloadFile();
+				if (reloaded == null)
+				{
+					return false;
+				}
+				eltaVik = reloaded;
 				hRuler1.InitGeo(eltaVik);
 				vRuler1.InitGeo(eltaVik);
 			}
@@ -536,18 +543,19 @@ namespace UCDraw
 			}
 		}
 		/// <summary>
-		/// Returns false when the drawer yields no EltaVikXY. In that case the rulers keep their
-		/// previous binding.
+		/// Returns false when the drawer yields no EltaVikXY. In that case the viewer keeps its
+		/// previous document and the rulers their binding.
 		/// </summary>
 		public bool OpenFile(string filePath, EltaVikXY.eViewType vType = EltaVikXY.eViewType.Default)
 		{
 			try
 			{
-				eltaVik = this.drawer1.OpenFile(filePath, vType);
-				if (eltaVik == null)
+				var opened = this.drawer1.OpenFile(filePath, vType);
+				if (opened == null)
 				{
 					return false;
 				}
+				eltaVik = opened;
 				eltaVik.EnableMeshPackage(this.enableMeshPack, false);
 				hRuler1.InitGeo(eltaVik);
 				vRuler1.InitGeo(eltaVik);
@@ -659,7 +667,12 @@ namespace UCDraw
 				{
 					System.Windows.Forms.MessageBox.Show("drawer1 == null");
 				}
-				eltaVik = this.drawer1.NewFile(fileName, mNewWellInfo, vType);
+				var created = this.drawer1.NewFile(fileName, mNewWellInfo, vType);
+				if (created == null)
+				{
+					return false;
+				}
+				eltaVik = created;
 			}
 			catch (Exception e)
 			{
@@ -714,7 +727,11 @@ namespace UCDraw
 			drawer1.MouseMove -= new MouseEventHandler(vRuler1.ProcessMouseMove);
 			drawer1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
 			drawer1.Geo.GetViewFactors(ref viewFactor);
+			printPreview.Visible = true;
 			LayoutPreviewPrintCtrl();
+			// The page is made now: Mono shows a printing status window meanwhile, which takes the focus.
+			printPreview.Update();
+			printPreview.Focus();
 
 		}
 		public void OnClosePreviewWindow(Object sender, EventArgs e)
@@ -726,12 +743,13 @@ namespace UCDraw
 			printPreview.Visible = false;
 			drawer1.MouseMove += new MouseEventHandler(hRuler1.ProcessMouseMove);
 			drawer1.MouseMove += new MouseEventHandler(vRuler1.ProcessMouseMove);
-			drawer1.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right
-				| AnchorStyles.Bottom;
+			// PreviewPrint's Anchor took the drawer out of the docking: back between the rulers
+			drawer1.Dock = DockStyle.Fill;
 			// Restores the view factors captured in PreviewPrint. A close with no preview before
 			// it would pass the initial factor, which has a zoom of 1.
 			drawer1.RecoverView(viewFactor);
 			drawer1.Show();
+			drawer1.Focus();
 		}
 		protected void LayoutPreviewPrintCtrl()
 		{
