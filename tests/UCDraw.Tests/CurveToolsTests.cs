@@ -19,17 +19,8 @@ namespace UCDraw.Tests
         private const string Boxes = "EltaVikDoc 1\nCurrent 0\n\nLayer M 0\n\nPline.D\nClosed\n100,100\n500,100\n500,400\n100,400\n\n"
             + "Pline.E\nClosed\n300,250\n800,250\n800,700\n300,700\n\n";
 
-        private Drawer Drawer => view.ViewControl.Drawer;
         private T Item<T>(object owner, string name) => (T)Field(owner, name);
 
-        // The left button pressed at one map point and let go at another, through the drawer's own handlers.
-        private void Mouse(double x1, double y1, double x2, double y2)
-        {
-            MouseEventArgs At(double x, double y) => new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(Geo.GetScreenX(x)), (int)Math.Round(Geo.GetScreenY(y)), 0);
-            Call(Drawer, "Drawer_MouseDown", Drawer, At(x1, y1));
-            Call(Drawer, "Drawer_MouseUp", Drawer, At(x2, y2));
-        }
-        private void Click(double x, double y) => Mouse(x, y, x, y);
         private static IEnumerable<Control> All(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(All));
 
         private string Saved()

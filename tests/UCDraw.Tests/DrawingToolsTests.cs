@@ -14,18 +14,6 @@ namespace UCDraw.Tests
         private const string Map = "EltaVikDoc 1\nCurrent 0\n\nLayer M 0\n\nPline.L1\nZ 100\n0,500\n1000,500\n\n"
             + "Pline.B1\nClosed\n200,200\n800,200\n800,800\n200,800\n\nPoint.P1\n100,100,12\n\nPoint.P2\n600,600,-5\n";
 
-        private Drawer Drawer => view.ViewControl.Drawer;
-
-        private static void Press(object owner, string item) => ((ToolStripItem)Field(owner, item)).PerformClick();
-
-        // A press at one map place and a release at another (the same place for a click).
-        private void Mouse(double x1, double y1, double x2, double y2)
-        {
-            MouseEventArgs At(double x, double y) => new MouseEventArgs(MouseButtons.Left, 1, (int)System.Math.Round(Geo.GetScreenX(x)), (int)System.Math.Round(Geo.GetScreenY(y)), 0);
-            Call(Drawer, "Drawer_MouseDown", Drawer, At(x1, y1));
-            Call(Drawer, "Drawer_MouseUp", Drawer, At(x2, y2));
-        }
-
         private string Saved(string map)
         {
             Assert.True(view.SaveFile());
@@ -45,11 +33,11 @@ namespace UCDraw.Tests
             Press(view, "矩形ToolStripMenuItem"); // 内切 矩形
             Mouse(100, 300, 900, 900);
             Press(view, "zPositiveNegativeMenuItem");
-            Mouse(150, 500, 150, 500);
-            Mouse(950, 50, 950, 50);
+            Click(150, 500);
+            Click(950, 50);
             Press(view, "拾取ToolStripMenuItem1"); // 外切 拾取
-            Mouse(950, 50, 950, 50);
-            Mouse(350, 400, 350, 400);
+            Click(950, 50);
+            Click(350, 400);
             Press(view, "tsbProportionAdd");
             Mouse(0, 950, 400, 850);
             string text = Saved(map);
@@ -70,9 +58,9 @@ namespace UCDraw.Tests
             void Pick()
             {
                 Press(view, "fillByPointMenuItem");
-                Mouse(150, 100, 150, 100);
-                Mouse(300, 225, 300, 225);
-                Mouse(700, 225, 700, 225);
+                Click(150, 100);
+                Click(300, 225);
+                Click(700, 225);
             }
             Pick();
             Press(Drawer, "cancelMenuItem");
@@ -89,24 +77,15 @@ namespace UCDraw.Tests
         }
 
         // Answers the next coordinate dialog with X and Y, or cancels it when x is null.
-        private static void Answer(string x, string y)
+        private static void Answer(string x, string y) => OnDialog<CoordinateDialog>(f => true, dialog =>
         {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            if (x != null)
             {
-                var dialog = Application.OpenForms.OfType<CoordinateDialog>().FirstOrDefault();
-                if (dialog == null)
-                    return;
-                timer.Dispose();
-                if (x != null)
-                {
-                    dialog.Controls.Find("X", true)[0].Text = x;
-                    dialog.Controls.Find("Y", true)[0].Text = y;
-                }
-                dialog.DialogResult = x == null ? DialogResult.Cancel : DialogResult.OK;
-            };
-            timer.Start();
-        }
+                dialog.Controls.Find("X", true)[0].Text = x;
+                dialog.Controls.Find("Y", true)[0].Text = y;
+            }
+            dialog.DialogResult = x == null ? DialogResult.Cancel : DialogResult.OK;
+        });
 
         [Fact]
         public void TwoPointCalibration_MovesTheMap_CancelledPointOrLinePointsNothing()
@@ -114,12 +93,12 @@ namespace UCDraw.Tests
             string map = OpenMap(Map);
             Press(view, "twoCalibrationMenuItem");
             Answer(null, null);
-            Mouse(100, 100, 100, 100);
+            Click(100, 100);
             Assert.False(Geo.EltaVik_CanUndo());
             Answer("1000", "1000");
-            Mouse(100, 100, 100, 100);
+            Click(100, 100);
             Answer("1000", "2000");
-            Mouse(600, 600, 600, 600);
+            Click(600, 600);
             string text = Saved(map);
 
             // shift, turn by 45° and scale by √2: (200,200) of B1 goes to (1000,1200)

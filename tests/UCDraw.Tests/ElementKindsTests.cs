@@ -20,19 +20,6 @@ namespace UCDraw.Tests
             + "Well.W1\n600,200,2\n\nPoint.X\n1500,200,3\n\nLayer M 断层\n\nFault.F1\n400,200\n450,500\n420,800\n";
 
         private static readonly System.Globalization.CultureInfo Inv = System.Globalization.CultureInfo.InvariantCulture;
-        private Drawer Drawer => view.ViewControl.Drawer;
-        private static void Press(object owner, string item) => ((ToolStripItem)Field(owner, item)).PerformClick();
-
-        // Select tool mouse at real coordinates: a click, or a drag to (x2, y2).
-        private void Mouse(double x, double y, double x2 = double.NaN, double y2 = double.NaN)
-        {
-            var down = new MouseEventArgs(MouseButtons.Left, 1, (int)Geo.GetScreenX(x), (int)Geo.GetScreenY(y), 0);
-            var up = double.IsNaN(x2) ? down : new MouseEventArgs(MouseButtons.Left, 1, (int)Geo.GetScreenX(x2), (int)Geo.GetScreenY(y2), 0);
-            Call(Drawer, "Drawer_MouseDown", Drawer, down);
-            Call(Drawer, "Drawer_MouseMove", Drawer, up);
-            Call(Drawer, "Drawer_MouseUp", Drawer, up);
-        }
-
         // The context menu opening: (组合 enabled, 取消组合 enabled).
         private (bool, bool) GroupItems()
         {
@@ -58,7 +45,7 @@ namespace UCDraw.Tests
             {
                 string map = OpenMap(Map);
                 Press(view, "tsbSelect");
-                Mouse(0, 500);
+                Click(0, 500);
                 Assert.True((int)Call(view.ViewControl, tool) > 0, tool);
                 var made = Curves(layer);
                 Assert.True(layer == "Voronoi" ? made.Length == 7 : made.Length > 7, tool + " " + made.Length);
@@ -78,8 +65,8 @@ namespace UCDraw.Tests
             Mouse(-10, 10, 60, -10);
             Assert.Equal((true, false), GroupItems());
             Press(Drawer, "tsmiMakeGroup");
-            Mouse(100, 50);
-            Mouse(0, 0);
+            Click(100, 50);
+            Click(0, 0);
             Assert.Equal(2, Geo.SelectGetCount());
             Assert.Equal((true, true), GroupItems());
             Mouse(50, 0, 50, 50);
@@ -87,8 +74,8 @@ namespace UCDraw.Tests
             Assert.InRange(a.Y, 45, 55);
 
             Press(Drawer, "tsmiUnGroup");
-            Mouse(100, 20);
-            Mouse(0, 50);
+            Click(100, 20);
+            Click(0, 50);
             Assert.Equal(1, Geo.SelectGetCount());
             Assert.Equal((false, false), GroupItems());
         }
@@ -102,12 +89,12 @@ namespace UCDraw.Tests
             view.SaveFile();
             Assert.True(view.OpenFile(map));
             Press(view, "tsbSelect");
-            Mouse(0, 0);
+            Click(0, 0);
             Assert.Equal(2, Geo.SelectGetCount());
             Geo.Copy();
             Geo.Paste();
-            Mouse(100, 50);
-            Mouse(0, 0);
+            Click(100, 50);
+            Click(0, 0);
             Assert.Equal(2, Geo.SelectGetCount());
         }
 
@@ -116,7 +103,7 @@ namespace UCDraw.Tests
         {
             string map = OpenMap(Map);
             Press(view, "tsbSelect");
-            Mouse(0, 500);
+            Click(0, 500);
             Assert.Equal((int)DrawElementType.Dmt, Geo.Select_GetKindOfSelectedElement());
             Press(Drawer, "WellSelectRange");
             Assert.Equal(1, Geo.SelectGetCount());

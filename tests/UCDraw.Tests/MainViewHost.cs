@@ -50,5 +50,34 @@ namespace UCDraw.Tests
 
         protected EltaVikXY Geo => view.ViewControl.Geo;
         protected LayerTree Tree => (LayerTree)Field(view, "layerTree");
+        protected Drawer Drawer => view.ViewControl.Drawer;
+
+        // A toolbar button or menu item clicked through its own Click hookup.
+        protected static void Press(object owner, string item) => ((ToolStripItem)Field(owner, item)).PerformClick();
+
+        // The left button pressed at one map point, moved and let go at another, through the drawer's own handlers.
+        protected void Mouse(double x1, double y1, double x2, double y2)
+        {
+            MouseEventArgs At(double x, double y) => new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(Geo.GetScreenX(x)), (int)Math.Round(Geo.GetScreenY(y)), 0);
+            Call(Drawer, "Drawer_MouseDown", Drawer, At(x1, y1));
+            Call(Drawer, "Drawer_MouseMove", Drawer, At(x2, y2));
+            Call(Drawer, "Drawer_MouseUp", Drawer, At(x2, y2));
+        }
+
+        protected void Click(double x, double y) => Mouse(x, y, x, y);
+
+        // Acts on the next shown form that matches, from a timer that keeps ticking inside its modal loop.
+        protected static void OnDialog<T>(Func<T, bool> match, Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && match(x));
+                if (f == null) return;
+                timer.Dispose();
+                act(f);
+            };
+            timer.Start();
+        }
     }
 }

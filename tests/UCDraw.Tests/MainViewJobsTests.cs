@@ -11,11 +11,6 @@ namespace UCDraw.Tests
     // The user's jobs on the main window, driven as Program.cs joins it: a host Form holding MainView(viewTypeWorld).
     public class MainViewJobsTests : MainViewHost
     {
-        // A toolbar button or menu item clicked through its own Click hookup.
-        private static void Press(object owner, string item) => ((ToolStripItem)Field(owner, item)).PerformClick();
-
-        private Drawer Drawer => view.ViewControl.Drawer;
-
         private List<string> TreeLayers()
         {
             var tree = Tree.TreeControl;

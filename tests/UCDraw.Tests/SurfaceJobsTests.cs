@@ -15,32 +15,7 @@ namespace UCDraw.Tests
         private const string Peak = "EltaVikDoc 1\nCurrent 曲面\n\nLayer M 曲面\n\nSurface.S1\nGrid 5 5 0 0 100 100\n0 10 20 10 0\n10 30 50 30 10\n"
             + "20 50 80 50 20\n10 30 50 30 10\n0 10 20 10 1.70141e38\n";
 
-        private Drawer Drawer => view.ViewControl.Drawer;
-
-        private static void Press(object owner, string item) => ((ToolStripItem)Field(owner, item)).PerformClick();
-
-        // Acts on the next shown form that matches, from a timer that keeps ticking inside its modal loop.
-        private static void OnDialog<T>(Func<T, bool> match, Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && match(x));
-                if (f == null) return;
-                timer.Dispose();
-                act(f);
-            };
-            timer.Start();
-        }
         private static void Accept<T>(Action<T> set = null) where T : Form => OnDialog<T>(f => true, f => { set?.Invoke(f); f.DialogResult = DialogResult.OK; });
-
-        // A left click on the drawing at a real point, through the Drawer's own mouse handlers.
-        private void ClickAt(double x, double y)
-        {
-            var e = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(Geo.GetScreenX(x)), (int)Math.Round(Geo.GetScreenY(y)), 0);
-            Call(Drawer, "Drawer_MouseDown", Drawer, e);
-            Call(Drawer, "Drawer_MouseUp", Drawer, e);
-        }
 
         // The document in the engine's text form, as it saves it.
         private string Saved()
@@ -57,7 +32,7 @@ namespace UCDraw.Tests
             var surfaceMenu = (ToolStripItem)Field(Drawer, "surfaceMenuItem");
             Assert.False(surfaceMenu.Enabled);
             Press(view, "tsbSelect");
-            ClickAt(200, 200);
+            Click(200, 200);
             Assert.True(surfaceMenu.Enabled);
 
             Press(view, "statisticsMenuItem");
@@ -68,7 +43,7 @@ namespace UCDraw.Tests
             Press(view, "calcVolumeStripMenuItem");
             string result = null;
             OnDialog<AreaVolumeDialog>(d => true, d => { result = d.Controls.OfType<RichTextBox>().Single().Text; d.Close(); });
-            ClickAt(200, 200);
+            Click(200, 200);
             var numbers = Regex.Matches(result, @"[\d.]+").Cast<Match>().Select(m => double.Parse(m.Value)).ToArray();
             Assert.Equal(new[] { 0, 150000, 4666666.6667 }, numbers.Select(n => Math.Round(n, 4)));
 
@@ -78,7 +53,7 @@ namespace UCDraw.Tests
             Press(view, "surfaceSmoothMenuItem");
             Accept<SurfaceZValueSetDialog>(d => d.Controls[0].Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<NumericUpDown>().Single().Value = 100);
             Press(view, "setZOfSurfaceMenuItem");
-            ClickAt(100, 300);
+            Click(100, 300);
             Press(view, "tsbtnSave");
 
             string text = File.ReadAllText(map);
