@@ -673,6 +673,8 @@ namespace UCDraw
 					return false;
 				}
 				eltaVik = created;
+				hRuler1.InitGeo(eltaVik);
+				vRuler1.InitGeo(eltaVik);
 			}
 			catch (Exception e)
 			{

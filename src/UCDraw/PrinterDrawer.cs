@@ -200,8 +200,9 @@ namespace UCDraw
             {
                 return;
             }
-            // 根据当前设备计算得到的分辨率
-            ratio = g.DpiX / 25.4;
+            // 根据当前设备计算得到的分辨率: the preview's; printing keeps it, as the print partitions were set up with it
+            if (printDoc.PrintController.IsPreview)
+                ratio = g.DpiX / 25.4;
             paperWidth = (int)(ratio * paperWidth);
             paperHeight = (int)(ratio * paperHeight);
 
@@ -243,8 +244,9 @@ namespace UCDraw
 
             pageGraphics.ReleaseHdc(hdc);
             pageGraphics.Dispose();
-            g.PageUnit = GraphicsUnit.Pixel;
-            g.DrawImage(page, 0, 0, paperWidth, paperHeight);
+            // in millimetres the page fills the printer's paper as it fills the preview's
+            g.PageUnit = GraphicsUnit.Millimeter;
+            g.DrawImage(page, 0, 0, (float)(paperWidth / ratio), (float)(paperHeight / ratio));
             page.Dispose();
 
             // Pages are printed one after another by asking for another PrintPage call until the

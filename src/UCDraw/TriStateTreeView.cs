@@ -92,10 +92,12 @@ namespace UCDraw
             TreeNode node = GetNodeAt(e.Location);
             // Mono raises ItemDrag with the node under the mouse once it has moved: the node dragged is the one pressed
             pressedNode = e.Button == MouseButtons.Left ? node : null;
+            bool onMark = false;
             if (e.Button == MouseButtons.Left && node != null)
             {
                 int x = node.Level * Indent + 4;
-                if (node.Nodes.Count > 0 && e.X >= x && e.X < x + MarkSize)
+                onMark = node.Nodes.Count > 0 && e.X >= x && e.X < x + MarkSize;
+                if (onMark)
                     node.Toggle();
                 x += MarkSize + 3;
                 if (e.X >= x && e.X <= x + BoxSize)
@@ -109,13 +111,19 @@ namespace UCDraw
                 }
             }
             base.OnMouseDown(e);
+            // Mono begins a rename at a press on the selected node: a mark click only expands or collapses
+            if (onMark)
+                node.EndEdit(true);
         }
 
         protected override void OnItemDrag(ItemDragEventArgs e)
         {
             base.OnItemDrag(e);
             if (e.Button == MouseButtons.Left && (pressedNode ?? e.Item) is TreeNode node)
+            {
+                node.EndEdit(true); // the press that began the drag may have begun a rename
                 DoDragDrop(node, DragDropEffects.Move);
+            }
         }
 
         protected override void OnDragOver(DragEventArgs e)

@@ -46,7 +46,7 @@ namespace EltaVikDrawLib
 
         /// <summary>The shape a drag item makes, "" for the other items.</summary>
         string ShapeOfItem() => Is(DrawItemType.ITEM_RECTANGLE, DrawItemType.ITEM_2POINT_TO_RECT) ? "Rectangle" : Is(DrawItemType.ITEM_ELLIPSE) ? "Ellipse"
-            : Is(DrawItemType.ITEM_CIRCLE) ? "Circle" : Is(DrawItemType.ITEM_ARC) ? "Arc" : Is(DrawItemType.ITEM_EQUILATERAL) ? "Polygon" : "";
+            : Is(DrawItemType.ITEM_CIRCLE) ? "Circle" : Is(DrawItemType.ITEM_ARC) ? (IsOpenArc ? "Arc" : itemText) : Is(DrawItemType.ITEM_EQUILATERAL) ? "Polygon" : "";
 
         /// <summary>The curve whose line passes within a few pixels of a screen point (inside a closed curve does not count).</summary>
         EngElem PickCurve(int sx, int sy)

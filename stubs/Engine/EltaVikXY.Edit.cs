@@ -278,16 +278,21 @@ namespace EltaVikDrawLib
                 AddNew(e);
             }
             else if (Is(DrawItemType.ITEM_ARC, DrawItemType.ITEM_EQUILATERAL))
-                AddNew(new EngElem { Kind = EK.Curve, Closed = Is(DrawItemType.ITEM_EQUILATERAL), Nodes = ArcOrPentagon(x1, y1, x2, y2) });
+                AddNew(new EngElem { Kind = EK.Curve, Closed = !IsOpenArc, Nodes = ArcOrPentagon(x1, y1, x2, y2) });
         }
 
+        /// <summary>弧形 and the chord (弓形, closed by its chord) and pie (扇形, the centre added) of the tools sharing its item.</summary>
+        bool IsOpenArc => Is(DrawItemType.ITEM_ARC) && itemText != "Chord" && itemText != "Pie";
         /// <summary>弧形: upper half of the ellipse in the box (arc, chord and pie share the item); 正五边形: centre, first vertex.</summary>
         List<double[]> ArcOrPentagon(double x1, double y1, double x2, double y2)
         {
             var nodes = new List<double[]>();
             double r = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1)), a0 = Math.Atan2(y2 - y1, x2 - x1);
             if (Is(DrawItemType.ITEM_ARC))
+            {
                 for (int i = 0; i <= 36; i++) nodes.Add(new[] { (x1 + x2) / 2 + Math.Abs(x2 - x1) / 2 * Math.Cos(i * Math.PI / 36), (y1 + y2) / 2 + Math.Abs(y2 - y1) / 2 * Math.Sin(i * Math.PI / 36), 0.0 });
+                if (itemText == "Pie") nodes.Add(new[] { (x1 + x2) / 2, (y1 + y2) / 2, 0.0 });
+            }
             else
                 for (int i = 0; i < 5; i++) nodes.Add(new[] { x1 + r * Math.Cos(a0 + i * 0.4 * Math.PI), y1 + r * Math.Sin(a0 + i * 0.4 * Math.PI), 0.0 });
             return nodes;
@@ -351,7 +356,7 @@ namespace EltaVikDrawLib
                 else if (down && !moving && Is(DrawItemType.ITEM_ARC, DrawItemType.ITEM_EQUILATERAL))
                 {
                     var pts = ArcOrPentagon(GetRealX(downPt.X), GetRealY(downPt.Y), GetRealX(curPt.X), GetRealY(curPt.Y)).Select(n => Scr(n[0], n[1])).ToArray();
-                    if (Is(DrawItemType.ITEM_ARC)) g.DrawLines(pen, pts); else g.DrawPolygon(pen, pts);
+                    if (IsOpenArc) g.DrawLines(pen, pts); else g.DrawPolygon(pen, pts);
                 }
                 else if (down && !moving && (IsDragShape || IsSelectItem))
                 {

@@ -152,7 +152,7 @@ namespace EltaVikDrawLib
             for (int i = 0; i < g.NumGeometries; i++)
             {
                 var part = g.GetGeometryN(i);
-                if (areas && part is Polygon p)
+                if (areas && part is Polygon p && !p.IsEmpty)
                     foreach (var ring in new[] { p.Shell }.Concat(p.Holes)) list.Add((Nodes(ring.Coordinates, true), true));
                 else if (!areas && part is LineString l && l.NumPoints > 1)
                     list.Add((Nodes(l.Coordinates, false), false));

@@ -733,7 +733,8 @@ namespace EltaVikDrawLib
                 }
                 return true;
             }
-            catch (Exception ex) when (ex is IOException || ex is ExternalException || ex is ArgumentException) { return false; }
+            // Mono's GDI+ reports a failed write (a folder that does not exist) as a plain Exception ("Generic Error")
+            catch (Exception ex) when (ex is IOException || ex is ExternalException || ex is ArgumentException || ex.GetType() == typeof(Exception)) { return false; }
             finally { orgX = save[0]; orgY = save[1]; scaleX = save[2]; scaleY = save[3]; screenW = (int)save[4]; screenH = (int)save[5]; }
         }
         #endregion

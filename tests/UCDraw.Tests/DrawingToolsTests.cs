@@ -29,7 +29,8 @@ namespace UCDraw.Tests
         [Fact]
         public void ClipSignAndScaleBar_ChangeTheSavedMap_EmptyPicksNothing()
         {
-            string map = OpenMap(Map);
+            // C1 lies wholly outside the 内切 rectangle, C2 wholly inside the 外切 border: both are clipped away
+            string map = OpenMap(Map + "\nPline.C1\nClosed\n0,0\n50,0\n50,50\n\nPline.C2\nClosed\n450,450\n550,450\n550,550\n");
             Press(view, "矩形ToolStripMenuItem"); // 内切 矩形
             Mouse(100, 300, 900, 900);
             Press(view, "zPositiveNegativeMenuItem");
@@ -43,12 +44,33 @@ namespace UCDraw.Tests
             string text = Saved(map);
 
             Assert.DoesNotContain("Point.", text);
+            Assert.DoesNotContain("Pline.C", text);
             Assert.Equal(2, Regex.Matches(text, @"Pline\.L1\r\nZ -100\r\n").Count);
             Assert.InRange(Nodes(text, "L1").Min(n => n[0]), 95, 105);
             Assert.Equal(200, Nodes(text, "L1").Max(n => n[0]), 6);
             Assert.InRange(Nodes(text, "B1").Min(n => n[1]), 295, 305);
             Assert.Equal(5, Regex.Matches(text, @"Pline\.比例尺").Count);
             Assert.Matches(@"Text\.200\r\n", text);
+        }
+
+        [Fact]
+        public void ArcChordAndPie_ChordClosedByItsChord_PieThroughTheCentre()
+        {
+            string map = OpenMap(Map);
+            foreach (var tool in new[] { "btnArc", "btnChord", "btnPie" })
+            {
+                Press(view, tool);
+                Mouse(0, 0, 200, 100);
+            }
+            var curves = Regex.Matches(Saved(map), @"Pline\.\r\n((?:[A-Z].*\r\n)*)((?:[-\d.]+,.*\r\n)+)").Cast<Match>()
+                .Select(m => (flags: m.Groups[1].Value.Replace("\r\n", " ").Trim(), nodes: m.Groups[2].Value.Split(new[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries)
+                    .Select(l => l.Split(',').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToArray())).ToList();
+
+            Assert.Equal(new[] { "Shape Arc", "Closed Shape Chord", "Closed Shape Pie" }, curves.Select(c => c.flags));
+            Assert.Equal(new[] { 37, 37, 38 }, curves.Select(c => c.nodes.Length));
+            var pie = curves[2].nodes;
+            Assert.Equal((pie[0][0] + pie[36][0]) / 2, pie[37][0], 6);
+            Assert.Equal(pie[0][1], pie[37][1], 6);
         }
 
         [Fact]

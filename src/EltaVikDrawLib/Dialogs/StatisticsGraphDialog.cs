@@ -8,9 +8,8 @@ namespace EltaVikDrawLib
         public StatisticsGraphDialog(Drawer drawer)
         {
             double zmin = 0, zmax = 0;
-            bool found = drawer.SelectedElementPosition > 0;
-            if (found)
-                drawer.Geo.SurfaceGetZRange(drawer.SelectedElementPosition, ref zmin, ref zmax);
+            bool found = drawer.SelectedElementPosition > 0
+                && drawer.Geo.SurfaceGetZRange(drawer.SelectedElementPosition, ref zmin, ref zmax);
             Text = "统计图";
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(360, 160);

@@ -14,8 +14,8 @@ namespace UCDraw
     public class DrawToolRectangle : DrawTool { public DrawToolRectangle() => Init(DrawToolType.RectangleDraw, DrawItemType.ITEM_RECTANGLE); }
     public class DrawToolEllipse : DrawTool { public DrawToolEllipse() => Init(DrawToolType.EllipseDraw, DrawItemType.ITEM_ELLIPSE); }
     public class DrawToolArc : DrawTool { public DrawToolArc() => Init(DrawToolType.ArcDraw, DrawItemType.ITEM_ARC); }
-    public class DrawToolChord : DrawTool { public DrawToolChord() => Init(DrawToolType.ChordDraw, DrawItemType.ITEM_ARC); }
-    public class DrawToolPie : DrawTool { public DrawToolPie() => Init(DrawToolType.PieDraw, DrawItemType.ITEM_ARC); }
+    public class DrawToolChord : DrawTool { public DrawToolChord() => Init(DrawToolType.ChordDraw, DrawItemType.ITEM_ARC, null, "Chord"); }
+    public class DrawToolPie : DrawTool { public DrawToolPie() => Init(DrawToolType.PieDraw, DrawItemType.ITEM_ARC, null, "Pie"); }
     public class DrawToolEquilateral : DrawTool { public DrawToolEquilateral() => Init(DrawToolType.CircleDraw, DrawItemType.ITEM_EQUILATERAL); }
     public class DrawToolEraser : DrawTool { public DrawToolEraser() => Init(DrawToolType.Eraser, DrawItemType.ITEM_ERASER); }
     public class DrawToolWellGroup : DrawTool { public DrawToolWellGroup() => Init(DrawToolType.WellGroup, DrawItemType.ITEM_WELL_GROUP); }

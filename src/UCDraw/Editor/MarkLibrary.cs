@@ -333,9 +333,10 @@ namespace UCDraw.Editor
 
                     // Image is assigned only when drawing succeeds. On failure the mark keeps its
                     // previous Image.
-                    if (geo.MarkDrawByName(mark.Id, graphics.GetHdc(), cx, cy))
+                    var drawn = geo.MarkDrawByName(mark.Id, graphics.GetHdc(), cx, cy);
+                    graphics.ReleaseHdc();
+                    if (drawn)
                     {
-                        graphics.ReleaseHdc();
                         mark.Image = bitmap;
                     }
                 }
@@ -352,9 +353,10 @@ namespace UCDraw.Editor
                     new Bitmap(cx, cy);
                 Graphics graphics = Graphics.FromImage(bitmap);
 
-                if (EltaVikDrawLib.EltaVikXY.MarkLibraryDrawByName(mark.Id, graphics.GetHdc(), cx, cy))
+                var drawn = EltaVikDrawLib.EltaVikXY.MarkLibraryDrawByName(mark.Id, graphics.GetHdc(), cx, cy);
+                graphics.ReleaseHdc();
+                if (drawn)
                 {
-                    graphics.ReleaseHdc();
                     mark.Image = bitmap;
                 }
             }
