@@ -281,8 +281,9 @@ namespace EltaVikDrawLib
                 AddNew(new EngElem { Kind = EK.Curve, Closed = !IsOpenArc, Nodes = ArcOrPentagon(x1, y1, x2, y2) });
         }
 
-        /// <summary>弧形 and the chord (弓形, closed by its chord) and pie (扇形, the centre added) of the tools sharing its item.</summary>
+        /// <summary>弧形 stays open; 弓形 (closed by its chord) and 扇形 (the centre added, closed) share its item.</summary>
         bool IsOpenArc => Is(DrawItemType.ITEM_ARC) && itemText != "Chord" && itemText != "Pie";
+
         /// <summary>弧形: upper half of the ellipse in the box (arc, chord and pie share the item); 正五边形: centre, first vertex.</summary>
         List<double[]> ArcOrPentagon(double x1, double y1, double x2, double y2)
         {
