@@ -200,7 +200,8 @@ namespace UCDraw
             {
                 return;
             }
-            // 根据当前设备计算得到的分辨率: the preview's; printing keeps it, as the print partitions were set up with it
+            // 根据当前设备计算得到的分辨率, on the preview pass only: printing keeps the preview's ratio, with which the
+            // print partitions were set up
             if (printDoc.PrintController.IsPreview)
                 ratio = g.DpiX / 25.4;
             paperWidth = (int)(ratio * paperWidth);
