@@ -1077,8 +1077,7 @@ namespace UCDraw
 
         private void btnCurveDeleteMultNode_CheckedChanged(object sender, EventArgs e)
         {
-            if (btnCurveDeleteMultNode.Checked)
-                ActiveDrawTool.Execute("DeleteMultNode");
+            ActiveDrawTool.Execute(btnCurveDeleteMultNode.Checked ? "DeleteMultNode" : "MoveNode");
         }
         #endregion
     }

@@ -68,9 +68,12 @@ namespace UCDraw
 
             // Only when tiled preview is active does printing switch the partition on and restart
             // the print manager from the first page, using the ratio and viewRect from the last
-            // preview render.
+            // preview render. The view is brought to the first page before, and back to the preview's page after.
+            int previewPages = 0;
             if (printerStatus.Partition.bPreview == 1)
             {
+                while (partitonMgr.BackPage())
+                    previewPages++;
                 printerStatus.Partition.bPartitin = 1;
                 printPartitonMgr.Init(printerStatus.Partition, ratio, viewRect, geo);
             }
@@ -78,6 +81,9 @@ namespace UCDraw
             // the printer gets the job through the standard one.
             printDoc.PrintController = new StandardPrintController();
             printDoc.Print();
+            while (printPartitonMgr.BackPage()) { }
+            for (; previewPages > 0; previewPages--)
+                partitonMgr.NextPage();
         }
 
         #region  更新方法

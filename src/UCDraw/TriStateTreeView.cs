@@ -92,7 +92,7 @@ namespace UCDraw
             TreeNode node = GetNodeAt(e.Location);
             // Mono raises ItemDrag with the node under the mouse once it has moved: the node dragged is the one pressed
             pressedNode = e.Button == MouseButtons.Left ? node : null;
-            bool onMark = false;
+            bool onMark = false, onBox = false;
             if (e.Button == MouseButtons.Left && node != null)
             {
                 int x = node.Level * Indent + 4;
@@ -100,7 +100,8 @@ namespace UCDraw
                 if (onMark)
                     node.Toggle();
                 x += MarkSize + 3;
-                if (e.X >= x && e.X <= x + BoxSize)
+                onBox = e.X >= x && e.X <= x + BoxSize;
+                if (onBox)
                 {
                     bool check = BoxState(node) != 1;
                     node.Checked = check;
@@ -111,8 +112,9 @@ namespace UCDraw
                 }
             }
             base.OnMouseDown(e);
-            // Mono begins a rename at a press on the selected node: a mark click only expands or collapses
-            if (onMark)
+            // Mono begins a rename at a press on the selected node: a mark click only expands or collapses, a tick box
+            // click only ticks or unticks
+            if (onMark || onBox)
                 node.EndEdit(true);
         }
 

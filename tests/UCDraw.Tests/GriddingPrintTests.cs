@@ -119,6 +119,47 @@ namespace UCDraw.Tests
         }
 
         [Fact]
+        public void Print_FromTheSecondPreviewPage_PrintsThePagesInOrderAndKeepsEachPreviewPage()
+        {
+            Directory.CreateDirectory(dir);
+            string map = Path.Combine(dir, "map.kev");
+            File.WriteAllText(map, "EltaVikDoc 1\nCurrent A\n\nLayer M A\n\nPline.L1\nClosed\n0,0\n3000,0\n3000,100\n0,100\n");
+            var geo = new EltaVikXY();
+            Assert.True(geo.OpenDocument(map));
+            var status = new PrinterStatus();
+            var origins = new List<double>();
+            // subscribed before the drawer's own handler: the view each page is printed from
+            status.PrintDoc.PrintPage += (s, e) => origins.Add(geo.GetOrgX());
+            var drawer = new PrinterDrawer(status, new System.Windows.Forms.PrintPreviewControl { Width = 400, Height = 560 });
+            status.Init(geo);
+            drawer.Init(geo);
+            void Preview()
+            {
+                status.PrintDoc.PrintController = new System.Drawing.Printing.PreviewPrintController();
+                status.PrintDoc.Print();
+            }
+            Preview();
+            drawer.OnViewChanged(ViewKind.ViewAll);
+            drawer.OnViewChanged(ViewKind.ZoonIn);
+            drawer.OnParitionChanged("横向分幅");
+            Preview();
+            origins.Clear();
+            double first = geo.GetOrgX();
+            drawer.OnPreviewNextPage();
+            double second = geo.GetOrgX();
+            Assert.NotEqual(first, second);
+
+            MainViewHost.OnDialog<System.Windows.Forms.Form>(f => f.Text == "提示", f => f.DialogResult = System.Windows.Forms.DialogResult.OK);
+            drawer.Print();
+            Assert.Equal(status.Partition.countOfPage, origins.Count);
+            Assert.Equal(first, origins[0], 6);
+            Assert.Equal(second, origins[1], 6);
+            Assert.Equal(second, geo.GetOrgX(), 6);
+            drawer.OnPreviewBackPage();
+            Assert.Equal(first, geo.GetOrgX(), 6);
+        }
+
+        [Fact]
         public void PrintPartition_KeepsPageListFromPageText()
         {
             var mgr = new UCPrintPartitionMgr();

@@ -67,7 +67,7 @@ namespace UCDraw.Tests
         protected void Click(double x, double y) => Mouse(x, y, x, y);
 
         // Acts on the next shown form that matches, from a timer that keeps ticking inside its modal loop.
-        protected static void OnDialog<T>(Func<T, bool> match, Action<T> act) where T : Form
+        internal static void OnDialog<T>(Func<T, bool> match, Action<T> act) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>

@@ -184,6 +184,7 @@ namespace UCDraw
         {
             switch (cmdString)
             {
+                case "MoveNode": CursorType = 0; break;
                 case "AddNode": CursorType = 2; break;
                 case "DeleteNode": CursorType = 3; break;
                 case "DeleteMultNode": CursorType = 4; break;
