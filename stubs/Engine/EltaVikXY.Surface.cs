@@ -151,6 +151,13 @@ namespace EltaVikDrawLib
             if (!(step > 0)) return false;
             string layer = set.TryGetValue("图层", out var name) && name.Length > 0 ? name : "等值线";
             Record(ActionType.OperationLayerAdd);
+            if (AddContours(doc, s, from, step, to, layer) == 0) { undo.Pop(); return false; }
+            Changed();
+            return true;
+        }
+        /// <summary>Contour lines of a surface every step from..to into a layer of a document, one curve per line piece named by its Z; how many were made.</summary>
+        internal static int AddContours(EngDoc doc, EngElem s, double from, double step, double to, string layer)
+        {
             int made = 0;
             for (int k = 0; from + k * step <= to + step * 1e-9; k++)
             {
@@ -163,9 +170,7 @@ namespace EltaVikDrawLib
                     made++;
                 }
             }
-            if (made == 0) { undo.Pop(); return false; }
-            Changed();
-            return true;
+            return made;
         }
 
         /// <summary>Marching squares at one level over the cells whose nodes all have Z (a node equal to the level counts as above),

@@ -67,15 +67,24 @@ namespace UCDraw.Tests
         }
 
         [Fact]
-        public async Task Gridding_ValidPoints_ReachEngineAndEndInFailedResult()
+        public async Task Gridding_ValidPoints_SaveAMapWithTheSurfaceThroughThePointsAndItsContours()
         {
-            var context = await LoadPoints("X,Y,Z\n0,0,1\n100,0,2\n0,100,3\n100,100,4\n");
+            var context = await LoadPoints("X,Y,Z\n0,0,1\n100,0,2\n0,100,3\n100,100,4\n50,50,7\n");
             await service.ImportAsync(context, DataLoaderModel.ImportDataType.Xyz);
             Assert.Empty(service.ValidateParameter(context));
+            context.griddingModel.GriddingSettings.CurveSpace = 1;
 
             var result = await service.GriddingAsync(context, Path.Combine(dir, "Output", "grid.kev"));
-            Assert.False(result.Success);
-            Assert.Equal("网格化失败", result.ErrorMessage);
+            Assert.True(result.Success, result.ErrorMessage);
+            var geo = new EltaVikXY();
+            Assert.True(geo.OpenDocument(result.Output));
+            double z = 0;
+            foreach (var (x, y, expected) in new[] { (0, 0, 1.0), (100, 0, 2.0), (0, 100, 3.0), (100, 100, 4.0) })
+            {
+                Assert.True(geo.GetGridPointValue(x, y, ref z));
+                Assert.Equal(expected, z, 2);
+            }
+            Assert.Contains("Layer M 等值线\r\n\r\nPline.", File.ReadAllText(result.Output));
         }
 
         [Fact]
