@@ -3,7 +3,6 @@
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
-using System.Text;
 using UCDraw;
 
 namespace EltaVikDrawLib
@@ -76,7 +75,7 @@ namespace EltaVikDrawLib
         /// <summary>Grids the points of a table ("x y z" or "x,y,z" lines) with gmt surface over xMin..xMax, yMin..yMax by the steps dx, dy
         /// (GMT adjusts a step that does not divide its range) and writes the map in the text form to output, its folder made when missing:
         /// one Surface element in a layer named after the file and, with contourStep above 0, contour lines every contourStep in layer 等值线.
-        /// False when gmt is missing or fails. The GridModel.exe stand-in calls it too.</summary>
+        /// False when gmt is missing or fails or the map cannot be written. The GridModel.exe stand-in calls it too.</summary>
         public static bool GmtSurface(string input, string output, double xMin, double yMin, double xMax, double yMax, double dx, double dy, double contourStep)
         {
             var points = new EngDoc();
@@ -86,10 +85,11 @@ namespace EltaVikDrawLib
             {
                 File.WriteAllText(xyz, points.WriteXyz(points.Elems));
                 string F(double v) => v.ToString("R", CultureInfo.InvariantCulture);
-                var info = Gmt($"surface \"{xyz}\" -R{F(xMin)}/{F(xMax)}/{F(yMin)}/{F(yMax)} -I{F(dx)}/{F(dy)} -G\"{grid}\"") == null ? null : Gmt($"grdinfo -C --FORMAT_FLOAT_OUT=%.17g \"{grid}\"")?.Split('\t');
+                if (Gmt($"surface \"{xyz}\" -R{F(xMin)}/{F(xMax)}/{F(yMin)}/{F(yMax)} -I{F(dx)}/{F(dy)} -G\"{grid}\"") == null) return false;
+                var info = Gmt($"grdinfo -C --FORMAT_FLOAT_OUT=%.17g \"{grid}\"")?.Split('\t');
                 // the nodes row by row from the bottom left, as the Surface element keeps them
-                var z = info == null ? null : Gmt($"grd2xyz \"{grid}\" -ZBLa")?.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                if (z == null) return false;
+                var z = Gmt($"grd2xyz \"{grid}\" -ZBLa")?.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                if (info == null || z == null) return false;
                 string name = Path.GetFileNameWithoutExtension(output);
                 var s = new EngElem
                 {
@@ -101,8 +101,7 @@ namespace EltaVikDrawLib
                 if (contourStep > 0)
                     EltaVikXY.AddContours(doc, s, Math.Ceiling(s.Grid.Min() / contourStep) * contourStep, contourStep, s.Grid.Max(), "等值线");
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(output)));
-                File.WriteAllText(output, doc.Write(), new UTF8Encoding(false));
-                return true;
+                return EltaVikXY.WriteText(output, doc.Write());
             }
             finally
             {

@@ -76,7 +76,7 @@ namespace EltaVikDrawLib
             if (string.IsNullOrEmpty(fileName)) return false;
             return WriteText(fileName, fileName.EndsWith(".xyz", StringComparison.OrdinalIgnoreCase) ? doc.WriteXyz(doc.Elems.Where(e => filter == null || filter(e))) : doc.Write(filter, layers));
         }
-        static bool WriteText(string fileName, string text)
+        internal static bool WriteText(string fileName, string text)
         {
             try { File.WriteAllText(fileName, text, new UTF8Encoding(false)); return true; }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException) { return false; }
