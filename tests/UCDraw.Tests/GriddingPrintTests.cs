@@ -87,6 +87,17 @@ namespace UCDraw.Tests
             Assert.Contains("Layer M 等值线\r\n\r\nPline.", File.ReadAllText(result.Output));
         }
 
+        [Fact(Timeout = 60000)]
+        public async Task Gridding_HeaderOnlyPoints_FailsWithPointDataError()
+        {
+            var context = await LoadPoints("X,Y,Z\n");
+            await service.ImportAsync(context, DataLoaderModel.ImportDataType.Xyz);
+
+            var result = await service.GriddingAsync(context, Path.Combine(dir, "Output", "grid.kev"));
+            Assert.False(result.Success);
+            Assert.Equal("网格化需要的点数据异常", result.ErrorMessage);
+        }
+
         [Fact]
         public void PanelGraph_OpensInAWindowWithTheGriddingParameters()
         {

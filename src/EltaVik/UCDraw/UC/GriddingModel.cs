@@ -392,7 +392,7 @@ namespace EltaVik.UCDraw.UC
         {
             // The ranges must be strictly increasing. A flat Z range, where all values are equal,
             // is rejected, as are NaN extents left by a failed load.
-            if (parameter.XMin >= parameter.XMax || parameter.YMin >= parameter.YMax || parameter.ZMin >= parameter.ZMax)
+            if (!(parameter.XMin < parameter.XMax) || !(parameter.YMin < parameter.YMax) || !(parameter.ZMin < parameter.ZMax))
             {
                 Debug.WriteLine("需要成图的点范围异常");
                 return false;
