@@ -56,9 +56,9 @@ namespace EltaVik.UCDraw
             {
                 string[] files = new[] { _currentFilePath };
                 DataObject data = new DataObject(DataFormats.FileDrop, files);
-                // DoDragDrop blocks until the drag ends. The target chooses Copy or Move, and the
+                // DoDragDrop blocks until the drag ends. Only Copy is offered, and the
                 // form does nothing with the result.
-                this.DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move);
+                this.DoDragDrop(data, DragDropEffects.Copy);
             }
         }
 
