@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -134,9 +135,9 @@ namespace EltaVik.UCDraw.Grid
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < count; i++)
             {
-                // Values use the current culture's number format, so a comma decimal separator
-                // would add extra fields per line.
-                sb.AppendLine($"{x[i]},{y[i]},{z[i]}");
+                // Values use the invariant number format, so the decimal separator never
+                // adds extra fields per line.
+                sb.AppendLine(x[i].ToString(CultureInfo.InvariantCulture) + "," + y[i].ToString(CultureInfo.InvariantCulture) + "," + z[i].ToString(CultureInfo.InvariantCulture));
             }
 
             // Write the CSV content to the file
