@@ -677,6 +677,7 @@ namespace EltaVik.UCDraw
         /// <param name="xml"></param>
         public void LoadLayerData(string xml)
         {
+            this.dgvStatics.DataSource = null;
             if (!string.IsNullOrEmpty(xml))
             {
                 /*
