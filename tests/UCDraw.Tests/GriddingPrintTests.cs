@@ -70,6 +70,8 @@ namespace UCDraw.Tests
         public async Task Gridding_ValidPoints_SaveAMapWithTheSurfaceThroughThePointsAndItsContours()
         {
             var context = await LoadPoints("X,Y,Z\n0,0,1\n100,0,2\n0,100,3\n100,100,4\n50,50,7\n");
+            // The type named on import counts, whatever the loader held before.
+            context.CurrentImportDataType = DataLoaderModel.ImportDataType.Well;
             await service.ImportAsync(context, DataLoaderModel.ImportDataType.Xyz);
             Assert.Empty(service.ValidateParameter(context));
             context.griddingModel.GriddingSettings.CurveSpace = 1;

@@ -113,6 +113,7 @@ namespace EltaVik.UCDraw.Service
         /// <returns>异步任务</returns>
         public async Task ImportAsync(DataLoaderModel.ImportDataType dataType)
         {
+            dataLoaderModel.CurrentDataType = dataType;
             await dataLoaderModel.ImportAsync();
             // Import results are pushed into the gridding model right after every import, so
             // settings follow the latest import without a separate call.
