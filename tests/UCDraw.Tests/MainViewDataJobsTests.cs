@@ -99,6 +99,11 @@ namespace UCDraw.Tests
             Node("地层\\断层").Checked = true;
             Call(Tree, "tsbNotViewNotEdit_Click", null, EventArgs.Empty);
             Assert.Contains("2|Layer:\\地层\\断层", Geo.GetLayers(true));
+            // A change made after an undo leaves nothing to redo.
+            Call(Tree, "tsbViewUndo_Click", null, EventArgs.Empty);
+            Call(Tree, "tsbViewNotEdit_Click", null, EventArgs.Empty);
+            Call(Tree, "tsbViewRedo_Click", null, EventArgs.Empty);
+            Assert.Contains("1|Layer:\\地层\\断层", Geo.GetLayers(true));
 
             var tv = Tree.TreeControl;
             var node = Node("地层\\断层");

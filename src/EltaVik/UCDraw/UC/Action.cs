@@ -165,9 +165,10 @@ namespace EltaVik.UCDraw.UC
         public void Do(IActionItem action)
         {
             // The action is applied before it is pushed, so a failing Do never reaches the undo
-            // stack. The redo stack is not cleared here.
+            // stack. The redo stack is cleared once the new action is pushed.
             action.Do();
             undoStack.Push(action);
+            redoStack.Clear();
             ActionChanged?.Invoke();
         }
 
