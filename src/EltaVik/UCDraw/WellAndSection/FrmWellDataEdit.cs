@@ -184,9 +184,9 @@ namespace EltaVik.UCDraw.WellAndSection
                     {
                         row[c] = colsData[c];
                     }
-                    // Every line goes in at the same index, so each pasted line lands above the
-                    // one pasted before it, all above the highest selected row.
-                    this.mDatas.Rows.InsertAt(row, maxSelectedIndex);
+                    // Each line goes in just after the one pasted before it, so the pasted lines keep
+                    // their order, all above the highest selected row.
+                    this.mDatas.Rows.InsertAt(row, maxSelectedIndex + i);
                 }
                 WellDataGridView.Refresh();
             }
