@@ -494,10 +494,12 @@ namespace UCDraw
 		protected override void OnHandleCreated(EventArgs e)
 		{
 			base.OnHandleCreated(e);
+			DrawViewer.All.Add(this);
 		}
 
 		protected override void OnHandleDestroyed(EventArgs e)
 		{
+			DrawViewer.All.Remove(this);
 			base.OnHandleDestroyed(e);
 		}
 
@@ -1422,6 +1424,7 @@ namespace UCDraw
 			List<Coordinate> sites = null;
 			List<string> siteNames = null;
 			int ncount = this.CreateTrangleBuilder(ref cdtb, ref polyBorder, ref lstFault, ref sites, ref siteNames, gf);
+			if (ncount == 0) return 0;
 			var mm = cdtb.GetSubdivision();
 			var triangles = mm.GetVoronoiDiagram(gf);
 			// Sites enclosed by a nearly closed fault are dropped, and index is stepped back so
@@ -1701,6 +1704,7 @@ namespace UCDraw
 			List<Coordinate> sites = null;
 			List<string> siteNames = null;
 			int ncount = this.CreateTrangleBuilder(ref cdtb, ref polyBorder, ref lstFault, ref sites, ref siteNames, gf);
+			if (ncount == 0) return 0;
 			GeometryCollection geoResult = null;
 			string errMessage = string.Empty;
 			try
