@@ -840,16 +840,32 @@ namespace UCDraw
                 ret = false;
             }
             
+            if (File.Exists(strFaultFile))
+            {
+                File.Delete(strFaultFile);
+            }
             if (!string.IsNullOrEmpty(faultLayer))
             {
                 if (geo.LayerSaveLayerToKev(faultLayer, strFaultFile) <= 0)
                 {
+                    if (File.Exists(strFaultFile))
+                    {
+                        File.Delete(strFaultFile);
+                    }
                 }
+            }
+            if (File.Exists(borderFile))
+            {
+                File.Delete(borderFile);
             }
             if (!string.IsNullOrEmpty(outlineLayer))
             {
                 if (geo.LayerSaveLayerToKev(outlineLayer, borderFile) <= 0)
                 {
+                    if (File.Exists(borderFile))
+                    {
+                        File.Delete(borderFile);
+                    }
                 }
             }
             return ret;
