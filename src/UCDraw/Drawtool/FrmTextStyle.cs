@@ -609,15 +609,16 @@ namespace UCDraw.Drawtool
 
         private void FrmTextStyle_Load(object sender, EventArgs e)
         {
+            string strFont = pixelFont.lfFaceName;
             InitFontCommbox();
             this.ckbVerticalInput.Checked = this.verticalInputEnabled;
 
             if (null != fontFamilys)
             {
-                string strFont = pixelFont.lfFaceName;
                 FontFamily family = fontFamilys.FirstOrDefault(family => family.Name.Equals(strFont));
                 if (null == family)
                 {
+                    pixelFont.lfFaceName = strFont;
                     return;
                 }
                 fontComboBox.SelectedItem = strFont;
