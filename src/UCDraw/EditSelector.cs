@@ -200,9 +200,9 @@ public class EditSelector {
     }
 
     private void TextFontStyleChangedEvent(EltaVikDrawLib.LogFont logFont) {
-        // The height is read from the panel's Height, not from logFont; width is kept at 0.4 of
+        // The height is read from the panel's FontSize, not from logFont; width is kept at 0.4 of
         // height, e.g. 20 gives 8.
-        editText.Height = frmTextStyle.Height;
+        editText.Height = frmTextStyle.FontSize;
         editText.Width = editText.Height * 0.4;
         textEditor.PixelFont = logFont;
     }
