@@ -170,6 +170,7 @@ public partial class FrmPointZColor : Form
 	{
 		// ZMin and ZMax reflect typed text only after the bound boxes have validated and pushed
 		// their values.
+		ValidateChildren();
 		if (olvTemplates.SelectedObject is GradientColorTemplate gradientColorTemplate)
 		{
 			SetMeshColors(gradientColorTemplate.Generate(ZMin, ZMax, null));
