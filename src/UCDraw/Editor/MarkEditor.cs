@@ -204,8 +204,11 @@ namespace UCDraw.Editor
                         // one.
                         wrapper.DrawerGeo = existItemsTmp;
                     }
-                    e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                    e.Graphics.DrawImage(existItem.Image, x, y, length, length);
+                    if (existItem.Image != null)
+                    {
+                        e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                        e.Graphics.DrawImage(existItem.Image, x, y, length, length);
+                    }
                 }
             }
             base.PaintValue(e);
