@@ -212,6 +212,7 @@ namespace UCDraw.Editor
 
             roots.AddRange(
                 normalNodes.Where(r => r.PathEx.Count != 1)
+                    .Where(r => !Items.Any(k => k.Level == 1 && k.IsAncestorOf(r)))
                     .Select(r => r.PathEx[0])
                     .Distinct()
                     .Select(r => new MarkVirtualNode() { Path = r }));
@@ -231,6 +232,7 @@ namespace UCDraw.Editor
 
             targets.AddRange(matched
                 .Where(r => !r.IsChildOf(node))
+                .Where(r => !matched.Any(k => k.IsChildOf(node) && k.IsAncestorOf(r)))
                 .Select(r => r.GetPathByLevel(node.Level + 1))
                 .Distinct()
                 .Select(r => new MarkVirtualNode() { Path = r })
