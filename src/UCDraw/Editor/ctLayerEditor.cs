@@ -48,9 +48,11 @@ namespace UCDraw.Editor {
                 string[] layerArray = layers.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToArray();
 
                 this.Items.AddRange(layerArray);
-                // Selecting the current value here also fires SelectedIndexChanged, which can move
-                // the selection to that layer and close the drop-down at once.
+                // Selecting the current value here would fire SelectedIndexChanged, so the handler
+                // is detached while the current value is marked.
+                this.SelectedIndexChanged -= CtLayerEditor_SelectedIndexChanged;
                 SelectedItems.Add(Value);
+                this.SelectedIndexChanged += CtLayerEditor_SelectedIndexChanged;
 
                 // Must follow filling Items, since the width is measured from them.
                 AutoResize();
