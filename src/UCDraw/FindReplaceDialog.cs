@@ -112,8 +112,8 @@ namespace UCDraw
         private void FindAllButton_Click(object sender, EventArgs e) {//查找全部
             string searchContent = GetSearchText();
             if(string.IsNullOrEmpty(searchContent)) return;
-            bool wholeWord = matchInFindCheckBox.Checked;
-            bool caseSensitive = capitalLowerInFindCheckBox.Checked;
+            bool wholeWord = tabControl.SelectedTab == findTabPage ? matchInFindCheckBox.Checked : matchInReplaceCheckBox.Checked;
+            bool caseSensitive = tabControl.SelectedTab == findTabPage ? capitalLowerInFindCheckBox.Checked : capitalLowerInReplcaeCheckBox.Checked;
             FindAll?.Invoke(searchContent, wholeWord, !caseSensitive);
         }
 
