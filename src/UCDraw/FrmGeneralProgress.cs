@@ -42,6 +42,11 @@ namespace UCDraw
                 timer.Interval = 200;
                 timer.Tick += Timer_Tick;
                 timer.Start();
+                this.Disposed += (s, e) =>
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                };
                
             }
         }
