@@ -49,6 +49,8 @@ namespace UCDraw
             this.DataType = other.DataType;
             this.CreateType = other.CreateType;
             this.AddOtherData = other.AddOtherData;
+            this.OutLineZ = other.OutLineZ;
+            this.IsOutLineZ = other.IsOutLineZ;
         }
 
         public GriddingParameter Clone()
