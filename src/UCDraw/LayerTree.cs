@@ -485,14 +485,19 @@ namespace UCDraw
 		public TreeView TreeControl => this.treeView;
 
 		/// <summary>
-		/// layerName is the path below the root without the "Layer:\" prefix. Unknown names are
-		/// ignored.
+		/// layerName is the path below the root, with or without the "Layer:\" prefix. Unknown
+		/// names are ignored.
 		/// </summary>
 		private void ActiveNode(string layerName)
 		{
 			if (this.treeView.Nodes.Count == 0)
 			{
 				return;
+			}
+			var rootName = "Layer:\\";
+			if (layerName?.StartsWith(rootName, StringComparison.OrdinalIgnoreCase) == true)
+			{
+				layerName = layerName.Substring(rootName.Length);
 			}
 			var node = FindNode(this.treeView.Nodes[0], "图层\\" + layerName);
 			if (node == null)
@@ -957,13 +962,11 @@ namespace UCDraw
 				return;
 			}
 
-			// When the label had outer whitespace, the trimmed text is written directly and the
-			// edit is cancelled so the untrimmed label does not overwrite it.
+			// When the label had outer whitespace, the edit is cancelled so the untrimmed label
+			// does not overwrite it, and the trimmed text is written directly after the rename.
 			if (!string.Equals(e.Label, newLabel))
 			{
 				e.CancelEdit = true;
-				this.treeView.SelectedNode.Text = newLabel;
-				return;
 			}
 
 
@@ -980,6 +983,10 @@ namespace UCDraw
 			var newLayerName = oldLayerName.Substring(0, index + 1);
 			newLayerName += newLabel;
 			this.DrawViewer.LayerRename(oldLayerName, newLayerName);
+			if (e.CancelEdit)
+			{
+				e.Node.Text = newLabel;
+			}
 			if (this.currentNode == e.Node)
 			{
 				this.DrawViewer.SetCurrentLayer(newLayerName);
@@ -1629,6 +1636,7 @@ namespace UCDraw
 
 		protected override void OnHandleCreated(EventArgs e)
 		{
+			base.OnHandleCreated(e);
 		}
 
 		#region 向导新建，图层属性设置，资源分析设置接口

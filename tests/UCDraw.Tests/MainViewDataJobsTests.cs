@@ -118,6 +118,11 @@ namespace UCDraw.Tests
             Assert.False(rename.CancelEdit);
             Assert.Contains("Layer:\\地层\\主断层\r\n", Geo.GetLayers(false));
             Assert.DoesNotContain("Layer:\\地层\\断层", Geo.GetLayers(false));
+            var wells = Node("井位");
+            wells.BeginEdit();
+            Call(Tree, "treeView_AfterLabelEdit", tv, new NodeLabelEditEventArgs(wells, " 水井 "));
+            Assert.Equal("水井", wells.Text);
+            Assert.Contains("Layer:\\水井\r\n", Geo.GetLayers(false));
         }
 
         [Fact]
