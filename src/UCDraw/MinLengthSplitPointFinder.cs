@@ -30,6 +30,10 @@ namespace UCDraw
             if (distStart < MinSplitLength || distEnd < MinSplitLength)
             {
                 double totalLength = seg.Start.Distance(seg.End);
+                if (totalLength <= MinSplitLength)
+                {
+                    return midPt;
+                }
                 double ratioStart = MinSplitLength / totalLength;
                 double ratioEnd = MinSplitLength / totalLength;
 
