@@ -101,7 +101,7 @@ namespace UCDraw
             }
 
             // 实际上只需要更改offset
-            oldOffsetX = oldOffsetY;
+            oldOffsetX = oldOffsetY = 0;
         }
 
         private double oldOffsetX = 0;
