@@ -30,9 +30,14 @@ namespace UCDraw
             int sizeNeeded = DocumentProperties(handle, IntPtr.Zero, printerSettings.PrinterName, pDevMode, ref pDevMode, 0);
             IntPtr devModeData = Marshal.AllocHGlobal(sizeNeeded);
             // Shows the driver dialog seeded from pDevMode and writes the result into devModeData,
-            // which is then freed without being applied back to printerSettings.
-            DocumentProperties(handle, IntPtr.Zero,
+            // which is applied back to printerSettings when the user confirms and then freed.
+            int result = DocumentProperties(handle, IntPtr.Zero,
                 printerSettings.PrinterName, devModeData, ref pDevMode, 14); // 14 = DM_IN_BUFFER(8) + DM_IN_PROMPT(4) + DM_OUT_BUFFER(2)
+            if (result == 1) // IDOK
+            {
+                printerSettings.SetHdevmode(devModeData);
+                printerSettings.DefaultPageSettings.SetHdevmode(devModeData);
+            }
             GlobalUnlock(hDevMode);
             GlobalFree(hDevMode);
             Marshal.FreeHGlobal(devModeData);
