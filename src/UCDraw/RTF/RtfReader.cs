@@ -48,8 +48,9 @@ namespace UCDraw.RTF
         public bool FirstTokenInGroup { get { return bolFirstTokenInGroup; } }
 
         /// <summary>
-        /// Set by the first paragraph or character-format keyword and never reset, so collecting
-        /// body text stays on for later loads on the same instance. Until it is set, text such as
+        /// Set by the first paragraph or character-format keyword and reset only when Load starts a
+        /// new document, so collecting body text stays on for later Load2Doc and ReadRtf2Draw
+        /// calls on the same instance. Until it is set, text such as
         /// that inside header tables is not collected.
         /// </summary>
         private bool bolStartContent = false;
@@ -77,6 +78,7 @@ namespace UCDraw.RTF
             txtReader = reader;
             // Each Load starts a new document; Load2Doc and ReadRtf2Draw add to the existing one.
             Document = new RtfDocument();
+            bolStartContent = false;
             Read();
             return Document;
         }
@@ -224,12 +226,12 @@ namespace UCDraw.RTF
                             break;
                         case "info":
                             this.ReadToEndGround();
-                            return;
+                            break;
                         case "headery":
-                            this.ReadToEndGround();
+                            int hy = this.CurrentToken.Param;
                             break;
                         case "footery":
-                            this.ReadToEndGround();
+                            int fy = this.CurrentToken.Param;
                             break;
                         case "header":
                             this.ReadToEndGround();
@@ -299,7 +301,7 @@ namespace UCDraw.RTF
                         case "pard":
                             //pard重置，需要保留格式
                             bolStartContent = true;
-                            // Only \pard and \par create Body. \sl, \slmult, \sb, \f, \fs, \lang
+                            // Only \pard, \par and \page create Body. \sl, \slmult, \sb, \f, \fs, \lang
                             // and the script keywords use Document.Body directly, so they rely on
                             // one of these two coming earlier.
                             if (Document.Body == null)
@@ -320,7 +322,10 @@ namespace UCDraw.RTF
                             break;
 
                         case "page":
-                            this.ReadToEndGround();
+                            bolStartContent = true;
+                            if (Document.Body == null)
+                                Document.Body = new RtfBody();
+                            Document.Body.CreateNewParagraph();
                             break;
                         case "pagebb":
                             this.ReadToEndGround();
@@ -358,6 +363,10 @@ namespace UCDraw.RTF
                             break;
                         case "sb":
                             bolStartContent = true;
+                            if (Document.Body.CurrentParagraph.ParagraphFormat == null)
+                            {
+                                Document.Body.CurrentParagraph.AddParagrahFormatInfor();
+                            }
                             Document.Body.CurrentParagraph.ParagraphFormat.SpacingBefore = myCurrentToken.Param;
                             break;
                         case "sa":
@@ -485,7 +494,7 @@ namespace UCDraw.RTF
                                 {
                                     (Document.Body.CurrentParagraph as RtfSuperScript).EndScript();
                                 }
-                                else
+                                else if (Document.Body.CurrentParagraph is RtfSubScript)
                                 {
                                     (Document.Body.CurrentParagraph as RtfSubScript).EndScript();
                                 }
@@ -549,11 +558,11 @@ namespace UCDraw.RTF
 
                         case "field":
                             ReadToEndGround();
-                            return;
+                            break;
 
                         case "object":
                             this.ReadToEndGround();
-                            return;
+                            break;
                         case "shppict":
                             //obj前的控制符
                             break;
@@ -600,7 +609,7 @@ namespace UCDraw.RTF
                             // zero and consumes it, so this Read level never sees that GroupEnd.
                             while (true)
                             {
-                                if (ReadNextToken() == null)
+                                if (ReadNextToken().Type == RtfTokenType.Eof)
                                     break;
                                 if (CurrentToken.Type == RtfTokenType.GroupStart)
                                 {
@@ -742,6 +751,7 @@ namespace UCDraw.RTF
             // before this call.
             txtReader = reader;
             Document = new RtfDocument();
+            Document.Body = new RtfBody();
             ReadDrawText();
             return this.Document;
         }
@@ -796,7 +806,14 @@ namespace UCDraw.RTF
                 }
                 else if (token.Key == "n")
                 {
-                    (Document.Body.CurrentParagraph as RtfSubScript).EndScript();
+                    if (Document.Body.CurrentParagraph is RtfSuperScript)
+                    {
+                        (Document.Body.CurrentParagraph as RtfSuperScript).EndScript();
+                    }
+                    else
+                    {
+                        (Document.Body.CurrentParagraph as RtfSubScript).EndScript();
+                    }
                 }
                 else if (token.Key == "par")
                 {
