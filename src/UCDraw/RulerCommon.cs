@@ -92,6 +92,9 @@ namespace UCDraw
                 return;
 
             double step = CalculateStep(g, rangeScreen, rangeWorld);
+            // The int cast of rangeWorldMin / step below must not overflow, so drawing is skipped.
+            if (Math.Abs(rangeWorldMin / step) >= int.MaxValue)
+                return;
             CalculateScaleLen(g, rangeScreen, rangeWorld);
 
             int scalelen_1 = 0;         //小短线
