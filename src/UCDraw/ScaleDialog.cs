@@ -259,8 +259,8 @@ namespace UCDraw
             this.unitDict.Add((int)Unit.dm, 100);
             this.unitDict.Add((int)Unit.cm, 10);
             this.unitDict.Add((int)Unit.mm, 1);
-            this.unitDict.Add((int)Unit.um, 1);
-            this.unitDict.Add((int)Unit.nm, 1);
+            this.unitDict.Add((int)Unit.um, 0.001);
+            this.unitDict.Add((int)Unit.nm, 0.000001);
             this.unitDict.Add((int)Unit.ft, 304.8);
             this.unitDict.Add((int)Unit.inch, 25.4);
             this.unitDict.Add((int)Unit.mile, 1609 * 1000);
