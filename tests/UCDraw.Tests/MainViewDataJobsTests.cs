@@ -99,6 +99,11 @@ namespace UCDraw.Tests
             Node("地层\\断层").Checked = true;
             Call(Tree, "tsbNotViewNotEdit_Click", null, EventArgs.Empty);
             Assert.Contains("2|Layer:\\地层\\断层", Geo.GetLayers(true));
+            // A change made after an undo leaves nothing to redo.
+            Call(Tree, "tsbViewUndo_Click", null, EventArgs.Empty);
+            Call(Tree, "tsbViewNotEdit_Click", null, EventArgs.Empty);
+            Call(Tree, "tsbViewRedo_Click", null, EventArgs.Empty);
+            Assert.Contains("1|Layer:\\地层\\断层", Geo.GetLayers(true));
 
             var tv = Tree.TreeControl;
             var node = Node("地层\\断层");
@@ -113,6 +118,11 @@ namespace UCDraw.Tests
             Assert.False(rename.CancelEdit);
             Assert.Contains("Layer:\\地层\\主断层\r\n", Geo.GetLayers(false));
             Assert.DoesNotContain("Layer:\\地层\\断层", Geo.GetLayers(false));
+            var wells = Node("井位");
+            wells.BeginEdit();
+            Call(Tree, "treeView_AfterLabelEdit", tv, new NodeLabelEditEventArgs(wells, " 水井 "));
+            Assert.Equal("水井", wells.Text);
+            Assert.Contains("Layer:\\水井\r\n", Geo.GetLayers(false));
         }
 
         [Fact]
