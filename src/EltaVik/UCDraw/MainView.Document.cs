@@ -108,8 +108,8 @@ namespace EltaVik.UCDraw
             // The tile cache file is named after MapDBName inside a "maplayer" folder next to the
             // executable, which is created on first use.
             string imagePath = Path.Combine(mapDir, viewer.Geo.MapDBName);
-            string imageTifPath = Path.Combine(mapDir, @"MapImage.png");
-            viewer.Geo.DownloadSigmaViewItemMapView(zoom, imagePath, imageTifPath);
+            string mapImagePath = Path.Combine(mapDir, @"MapImage.png");
+            viewer.Geo.DownloadSigmaViewItemMapView(zoom, imagePath, mapImagePath);
 
             // The progress form polls downloadProgress and calls StopDownloadMaplayer on cancel;
             // the image is added only when the dialog does not end with Cancel.
@@ -118,7 +118,7 @@ namespace EltaVik.UCDraw
                 var ret = processForm.ShowDialog(this);
                 if (ret != DialogResult.Cancel)
                 {
-                    viewer.Geo.AddSigmaViewMapImage(imageTifPath);
+                    viewer.Geo.AddSigmaViewMapImage(mapImagePath);
                 }
                 else
                 {

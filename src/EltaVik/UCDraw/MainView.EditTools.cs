@@ -541,7 +541,7 @@ namespace EltaVik.UCDraw
         /// Returns -1 when no Geo exists, so the "&lt;= 0" test in ToolSimplify rejects this case
         /// together with an empty selection.
         /// </summary>
-        private int SelectedWellsCount()
+        private int SelectedPointCount()
         {
             if (viewer.Geo == null)
                 return -1;
@@ -558,7 +558,7 @@ namespace EltaVik.UCDraw
             {
                 MessageBox.Show("请先选中一个区域");
             }
-            else if (SelectedWellsCount() <= 0)
+            else if (SelectedPointCount() <= 0)
             {
                 MessageBox.Show("选中区域不包含任何点，无法抽稀");
             }

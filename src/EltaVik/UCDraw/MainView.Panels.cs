@@ -281,7 +281,7 @@ namespace EltaVik.UCDraw
         /// <param name="text"></param>
         /// <param name="image"></param>
         /// <returns></returns>
-        private ToolStripButton CreateExportButton(string name, string text, Image image)
+        private ToolStripButton CreateStatisticButton(string name, string text, Image image)
         {
             // Buttons show only their image at natural size; Silver pixels in the image render as
             // transparent.
@@ -432,10 +432,10 @@ namespace EltaVik.UCDraw
             page.TextDescription = page.Text;
             page.UniqueName = page.Text;
 
-            ToolStripButton btnDelete = CreateExportButton("btnStatisticDelete", "删除", Resources.shanchu1);
+            ToolStripButton btnDelete = CreateStatisticButton("btnStatisticDelete", "删除", Resources.shanchu1);
             btnDelete.Click += BtnDelete_Click;
 
-            ToolStripButton btnSelectAll = CreateExportButton("btnStatisticSelectall", "全选", Resources.quanxuan1);
+            ToolStripButton btnSelectAll = CreateStatisticButton("btnStatisticSelectall", "全选", Resources.quanxuan1);
             // Does nothing when the grid has no view yet.
             btnSelectAll.Click += (sender, e) =>
             {
@@ -445,10 +445,10 @@ namespace EltaVik.UCDraw
                 view.SelectAll();
             };
 
-            ToolStripButton btnLocation = CreateExportButton("btnStatisticLocation", "定位图元", Resources.xuanzetuyuan);
+            ToolStripButton btnLocation = CreateStatisticButton("btnStatisticLocation", "定位图元", Resources.xuanzetuyuan);
             btnLocation.Click += BtnLocation_Click;
 
-            ToolStripButton btnExport = CreateExportButton("btnStatisticExport", "导出", Resources.daochu);
+            ToolStripButton btnExport = CreateStatisticButton("btnStatisticExport", "导出", Resources.daochu);
             btnExport.Click += BtnExport_Click;
 
             ToolStrip toolStatisics = new ToolStrip();

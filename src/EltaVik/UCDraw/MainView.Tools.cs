@@ -115,22 +115,22 @@ namespace EltaVik.UCDraw
             DataTable table = dgvStatics.DataSource as DataTable;
             // The final row of the statistics table is removed before filtering, so only element
             // rows are matched by name.
-            int totalCurveIndex = table.Rows.Count - 1;
-            if (totalCurveIndex >= 0)
+            int totalRowIndex = table.Rows.Count - 1;
+            if (totalRowIndex >= 0)
             {
-                table.Rows.RemoveAt(totalCurveIndex);
+                table.Rows.RemoveAt(totalRowIndex);
             }
 
             // Rows to drop are collected into a list first. Removing rows from the table while
             // enumerating it would break the enumeration.
-            List<DataRow> findRows = table.AsEnumerable().Where(row => 
+            List<DataRow> unmatchedRows = table.AsEnumerable().Where(row => 
             {
                 string curveName = row.Field<string>("名称");
                 // A row is kept only when its 名称 value matches the search text. Non-matching rows
                 // and rows with a null name are removed.
                 return !Match(curveName, text, exactMatch, ignoreCase);
             }).ToList();
-            foreach (var row in findRows)
+            foreach (var row in unmatchedRows)
             {
                 table.Rows.Remove(row);
             }
@@ -484,20 +484,20 @@ namespace EltaVik.UCDraw
 
             #region 渐变色的模板最后处理成 当黑色时处理成点颜色
 
-            GradientColorTemplate t1 = new GradientColorTemplate()
+            GradientColorTemplate zColorTemplate = new GradientColorTemplate()
             {
                 Name = "ZColor"
             };
-            t1.AddColor(255, 0, 0, 0);
-            t1.AddColor(255, 255, 0, 0);
-            t1.AddColor(70, 255, 255, 0);
-            t1.AddColor(192, 255, 255, 0);
-            t1.AddColor(0, 128, 251, 0);
+            zColorTemplate.AddColor(255, 0, 0, 0);
+            zColorTemplate.AddColor(255, 255, 0, 0);
+            zColorTemplate.AddColor(70, 255, 255, 0);
+            zColorTemplate.AddColor(192, 255, 255, 0);
+            zColorTemplate.AddColor(0, 128, 251, 0);
             // The template stops are spread over 0 to 100 and then mapped onto the real range by
             // Generate. For minZ 1000 and maxZ 2000, the stop at 50 lands near 1500.
-            t1.CreateZAverage(0, 100, 0);
-            t1.EnableAllContinue(true);
-            var items = t1.Generate(minZ, maxZ);
+            zColorTemplate.CreateZAverage(0, 100, 0);
+            zColorTemplate.EnableAllContinue(true);
+            var items = zColorTemplate.Generate(minZ, maxZ);
 
             #endregion
 

@@ -890,14 +890,14 @@ namespace EltaVik.UCDraw
         /// <summary>
         /// Only layerName is checked. A null list is forwarded to the viewer.
         /// </summary>
-        public void DeleteDrawPoints(string layerName, List<DrawerPoint> eleNames)
+        public void DeleteDrawPoints(string layerName, List<DrawerPoint> points)
         {
             if (layerName == null)
             {
                 throw new System.ArgumentNullException("layerName");
             }
 
-            this.viewer?.DeletePoints(layerName, eleNames);
+            this.viewer?.DeletePoints(layerName, points);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace EltaVik.UCDraw.UC
         // 图层树对象
         private readonly global::UCDraw.LayerTree layerTree;
         // 图层状态项字典
-        private readonly Dictionary<string, LayerStateItem> layerStateForms;
+        private readonly Dictionary<string, LayerStateItem> layerStateItems;
 
         /// <summary>
         /// 初始化 ActionLayerState 类的新实例
@@ -28,7 +28,7 @@ namespace EltaVik.UCDraw.UC
             layerTree = tree;
             // Nodes with no layer path are dropped. Two nodes that share a path would make
             // ToDictionary throw.
-            layerStateForms = nodes
+            layerStateItems = nodes
                 .Select(node => CreateLayerStateItem(node, newStatus))
                 .Where(item => item.LayerPath != null)
                 .ToDictionary(key => key.LayerPath, item => item);
@@ -88,9 +88,9 @@ namespace EltaVik.UCDraw.UC
             foreach (var node in EltaVik.UCDraw.Tool.TreeViewHelper.TraverseTreeView(layerTree.TreeControl))
             {
                 var path = layerTree.GetLayerName(node);
-                if (path != null && layerStateForms.ContainsKey(path))
+                if (path != null && layerStateItems.ContainsKey(path))
                 {
-                    var stateItem = layerStateForms[path];
+                    var stateItem = layerStateItems[path];
                     var status = orientation == Orientation.ToOld ? stateItem.OldStaus : stateItem.NewStaus;
                     layerTree.DrawViewer.SetLayerState(stateItem.LayerPath, status);
                     layerTree.SetNodeStatus(node, status);

@@ -234,10 +234,10 @@ namespace EltaVik.UCDraw.UC
                         // The hidden .dfd copies of the fault and outline files are deleted on
                         // both paths, success or failure, so they do not pile up in the import
                         // folder.
-                        ClearTemplateFaultageAndOutline(parameter);
+                        ClearTempFaultageAndOutline(parameter);
                         return GriddingResult.CreateFailed("网格化失败");
                     }
-                    ClearTemplateFaultageAndOutline(parameter);
+                    ClearTempFaultageAndOutline(parameter);
 
                     // The mesh is written to parameter.Output, so this reopens the engine's own
                     // output before filtering and adding the wells, boundary and frame.
@@ -285,7 +285,7 @@ namespace EltaVik.UCDraw.UC
                 finally { drawerData?.Dispose(); }
             });
         }
-        private void ClearTemplateFaultageAndOutline(GridCreateParameter param)
+        private void ClearTempFaultageAndOutline(GridCreateParameter param)
         {
             if (!string.IsNullOrWhiteSpace(param.Faultage))
             {
@@ -531,14 +531,14 @@ namespace EltaVik.UCDraw.UC
             // columns.
             var zColumn = GriddingSettings.WellColumns.ToString();
 
-            var dxfFile = Path.Combine(this.DataImportPath, WellsFileName);
-            if (!File.Exists(dxfFile))
+            var wellsPath = Path.Combine(this.DataImportPath, WellsFileName);
+            if (!File.Exists(wellsPath))
             {
-                throw new FileNotFoundException("井位文件未找到: " + dxfFile);
+                throw new FileNotFoundException("井位文件未找到: " + wellsPath);
             }
 
             DataTable dataTable = new DataTable();
-            dataTable.ReadXml(dxfFile);
+            dataTable.ReadXml(wellsPath);
             var xyzLines = dataTable.AsEnumerable().Select(
                 row => @$"{Convert.ToString(row[xColumn])},{Convert.ToString(row[yColumn])},{Convert.ToString(row[zColumn])}");
             var xyz = string.Join(Environment.NewLine, xyzLines);
