@@ -14,14 +14,14 @@ namespace UCDraw {
     public override void Start() {
       base.Start();
       this.drawer.Cursor = this.ToolCursor;
-      SurfaceZValueSetDialog invalidSurfaceDialog = new SurfaceZValueSetDialog();
-      invalidSurfaceDialog.StartPosition = FormStartPosition.CenterParent;
-      DialogResult r = invalidSurfaceDialog.ShowDialog(this.drawer);
+      SurfaceZValueSetDialog zValueDialog = new SurfaceZValueSetDialog();
+      zValueDialog.StartPosition = FormStartPosition.CenterParent;
+      DialogResult r = zValueDialog.ShowDialog(this.drawer);
       if (r == DialogResult.Cancel) {
         // Cancel ends the tool, but GetResult is still read afterwards.
         this.drawer.ActiveTool = DrawToolType.Finsih;
       }
-      invalidSurfaceDialog.GetResult(out z, out zMode);
+      zValueDialog.GetResult(out z, out zMode);
     }
 
     public override void OnLButtonDown(Drawer drawArea, MouseEventArgs e, Keys key = Keys.None) {

@@ -1069,7 +1069,7 @@ namespace UCDraw
 				}
 
 				int hScrollMaxWidth = hMax;
-				int hScrollMaxHeight = vMax;
+				int vScrollMaxHeight = vMax;
 
 				scrollH.Minimum = 0;
 				scrollH.Maximum = hScrollMaxWidth;
@@ -1086,7 +1086,7 @@ namespace UCDraw
 				}
 
 				scrollV.Minimum = 0;
-				scrollV.Maximum = hScrollMaxHeight;
+				scrollV.Maximum = vScrollMaxHeight;
 				// The vertical page size is not scaled by largeScrollFactor, so vertical page
 				// steps cover a whole page with no overlap.
 				scrollV.LargeChange = vChange;
@@ -1245,7 +1245,7 @@ namespace UCDraw
 			int maxscrollvalue = scrollV.Maximum - scrollV.Minimum;
 			int nClientHieght = drawer1.Height;
 
-			double realWidth = eltaVik.GetRealHeight(nClientHieght);
+			double realHeight = eltaVik.GetRealHeight(nClientHieght);
 
 			double nDeltaK = 0;
 			if (Math.Abs(nValue) < 0.01) // 相等
@@ -1256,7 +1256,7 @@ namespace UCDraw
 
 					scrollV.Maximum += nValue;
 					double nk = (1.0 * nValue / nClientHieght);
-					nDeltaK = realWidth * nk;
+					nDeltaK = realHeight * nk;
 					needVScrollToBottom = true;
 				}
 				else if (nType == 0)//up
@@ -1265,7 +1265,7 @@ namespace UCDraw
 
 					scrollV.Minimum += nValue;
 					double nk = (1.0 * nValue / nClientHieght);
-					nDeltaK = realWidth * nk;
+					nDeltaK = realHeight * nk;
 
 					needVScrollToTop = true;
 				}
@@ -1277,7 +1277,7 @@ namespace UCDraw
 			else
 			{
 				double nk = (1.0 * nValue / nClientHieght);
-				nDeltaK = realWidth * nk;
+				nDeltaK = realHeight * nk;
 			}
 
 			eltaVik.Scroll(nOrientation, -nDeltaK);
@@ -1322,9 +1322,9 @@ namespace UCDraw
 			}
 
 			int nClientHieght = drawer1.Height;
-			double realWidth = eltaVik.GetRealHeight(nClientHieght);
+			double realHeight = eltaVik.GetRealHeight(nClientHieght);
 			double nk = ((double)preSetValue / (double)nClientHieght);
-			double nDeltaK = realWidth * nk;
+			double nDeltaK = realHeight * nk;
 			// The world scroll is signed the opposite way from the bar value. This matches the
 			// negation in ScrollVert.
 			if (bUp)
@@ -1425,8 +1425,8 @@ namespace UCDraw
 			List<string> siteNames = null;
 			int ncount = this.CreateTrangleBuilder(ref cdtb, ref polyBorder, ref lstFault, ref sites, ref siteNames, gf);
 			if (ncount == 0) return 0;
-			var mm = cdtb.GetSubdivision();
-			var triangles = mm.GetVoronoiDiagram(gf);
+			var subdivision = cdtb.GetSubdivision();
+			var voronoiCells = subdivision.GetVoronoiDiagram(gf);
 			// Sites enclosed by a nearly closed fault are dropped, and index is stepped back so
 			// the item that shifts into the freed slot is still checked. Their cells stay in the
 			// diagram but are skipped below because no site matches them.
@@ -1445,7 +1445,7 @@ namespace UCDraw
 			}
 			List<Polygon> polys = new List<Polygon>();
 			List<string> polyNames = new List<string>();
-			foreach (Geometry geom in triangles.Geometries)
+			foreach (Geometry geom in voronoiCells.Geometries)
 			{
 				var geo = (Polygon)geom;
 				// Each Voronoi cell carries its generating site coordinate in UserData. The cell
@@ -1695,8 +1695,8 @@ namespace UCDraw
 		/// </summary>
 		public int CreateDelaunay()
 		{
-			StringBuilder identityString = new StringBuilder();
-			identityString.AppendLine("Layer M Delaunay");
+			StringBuilder layerText = new StringBuilder();
+			layerText.AppendLine("Layer M Delaunay");
 			GeometryFactory gf = NetTopologySuite.NtsGeometryServices.Instance.CreateGeometryFactory();
 			Polygon polyBorder = null;
 			ConformingDelaunayBuilder cdtb = null;
@@ -1749,16 +1749,16 @@ namespace UCDraw
 					break;
 				}
 				if (isInCircle) continue;
-				identityString.AppendLine("Pline");
+				layerText.AppendLine("Pline");
 				//！！！因为VTK绘图时会少掉一个坐标点，所以写数据文件的时候多写一遍第一个点，只是为了画图还原显示
 				foreach (var coor in tg.Coordinates)
 				{
-					identityString.AppendLine($"{coor.X},{coor.Y}");
+					layerText.AppendLine($"{coor.X},{coor.Y}");
 				}
-				identityString.AppendLine($"{tg.Coordinates[0].X},{tg.Coordinates[0].Y}");
-				identityString.AppendLine(string.Empty);
+				layerText.AppendLine($"{tg.Coordinates[0].X},{tg.Coordinates[0].Y}");
+				layerText.AppendLine(string.Empty);
 			}
-			string txt = identityString.ToString();
+			string txt = layerText.ToString();
 			this.eltaVik.AddBufferData(txt);
 			return geoResult.Count;
 		}
@@ -2581,7 +2581,7 @@ namespace UCDraw
 				return true;
 			}
 			int nClientHieght = drawer1.Height;
-			double realWidth = eltaVik.GetRealHeight(nClientHieght);
+			double realHeight = eltaVik.GetRealHeight(nClientHieght);
 			double nDeltaK = 0;
 			int nCurBottom = scrollV.Value + scrollV.LargeChange;
 			if (nType == 1)//down
@@ -2596,7 +2596,7 @@ namespace UCDraw
 				scrollV.Value += nSettingValue;
 
 				double nk = (1.0 * nSettingValue / nClientHieght);
-				nDeltaK = realWidth * nk;
+				nDeltaK = realHeight * nk;
 
 				needVScrollToBottom = true;
 			}
@@ -2611,13 +2611,13 @@ namespace UCDraw
 				if (nSettingValue > 0) nSettingValue = 0;
 				scrollV.Value += nSettingValue;
 				double nk = (1.0 * nSettingValue / nClientHieght);
-				nDeltaK = realWidth * nk;
+				nDeltaK = realHeight * nk;
 
 			}
 			else
 			{
 				double nk = (1.0 * nValue / nClientHieght);
-				nDeltaK = realWidth * nk;
+				nDeltaK = realHeight * nk;
 			}
 
 			eltaVik.Scroll(nOrientation, -nDeltaK);
@@ -2765,9 +2765,9 @@ namespace UCDraw
 						scrollV.Value += preSetValue;
 					}
 					int nClientHieght = drawer1.Height;
-					double realWidth = eltaVik.GetRealHeight(nClientHieght);
+					double realHeight = eltaVik.GetRealHeight(nClientHieght);
 					double nk = ((double)preSetValue / (double)nClientHieght);
-					double nDeltaK = realWidth * nk;
+					double nDeltaK = realHeight * nk;
 					eltaVik.Scroll(1, -nDeltaK);
 					drawer1.EnableRedraw = true;
 					drawer1.Invalidate();
@@ -2779,25 +2779,25 @@ namespace UCDraw
 					// Scrolling up gives a non-positive world shift capped so the map bottom does
 					// not rise above the screen bottom. Scrolling down gives a non-negative shift
 					// capped at the top.
-					double danger = Geo.GetRealHeight(scrollV.SmallChange);
-					if (bottom + danger < realBottom)
+					double realShift = Geo.GetRealHeight(scrollV.SmallChange);
+					if (bottom + realShift < realBottom)
 					{
-						danger = realBottom - bottom;
+						realShift = realBottom - bottom;
 					}
-					if (danger > 0)
-						danger = 0;
-					eltaVik.Scroll(1, danger);
+					if (realShift > 0)
+						realShift = 0;
+					eltaVik.Scroll(1, realShift);
 				}
 				else
 				{
-					double danger = -Geo.GetRealHeight(scrollV.SmallChange);
-					if (top + danger > realTop)
+					double realShift = -Geo.GetRealHeight(scrollV.SmallChange);
+					if (top + realShift > realTop)
 					{
-						danger = realTop - top;
+						realShift = realTop - top;
 					}
-					if (danger < 0)
-						danger = 0;
-					eltaVik.Scroll(1, danger);
+					if (realShift < 0)
+						realShift = 0;
+					eltaVik.Scroll(1, realShift);
 				}
 				drawer1.EnableRedraw = true;
 				drawer1.Invalidate();
@@ -2855,7 +2855,7 @@ namespace UCDraw
 			}
 
 			int hScrollMaxWidth = hMax;
-			int hScrollMaxHeight = vMax;
+			int vScrollMaxHeight = vMax;
 
 			scrollH.Minimum = 0;
 			scrollH.Maximum = hScrollMaxWidth;

@@ -105,11 +105,11 @@ namespace UCDraw
 
                 // Both the tile database and the stitched image live under the application's base
                 // directory, and every refresh writes to the same MapImage.png path.
-                string imgePath = Path.Combine(mapPath, Geo.MapDBName);
+                string mapDbPath = Path.Combine(mapPath, Geo.MapDBName);
                 var imagePath = Path.Combine(mapPath, "MapImage.png");
 
                 int mapLevel = Geo.MapZoom;
-                Geo.DownloadSigmaViewItemMapView(mapLevel, imgePath, imagePath);
+                Geo.DownloadSigmaViewItemMapView(mapLevel, mapDbPath, imagePath);
                 // Download is started before the progress dialog opens; the dialog polls
                 // Geo.downloadProgress and calls StopDownloadMaplayer from its own cancel path, so
                 // the download runs while the modal loop is shown.

@@ -483,8 +483,8 @@ namespace UCDraw
         public List<DrawerElementProperty> GetDataByLayer(string layerName)
         {
             String strJsonData = string.Empty;
-            var ext = geo.GetDataByLayer(layerName, ref strJsonData);
-            if (!ext)
+            var found = geo.GetDataByLayer(layerName, ref strJsonData);
+            if (!found)
                 return null;
 
             var helper = new DrawerElementHelp();
@@ -625,16 +625,16 @@ namespace UCDraw
             var param = dlg.GetParam();
 
             string inputFile = Path.Combine(Application.StartupPath, "GridModel\\input.xyz");
-            string faultSurface = Path.Combine(Application.StartupPath, "GridModel\\fault.xyz");
+            string faultFile = Path.Combine(Application.StartupPath, "GridModel\\fault.xyz");
             string outlineFile = Path.Combine(Application.StartupPath, "GridModel\\border.xyz");
             string tempFile = Path.Combine(Environment.CurrentDirectory, "temp", DateTime.Now.ToString("yyMMddHHmmss") + ".nc");
-            var nRet = await this.SaveDataForMesh(inputFile, faultSurface, outlineFile, param.DataLayer, param.FaultLayer, param.OutlineLayer);
+            var nRet = await this.SaveDataForMesh(inputFile, faultFile, outlineFile, param.DataLayer, param.FaultLayer, param.OutlineLayer);
             if (!nRet)
             {
                 return;
             }
 
-            nRet = await this.RecreateMesh(inputFile, faultSurface, outlineFile, tempFile,
+            nRet = await this.RecreateMesh(inputFile, faultFile, outlineFile, tempFile,
                 0, 0, param.Dx, param.Dy, param.NumX, param.NumY, param.OutPutRatio,
                 param.Smooth, param.XMin, param.YMin, param.XMax, param.YMax);
             if (nRet == false)
@@ -665,16 +665,16 @@ namespace UCDraw
             var param = dlg.GetParam();
 
             string inputFile = Path.Combine(Application.StartupPath, "GridModel\\input.xyz");
-            string faultSurface = Path.Combine(Application.StartupPath, "GridModel\\fault.xyz");
+            string faultFile = Path.Combine(Application.StartupPath, "GridModel\\fault.xyz");
             string outlineFile = Path.Combine(Application.StartupPath, "GridModel\\border.xyz");
             string tempFile = Path.Combine(Environment.CurrentDirectory, "temp", DateTime.Now.ToString("yyMMddHHmmss") + ".nc");
-            var nRet = await this.SaveDataForMesh(inputFile, faultSurface, outlineFile, param.DataLayer, param.FaultLayer, param.OutlineLayer);
+            var nRet = await this.SaveDataForMesh(inputFile, faultFile, outlineFile, param.DataLayer, param.FaultLayer, param.OutlineLayer);
             if (!nRet)
             {
                 return;
             }
 
-            nRet = await this.RecreateMesh(inputFile, faultSurface, outlineFile, tempFile,
+            nRet = await this.RecreateMesh(inputFile, faultFile, outlineFile, tempFile,
                 0, 0, param.Dx, param.Dy, param.NumX, param.NumY, param.OutPutRatio,
                 param.Smooth, geo.ViewGetMinX(), geo.ViewGetMinY(), geo.ViewGetMaxX(), geo.ViewGetMaxY());
 
@@ -794,7 +794,7 @@ namespace UCDraw
         /// </summary>
         private async Task<bool> RecreateMesh(string xyzFile, string faultFile, string outlineFile, string outputFile,
             double locationX, double locationY, double dDeltX, double dDeltY, 
-            int numX, int numY, double times, double smooth,
+            int numX, int numY, double ratio, double smooth,
             double xMin, double yMin, double xMax, double yMax)
         {
             // Yields so that the caller gets control back before the work below starts.
@@ -812,7 +812,7 @@ namespace UCDraw
             // Argument order is input, output, ratio, outline, fault, numX, smooth, 0, then xMin
             // yMin xMax yMax; paths are quoted so spaces survive.
             var strParameterFormat = "\"{0}\" \"{1}\" {2} \"{3}\" \"{4}\" {5} {6} {7} {8} {9} {10} {11}";
-            var strParameter = string.Format(strParameterFormat, xyzFile, outputFile, times, string.IsNullOrEmpty(outlineFile)? "NULL" : outlineFile, string.IsNullOrEmpty(faultFile)? "NULL" : faultFile, 
+            var strParameter = string.Format(strParameterFormat, xyzFile, outputFile, ratio, string.IsNullOrEmpty(outlineFile)? "NULL" : outlineFile, string.IsNullOrEmpty(faultFile)? "NULL" : faultFile, 
                    numX, smooth, 0, xMin, yMin, xMax, yMax);
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             p.StartInfo.FileName = strModelExe;

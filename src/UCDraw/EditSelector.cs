@@ -37,9 +37,9 @@ public class EditSelector {
             return;
         }
 
-        EltaVikDrawLib.DrawElementType DrawElementType = (EltaVikDrawLib.DrawElementType)type;
+        EltaVikDrawLib.DrawElementType elementType = (EltaVikDrawLib.DrawElementType)type;
 
-        switch (DrawElementType) {
+        switch (elementType) {
             case EltaVikDrawLib.DrawElementType.CURVE:
                 drawer.ActiveTool = DrawToolType.EditCurveNode;
                 break;
@@ -80,15 +80,15 @@ public class EditSelector {
             double yMin = 0;
             double xMax = 0;
             double yMax = 0;
-            double rotation = 0;
-            double driftRadius = 0;
-            drawer.Geo.Text_CalculateScreenRect(str, ref xMin, ref yMin, ref xMax, ref yMax, ref rotation, ref driftRadius);
+            double fontWidth = 0;
+            double fontHeight = 0;
+            drawer.Geo.Text_CalculateScreenRect(str, ref xMin, ref yMin, ref xMax, ref yMax, ref fontWidth, ref fontHeight);
 
-            // The out values named rotation and driftRadius are stored into lfWidth and lfHeight
+            // The out width and height are stored into lfWidth and lfHeight
             // of the element's own font, which the editor then uses as its pixel font.
             var fnt = editText.NameFont;
-            fnt.lfWidth = (int)rotation;
-            fnt.lfHeight = (int)driftRadius;
+            fnt.lfWidth = (int)fontWidth;
+            fnt.lfHeight = (int)fontHeight;
 
             textEditor = new UCDraw.Drawtool.DrawTextEditor(drawer);
             textEditor.EditText = editText;

@@ -23,11 +23,11 @@ namespace UCDraw
             // candidate.
             Coordinate splitPt = ProjectedSplitPoint(seg, encroachPt);
 
-            double ljDistPreCalc = splitPt.Distance(encroachPt);
+            double encroachDistance = splitPt.Distance(encroachPt);
 
             // Example: a point 40 away gives 64. On a 100-long segment this is capped to 50, so
             // the split stays at the midpoint.
-            double minDist = ljDistPreCalc * 2 * EncroachSafeFactor;
+            double minDist = encroachDistance * 2 * EncroachSafeFactor;
             double minLength = minDist ;
             if (minLength > midLen) 
             {

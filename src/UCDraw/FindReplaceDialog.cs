@@ -7,7 +7,7 @@ namespace UCDraw
     /// The third argument is handed on from FindAllButton_Click as the negation of the
     /// case-sensitivity checkbox.
     /// </summary>
-    public delegate void FindAllHandler(string content, bool wholrWord, bool caseSensitive);
+    public delegate void FindAllHandler(string content, bool wholrWord, bool ignoreCase);
     public partial class FindReplaceDialog : Form {
         private Drawer drawer = null;
         /// <summary>

@@ -320,9 +320,9 @@ namespace UCDraw
                 }
                 // Decodes with the default code page, matching the encoding used when the file is
                 // written back.
-                string utf8String = Encoding.Default.GetString(stream.ToArray());
+                string xmlText = Encoding.Default.GetString(stream.ToArray());
 
-                System.IO.File.WriteAllText(strAbsoulute, utf8String, Encoding.Default);
+                System.IO.File.WriteAllText(strAbsoulute, xmlText, Encoding.Default);
             }
             catch (Exception)
             {

@@ -322,13 +322,13 @@ namespace UCDraw
             {
                 return;
             }
-            string fish = string.Empty;
+            string filePaths = string.Empty;
             // Multiselect is off, so this joins a single name.
             foreach (var file in dialog.FileNames)
             {
-                fish += file + " ";
+                filePaths += file + " ";
             }
-            txtFilePath.Text = fish.TrimEnd();
+            txtFilePath.Text = filePaths.TrimEnd();
             var gridDatas = ReadDataFromFile(dialog.FileNames[0]);           
             lastGridData = ClearEmptyColumn(gridDatas);
             LoadGirdData();

@@ -159,10 +159,10 @@ namespace UCDraw
             {
                 string strLayer = string.Join(",", selectLayers);
                 
-                if (double.TryParse(WidgetTextBox.Text, out double ratio) &&
+                if (double.TryParse(WidgetTextBox.Text, out double width) &&
                     int.TryParse(RowsTextBox.Text, out int rows))
                 {
-                    geo.LegendAdd(elementsRange.Left, elementsRange.Top, ratio, rows, strLayer);
+                    geo.LegendAdd(elementsRange.Left, elementsRange.Top, width, rows, strLayer);
                 }
             }
             this.Close();

@@ -55,14 +55,14 @@ namespace UCDraw
            
             // Despite its name this holds the next page number; moving past the last page returns
             // false and changes nothing.
-            int countOfPage = partition.currentPage;
-            countOfPage++;
-            if (countOfPage > partition.countOfPage)
+            int nextPage = partition.currentPage;
+            nextPage++;
+            if (nextPage > partition.countOfPage)
             {
                 return false;
             }
 
-            partition.currentPage = countOfPage;
+            partition.currentPage = nextPage;
             OffsetCanvas();
             return true;
         }

@@ -192,8 +192,8 @@ namespace UCDraw
             {
                 // In landscape the height passed is width squared over height, e.g. a 600x800
                 // control gives 600*600/800 = 450.
-                int width = printPreviewCtrl.Width * printPreviewCtrl.Width / printPreviewCtrl.Height;
-                geo.Print_SetScreenRect(printPreviewCtrl.Width, width);
+                int height = printPreviewCtrl.Width * printPreviewCtrl.Width / printPreviewCtrl.Height;
+                geo.Print_SetScreenRect(printPreviewCtrl.Width, height);
             }
 
             Graphics g = e.Graphics;
