@@ -111,7 +111,7 @@ namespace UCDraw
             // Read again after the library has handled the press, since the press itself can start
             // a move; the first read happens before it.
             bSelMoving = drawArea.Geo.SelectIsOnMoving();
-            drawArea.DrawerOperation = 0;
+            drawArea.DrawerOperation = DrawOperation.None;
             pointStart = e.Location;
             pointPrev = new Point(e.X, e.Y);
             {

@@ -2977,7 +2977,7 @@ namespace UCDraw
 			this.drawer1.BackColor = System.Drawing.Color.White;
 			this.drawer1.Bmp = null;
 			this.drawer1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.drawer1.DrawerOperation = 0;
+			this.drawer1.DrawerOperation = DrawOperation.None;
 			this.drawer1.DrawFileName = "";
 			this.drawer1.EnableCrossLine = false;
 			this.drawer1.EnableRedraw = true;

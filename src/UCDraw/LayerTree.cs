@@ -1243,15 +1243,15 @@ namespace UCDraw
 		private string ExecuteWithBeginEnd(int statMode, Func<string> func)
 		{
 			Dictionary<int, string> dictTableName = new Dictionary<int, string> {
-				{0,"元素统计"},
-				{1,"圈闭统计"},
-				{3,"测线统计"},
-				{4,"井位统计"},
-				{6,"断层统计"},
-				{7,"区域元素统计"},
-				{8,"方位角统计"},
-				{9,"资源分析统计"},
-				{10,"范围关系统计"},
+				{(int)MainViewBottomType.Element, "元素统计"},
+				{(int)MainViewBottomType.Traps, "圈闭统计"},
+				{(int)MainViewBottomType.Survey, "测线统计"},
+				{(int)MainViewBottomType.Well, "井位统计"},
+				{(int)MainViewBottomType.Fault, "断层统计"},
+				{(int)MainViewBottomType.BlockElements, "区域元素统计"},
+				{(int)MainViewBottomType.Azimuth, "方位角统计"},
+				{(int)MainViewBottomType.Resource, "资源分析统计"},
+				{(int)MainViewBottomType.Range, "范围关系统计"},
 			};
 			if (!dictTableName.Keys.Contains(statMode))
 			{

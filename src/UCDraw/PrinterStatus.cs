@@ -1,3 +1,4 @@
+using EltaVikDrawLib;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
@@ -137,15 +138,15 @@ namespace UCDraw
             // turns tiling off and resets every count, and still returns true.
             if (name == "全部分幅")
             {
-                kind = 1;
+                kind = (int)PaginationKind.WholePage;
             }
             else if (name == "横向分幅")
             {
-                kind = 2;
+                kind = (int)PaginationKind.Horizontal;
             }
             else if (name == "纵向分幅")
             {
-                kind = 3;
+                kind = (int)PaginationKind.Vertical;
             }
             else
             {
@@ -306,7 +307,7 @@ namespace UCDraw
             // The print switch is always cleared here; Print turns it on again just before
             // printing.
             this.Partition.bPartitin = 0;
-            if (Partition.kind < 1 || Partition.kind > 3)
+            if (Partition.kind < (int)PaginationKind.WholePage || Partition.kind > (int)PaginationKind.Vertical)
             {
                 return;
             }
@@ -324,11 +325,11 @@ namespace UCDraw
 
             // Whole tiling prints every cell, e.g. 3 columns by 2 rows gives 6 pages; horizontal
             // counts columns and vertical counts rows.
-            if (Partition.kind == 1)
+            if (Partition.kind == (int)PaginationKind.WholePage)
             {//全部
                 Partition.countOfPage = Partition.row * Partition.col;
             }
-            else if (Partition.kind == 2)
+            else if (Partition.kind == (int)PaginationKind.Horizontal)
             {//横向
                 this.Partition.countOfPage = Partition.col;
             }

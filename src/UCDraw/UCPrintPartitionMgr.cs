@@ -233,11 +233,11 @@ namespace UCDraw
             // Only these three mode strings switch partitioning on; any other string clears it,
             // and the method still returns true.
             if (name == "全部分幅")
-                kind = 1;
+                kind = (int)PaginationKind.WholePage;
             else if (name == "横向分幅")
-                kind = 2;
+                kind = (int)PaginationKind.Horizontal;
             else if (name == "纵向分幅")
-                kind = 3;
+                kind = (int)PaginationKind.Vertical;
             else
             {
                 partition.bPartitin = 0;
@@ -253,7 +253,7 @@ namespace UCDraw
         private bool fillPartition()
         {
             partition.bPartitin = 0;
-            if (partition.kind < 1 || partition.kind > 3)
+            if (partition.kind < (int)PaginationKind.WholePage || partition.kind > (int)PaginationKind.Vertical)
             {
                 return false;
             }
@@ -269,12 +269,12 @@ namespace UCDraw
             partition.row = row;
             partition.col = col;
 
-            if (partition.kind == 1)
+            if (partition.kind == (int)PaginationKind.WholePage)
             {
                 // Mode 1 covers the whole grid; mode 2 counts only columns and mode 3 only rows.
                 partition.countOfPage = partition.row * partition.col;
             }
-            else if (partition.kind == 2)
+            else if (partition.kind == (int)PaginationKind.Horizontal)
             {
                 partition.countOfPage = partition.col;
             }
@@ -327,7 +327,7 @@ namespace UCDraw
             {
                 return false;
             }
-            if (partition.kind == 2)
+            if (partition.kind == (int)PaginationKind.Horizontal)
             {
                 // Each page advances by the view size minus the overlap, so neighbouring pages
                 // share s pixels. With w = 1000 and s = 50, page 3 starts at X = 1900.
@@ -339,7 +339,7 @@ namespace UCDraw
                 offsetY = (partition.currentPage - 1) * (h - s);
                 return true;
             }
-            else if (partition.kind == 1)
+            else if (partition.kind == (int)PaginationKind.WholePage)
             {
                 int curRow = 0;
                 int curCol = 0;

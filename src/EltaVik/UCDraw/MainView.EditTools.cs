@@ -883,7 +883,7 @@ namespace EltaVik.UCDraw
         {
             tsbPan.Checked = false;
             tsbViewWindow.Checked = false;
-            viewer.SetViewOperationKind(0);
+            viewer.SetViewOperationKind(ViewOperationKind.viewKindDefault);
 
             // Tool types with no case here change no button. RangeToImage and WindowToImage are
             // listed on purpose so they touch nothing. The event below still fires for every type.

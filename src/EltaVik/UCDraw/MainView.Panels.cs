@@ -358,7 +358,7 @@ namespace EltaVik.UCDraw
         {
             // The resource table is exported from the underlying DataTable rather than the grid,
             // skipping the Position column by its index.
-            var position = StaticsDataTable.Columns.IndexOf("Position");
+            var position = StaticsDataTable.Columns.IndexOf(POSITION);
             return EltaVik.UCDraw.Tool.DataTableExporter.ExportCsv(StaticsDataTable, path, new int[] { position });
 
         }

@@ -109,7 +109,7 @@ namespace EltaVik.UCDraw
             var geo = viewer.GetEltaVik();
             // The element list is reloaded on each Find All, so earlier filtering never narrows a
             // later search.
-            var result = geo.Statisc(null, true, 0, -1);
+            var result = geo.Statisc(null, true, (int)MainViewBottomType.Element, -1);
             LoadElementData(result);
 
             DataTable table = dgvStatics.DataSource as DataTable;

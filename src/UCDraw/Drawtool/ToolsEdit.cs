@@ -231,7 +231,7 @@ namespace UCDraw
         public override void Start()
         {
             base.Start();
-            string xml = drawer.Geo.Statisc(null, true, 0, -1);
+            string xml = drawer.Geo.Statisc(null, true, (int)MainViewBottomType.Element, -1);
             if (!string.IsNullOrEmpty(xml))
             {
                 var root = XElement.Parse(xml);

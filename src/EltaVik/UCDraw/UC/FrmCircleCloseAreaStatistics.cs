@@ -250,7 +250,7 @@ namespace EltaVik.UCDraw.UC
                 {
                     // Converts m² to km². For example, 2,500,000 m² is 2.5 km². Both bounds are
                     // inclusive.
-                    double closeAreaKm2 = x.CloseArea / 1000000;
+                    double closeAreaKm2 = x.CloseAreaKm2;
                     return closeAreaKm2 >= minThreshold && closeAreaKm2 <= maxThreshold;
                 })
                 .OrderByDescending(x => x.CloseArea)

@@ -621,7 +621,7 @@ namespace EltaVik.UCDraw.UC
             {
                 // This builds the path by plain concatenation with '/', unlike the Path.Combine
                 // used elsewhere. Windows accepts either separator.
-                string wellsPath = this.DataImportPath + "/井点.xml";
+                string wellsPath = Path.Combine(this.DataImportPath, WellsFileName);
                 if (!File.Exists(wellsPath))
                 {
                     result.Add("未选择井点文件");
