@@ -1927,7 +1927,7 @@ namespace UCDraw
 						// For a fault that crosses the outline, each crossing point is inserted
 						// into the outline. The clipped fault polygon is then added, and both meet
 						// at shared vertices.
-						var itsct = ((Geometry)lineBorder).Intersection(lineFault);
+						var itsct = lineBorder.Intersection(lineFault);
 						if (itsct.IsEmpty) continue;
 						var itsctPoints = itsct as MultiPoint;
 						if (itsctPoints != null)
@@ -1945,7 +1945,7 @@ namespace UCDraw
 								lineBorder = splitLineAtPoint(lineBorder, oImsct.Coordinate);
 							}
 						}
-						var itsctObj = ((Geometry)polyFault).Intersection(polyBorderBuffer);
+						var itsctObj = polyFault.Intersection(polyBorderBuffer);
 						var itsctPoly = itsctObj as Polygon;
 						if (itsctPoly != null)
 						{

@@ -159,7 +159,7 @@ namespace UCDraw
                 }
                 else
                 {
-                    result = (double)Convert.ToDouble(input);
+                    result = Convert.ToDouble(input);
                 }
             }
 
@@ -168,11 +168,11 @@ namespace UCDraw
                 // Any text other than "是" becomes No, including variant spellings.
                 if (input.Equals("是"))
                 {
-                    result = (ConverType)ConverType.Yes;
+                    result = ConverType.Yes;
                 }
                 else
                 {
-                    result = (ConverType)ConverType.No;
+                    result = ConverType.No;
                 }
             }
 
@@ -180,17 +180,17 @@ namespace UCDraw
             {
                 if (input.Equals("是"))
                 {
-                    result = (ConverLableType)ConverLableType.Yes;
+                    result = ConverLableType.Yes;
                 }
                 else if (input.Equals("与网格同步"))
                 {
-                    result = (ConverLableType)ConverLableType.V2Grid;
+                    result = ConverLableType.V2Grid;
                 }
                 else
                 {
                     // The result holds a ConverType value, and the cast to T at the end fails at
                     // runtime when T is ConverLableType.
-                    result = (ConverType)ConverType.No;
+                    result = ConverType.No;
                 }
             }
 
@@ -198,17 +198,17 @@ namespace UCDraw
             {
                 if (input.Equals("抹平"))
                 {
-                    result = (ConverGridType)ConverGridType.Flat;
+                    result = ConverGridType.Flat;
                 }
                 else if (input.Equals("剔除"))
                 {
-                    result = (ConverGridType)ConverGridType.Delete;
+                    result = ConverGridType.Delete;
                 }
                 else
                 {
                     // As above, the fallback is a ConverType value, so casting it back to
                     // ConverGridType fails.
-                    result = (ConverType)ConverType.No;
+                    result = ConverType.No;
                 }
             }
 

@@ -1303,7 +1303,7 @@ namespace UCDraw
 				switch (statMode)
 				{
 					case (int)MainViewBottomType.Fault:
-						res = this.ExecuteWithBeginEnd((int)statMode, () =>
+						res = this.ExecuteWithBeginEnd(statMode, () =>
 						{
 							var folder = Application.StartupPath;
 							// The tick count keeps each run's CSV file name distinct. For Fault,
@@ -1316,15 +1316,15 @@ namespace UCDraw
 						});
 						break;
 					case (int)MainViewBottomType.Resource:
-						res = this.ExecuteWithBeginEnd((int)statMode, () =>
+						res = this.ExecuteWithBeginEnd(statMode, () =>
 						{
 							return geo.StatiscResourceComment(layer);
 						});
 						break;
 					default:
-						res = this.ExecuteWithBeginEnd((int)statMode, () =>
+						res = this.ExecuteWithBeginEnd(statMode, () =>
 						{
-							return geo.Statisc(layer, bLoadChild, (int)statMode, -1);
+							return geo.Statisc(layer, bLoadChild, statMode, -1);
 						});
 						break;
 				}
@@ -1353,7 +1353,7 @@ namespace UCDraw
 				&& MessageBox.Show("是否包含子层?", "体积统计", MessageBoxButtons.YesNo) == DialogResult.Yes;
 
 			BeginStatisticsEvent?.Invoke("体积统计");
-			res = geo.Statisc(layer, bLoadChild, (int)MainViewBottomType.Volume, (int)surfaceMode);
+			res = geo.Statisc(layer, bLoadChild, (int)MainViewBottomType.Volume, surfaceMode);
 			EndStatisticsEvent?.Invoke("体积统计");
 			StatiscVolumnLoadEvent?.Invoke(res);
 			return res;

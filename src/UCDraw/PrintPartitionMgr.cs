@@ -34,7 +34,7 @@ namespace UCDraw
             // was the last.
             if (partition.currentPage >= partition.countOfPage)
             {
-                return (int)1;
+                return 1;
             }
 
             return 0;

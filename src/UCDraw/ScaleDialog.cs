@@ -282,7 +282,7 @@ namespace UCDraw
         {
             if (!this.unitDict.ContainsKey(unit))
                 return -1;
-            return (double)(this.unitDict[unit]);
+            return this.unitDict[unit];
         }
 
         /// <summary>

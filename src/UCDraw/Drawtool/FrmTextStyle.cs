@@ -99,7 +99,7 @@ namespace UCDraw.Drawtool
                 fontSize = value;
                 // Setting Text raises TextChanged, so ResetFreshFontSize recomputes lfHeight and
                 // may raise FontSizeChangeEvent.
-                sizeComboBox.Text = value.ToString() + string.Empty;
+                sizeComboBox.Text = value.ToString();
             }
         }
 
@@ -337,7 +337,7 @@ namespace UCDraw.Drawtool
                 fontComboBox.SelectedItem = strFont;
             }
 
-            this.sizeComboBox.Text = this.fontSize.ToString() + string.Empty;
+            this.sizeComboBox.Text = this.fontSize.ToString();
 
             // Any weight above 400 counts as bold. When this flips the box, its handler rewrites
             // lfWeight to 800 or 0, so an incoming 700 becomes 800.
@@ -370,7 +370,7 @@ namespace UCDraw.Drawtool
             fontFamilys = FontFamily.Families;
             foreach (FontFamily family in fontFamilys)
             {
-                fontComboBox.Items.Add(family.Name.ToString());
+                fontComboBox.Items.Add(family.Name);
             }
             // Selecting index 0 raises SelectedIndexChanged, which writes the first family into
             // lfFaceName and raises FontChangedEvent.

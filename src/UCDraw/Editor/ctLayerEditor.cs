@@ -45,7 +45,7 @@ namespace UCDraw.Editor {
                 // Layer names come back as one string with CRLF between names; empty entries are
                 // dropped.
                 string layers = currentgeo.GetLayers(false);
-                string[] layerArray = layers.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).ToArray();
+                string[] layerArray = layers.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
                 this.Items.AddRange(layerArray);
                 // Selecting the current value here would fire SelectedIndexChanged, so the handler

@@ -130,7 +130,7 @@ namespace EltaVik.UCDraw.Grid
         {            
             // The three lists are filled together in Load, so they normally have equal length;
             // taking the minimum keeps the index in range regardless.
-            int count = (int)Math.Min(Math.Min(x.Count(), y.Count()), z.Count());
+            int count = Math.Min(Math.Min(x.Count(), y.Count()), z.Count());
 
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < count; i++)

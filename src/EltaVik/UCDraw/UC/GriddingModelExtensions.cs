@@ -82,71 +82,71 @@ namespace EltaVik.UCDraw.UC
                     Name = nameof(settings.XMin),
                     Description = "X坐标最小值",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).XMin,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).XMin = Convert.ToDouble(val)
+                    Getter = () => settings.XMin,
+                    Setter = val => settings.XMin = Convert.ToDouble(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.XMax),
                     Description = "X坐标最大值",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).XMax,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).XMax = Convert.ToDouble(val)
+                    Getter = () => settings.XMax,
+                    Setter = val => settings.XMax = Convert.ToDouble(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.YMin),
                     Description = "Y坐标最小值",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).YMin,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).YMin = Convert.ToDouble(val)
+                    Getter = () => settings.YMin,
+                    Setter = val => settings.YMin = Convert.ToDouble(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.YMax),
                     Description = "Y坐标最大值",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).YMax,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).YMax = Convert.ToDouble(val)
+                    Getter = () => settings.YMax,
+                    Setter = val => settings.YMax = Convert.ToDouble(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.ZMin),
                     Description = "Z坐标最小值",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).ZMin,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).ZMin = Convert.ToDouble(val)
+                    Getter = () => settings.ZMin,
+                    Setter = val => settings.ZMin = Convert.ToDouble(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.ZMax),
                     Description = "Z坐标最大值",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).ZMax,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).ZMax = Convert.ToDouble(val)
+                    Getter = () => settings.ZMax,
+                    Setter = val => settings.ZMax = Convert.ToDouble(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.M),
                     Description = "X方向网格数",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).M,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).M = Convert.ToInt32(val)
+                    Getter = () => settings.M,
+                    Setter = val => settings.M = Convert.ToInt32(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.N),
                     Description = "Y方向网格数",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).N,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).N = Convert.ToInt32(val)
+                    Getter = () => settings.N,
+                    Setter = val => settings.N = Convert.ToInt32(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.Times),
                     Description = "加密次数",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).Times,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).Times = Convert.ToInt32(val)
+                    Getter = () => settings.Times,
+                    Setter = val => settings.Times = Convert.ToInt32(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.Smooth),
                     Description = "光滑度",
                     Type = "Number",
-                    Getter = () => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).Smooth,
-                    Setter = val => ((Construction.BatchCreateMap.GridCreateParameterBase)settings).Smooth = Convert.ToInt32(val)
+                    Getter = () => settings.Smooth,
+                    Setter = val => settings.Smooth = Convert.ToInt32(val)
                 },
                 new ParameterMapping{
                     Name = nameof(settings.CurveSpace),
