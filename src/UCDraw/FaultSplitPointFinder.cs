@@ -27,8 +27,7 @@ namespace UCDraw
 
             // Example: a point 40 away gives 64. On a 100-long segment this is capped to 50, so
             // the split stays at the midpoint.
-            double minDist = encroachDistance * 2 * EncroachSafeFactor;
-            double minLength = minDist ;
+            double minLength = encroachDistance * 2 * EncroachSafeFactor;
             if (minLength > midLen) 
             {
                 minLength = midLen;

@@ -191,8 +191,7 @@ namespace UCDraw
             // r is currentPage divided by row, rounded up, and c cycles from 1 to row; with row 3,
             // page 5 gives r = 2, c = 2.
             r = partition.currentPage / partition.row;
-            var b = partition.currentPage % partition.row > 0 ? true : false;
-            if (b)
+            if (partition.currentPage % partition.row > 0)
                 r = r + 1;
 
             c = (partition.currentPage - 1) % partition.row + 1;

@@ -415,10 +415,6 @@ namespace UCDraw.Drawtool
         private void btnColorSelect_Click(object sender, EventArgs e)
         {
 
-            // 获取弹出位置
-            Point screenPos = this.PointToScreen(new Point(this.Width, 0));
-            Point confirmPoint = this.btnColorSet.PointToScreen(new Point(this.btnColorSet.Location.X, this.btnColorSet.Location.Y + this.btnColorSet.Height));
-
             FrmSigmaColor frmColor = new EltaVik.FrmSigmaColor();
 
             DialogResult ret = frmColor.ShowDialog(this);

@@ -35,7 +35,6 @@ namespace UCDraw.PropertyGrids
     {
         public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
         {
-            object res = context.Instance;
             // Modal makes the grid show a "..." button that calls EditValue.
             return UITypeEditorEditStyle.Modal;
         }
@@ -57,9 +56,8 @@ namespace UCDraw.PropertyGrids
                 fileDlg.AddExtension = false;
                 if (fileDlg.ShowDialog().Equals(DialogResult.OK))
                 {
-                    string fileName = fileDlg.FileName;
                     //用户选择文件后返回文件路径
-                    return fileName;
+                    return fileDlg.FileName;
                 }
             }
             return value;

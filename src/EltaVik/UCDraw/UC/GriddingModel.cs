@@ -54,7 +54,6 @@ namespace EltaVik.UCDraw.UC
             Environment.SetEnvironmentVariable("GMT6_SHAREDIR", gmtShare, EnvironmentVariableTarget.Process);
 
             // 4. 添加 GMT bin 到 PATH（临时，仅当前进程 + 子进程）
-            string currentPath = Environment.GetEnvironmentVariable("PATH", EnvironmentVariableTarget.Process);
             // 4. 使用注册器漂亮地添加路径（只加一次）
             EltaVikDrawLib.NativeLibraryPathRegistrar.AddToEnvironmentPath(gmtBin);
 

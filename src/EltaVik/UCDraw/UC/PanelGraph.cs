@@ -270,11 +270,7 @@ namespace EltaVik.UCDraw.UC
         /// </summary>
         private async void GriddingButton_Click(object? sender, EventArgs e)
         {
-            var flowControl = await GriddingAsync();
-            if (!flowControl)
-            {
-                return;
-            }
+            await GriddingAsync();
         }
 
         /// <summary>
