@@ -994,24 +994,24 @@ namespace UCDraw
 			}
 		}
 
-		private List<TreeNode> SelectedNodes(TreeNode node)
+		private List<TreeNode> AllNodes(TreeNode node)
 		{
 			var nodes = new List<TreeNode>();
 			foreach (TreeNode child in node.Nodes)
 			{
 				nodes.Add(child);
-				nodes.AddRange(SelectedNodes(child));
+				nodes.AddRange(AllNodes(child));
 			}
 			return nodes;
 		}
 
-		private List<TreeNode> SelectedNodes(TreeView treeView)
+		private List<TreeNode> AllNodes(TreeView treeView)
 		{
 			var nodes = new List<TreeNode>();
 			foreach (TreeNode node in treeView.Nodes)
 			{
 				nodes.Add(node);
-				nodes.AddRange(SelectedNodes(node));
+				nodes.AddRange(AllNodes(node));
 			}
 			return nodes;
 		}
@@ -1036,7 +1036,7 @@ namespace UCDraw
 		/// </summary>
 		private List<TreeNode> SelectedNodesWithChildren()
 		{
-			return SelectedNodes(this.treeView).Where(node => node.Level > 0)
+			return AllNodes(this.treeView).Where(node => node.Level > 0)
 				.Where(node => node.Checked || IsAncestorNodeChecked(node))
 				.ToList();
 		}

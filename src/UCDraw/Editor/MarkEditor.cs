@@ -58,7 +58,7 @@ namespace UCDraw.Editor
         #region 方法
         private frmSymbolEditor iDialog = null;
         private EltaVikXY geoCurr = null;
-        public void getNode(string nodeText)
+        public void SetNodeText(string nodeText)
         {
             nodeTxt = nodeText;
         }
@@ -102,7 +102,7 @@ namespace UCDraw.Editor
 
                     // The handler is attached to each newly created dialog so the node text it
                     // reports is stored in nodeTxt for the file-based preview.
-                    iDialog.GetNodeTextEvent += new MarkEditNode(getNode);
+                    iDialog.GetNodeTextEvent += new MarkEditNode(SetNodeText);
 
 
                     // The edited value is expected to be a SymbolNameWrapper; its drawer is handed
