@@ -228,10 +228,8 @@ namespace UCDraw.RTF
                             this.ReadToEndGround();
                             break;
                         case "headery":
-                            int hy = this.CurrentToken.Param;
                             break;
                         case "footery":
-                            int fy = this.CurrentToken.Param;
                             break;
                         case "header":
                             this.ReadToEndGround();
