@@ -357,9 +357,9 @@ namespace UCDraw
                 }
                 else
                 {
+                    SaveText();
                     IsEditStatus = false;
                     m_selectEditInfo.objHandle = 0;
-                    SaveText();
                     return;
                 }
             }
