@@ -89,6 +89,24 @@ namespace UCDraw.Tests
             Assert.Contains("Layer M 等值线\r\n\r\nPline.", File.ReadAllText(result.Output));
         }
 
+        [Fact]
+        public async Task Gridding_WellTable_TakesZFromTheMappedColumn()
+        {
+            var context = await LoadPoints("井号,X,Y,深度,孔隙度\nW1,0,0,1,90\nW2,100,0,2,90\nW3,0,100,3,90\nW4,100,100,4,90\nW5,50,50,7,90\n");
+            context.CurrentDataType = GraphDataType.Well;
+            service.SetColumnMapping(context, new List<ShapeConnection> { new ShapeConnection("井号", "井号"), new ShapeConnection("X", "X"), new ShapeConnection("Y", "Y"), new ShapeConnection("Z", "深度") });
+            await service.ImportAsync(context, DataLoaderModel.ImportDataType.Well);
+            context.griddingModel.GriddingSettings.WellColumns.SelectedName = "孔隙度";
+
+            var result = await service.GriddingAsync(context, Path.Combine(dir, "Output", "wells.kev"));
+            Assert.True(result.Success, result.ErrorMessage);
+            var geo = new EltaVikXY();
+            Assert.True(geo.OpenDocument(result.Output));
+            double z = 0;
+            Assert.True(geo.GetGridPointValue(100, 100, ref z));
+            Assert.Equal(4, z, 2);
+        }
+
         [Fact(Timeout = 60000)]
         public async Task Gridding_HeaderOnlyPoints_FailsWithPointDataError()
         {

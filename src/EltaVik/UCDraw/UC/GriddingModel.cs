@@ -267,7 +267,10 @@ namespace EltaVik.UCDraw.UC
                     // report the failure.
                     try { Directory.CreateDirectory(targetFolder); } catch { }
 
-                    drawerData.SaveAs(parameter.Output);
+                    if (!drawerData.SaveAs(parameter.Output))
+                    {
+                        return GriddingResult.CreateFailed("保存图件失败");
+                    }
 
                     var result = GriddingResult.CreateSuccess();
                     result.Output = parameter.Output;
@@ -362,8 +365,8 @@ namespace EltaVik.UCDraw.UC
             if (this.GriddingSettings.DataType != global::UCDraw.GraphDataType.XYZ)
             {
                 LoadWellConnections();
-                // This rewrites point.xyz on every run from the well table, using the current
-                // WellColumns as the Z column.
+                // This rewrites point.xyz on every run from the well table, using the mapped Z
+                // column.
                 CreateXyZFileByWell();
                 // 井数据，填入默认的xyz文件。
                 parameter.DataRootPath = Path.GetFullPath(this.DataImportPath);
@@ -525,10 +528,9 @@ namespace EltaVik.UCDraw.UC
         {
             var xColumn = ConnectionTargetString("X");
             var yColumn = ConnectionTargetString("Y");
-            // Z comes from the WellColumns setting, not from the Z mapping that UpdatePointInfo
-            // uses, so the generated extents and the data written here can come from different
-            // columns.
-            var zColumn = GriddingSettings.WellColumns.ToString();
+            // Z comes from the same Z mapping that UpdatePointInfo reads the extents from, so the
+            // data written here and the ranges that filter and validate the mesh agree.
+            var zColumn = ConnectionTargetString("Z");
 
             var wellsPath = Path.Combine(this.DataImportPath, WellsFileName);
             if (!File.Exists(wellsPath))
