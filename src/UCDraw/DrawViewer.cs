@@ -982,13 +982,9 @@ namespace UCDraw
 			this.eltaVik.SetVtkDataNodeChecked(pNodeData, isChecked);
 		}
 
-		/// <summary>
-		/// This passes isHide to SetVtkDataNodeChecked, the same call used by SetVtkDataNodeChecked
-		/// above.
-		/// </summary>
 		public void SetVtkDataNodeHide(IntPtr pNodeData, bool isHide)
 		{
-			this.eltaVik.SetVtkDataNodeChecked(pNodeData, isHide);
+			this.eltaVik.SetVtkDataNodeHide(pNodeData, isHide);
 		}
 
 		public void AddVtkDataNodeChild(IntPtr pParent, IntPtr pChild)

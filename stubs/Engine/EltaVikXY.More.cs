@@ -302,6 +302,7 @@ namespace EltaVikDrawLib
         public void ProcessMeshFaultArea(IntPtr root, IntPtr mainMesh) { }
         public void ProcessMeshBoundary(IntPtr root, IntPtr mainMesh) { }
         public void SetVtkDataNodeChecked(IntPtr node, bool check) { }
+        public void SetVtkDataNodeHide(IntPtr node, bool hide) { }
         public void AddVtkDataNodeChild(IntPtr parent, IntPtr child) { }
         public int EltaVik_StartToFileTransformer(ref FileTransformationInfo info) => -1;
         public int EltaVik_GetIndexOfFileByFileTransformer() => -1;
