@@ -266,6 +266,7 @@ namespace UCDraw
         /// </summary>
         protected override void OnHandleCreated(EventArgs e)
         {
+            base.OnHandleCreated(e);
             //获取Windows系统的放大缩放比
             float ratio = EltaVik.SigmaDrawerUtil.AutoResizeForm.GetWindowsZoomRatio(CreateGraphics());
             //只有放大严重的情况下，才会改变图标的大小
@@ -350,7 +351,7 @@ namespace UCDraw
                 this.tsbtnElementStyleLibrary.Enabled = this.tsbElementPropAddPoint.Enabled || this.tsbElementPropAddLine.Enabled;
                 this.tsbElementPropMoveUp.Enabled = isLine;
                 this.tsbElementPropMoveDown.Enabled = isLine;
-                this.tsbElementPropDel.Enabled = isLine;
+                this.tsbElementPropDel.Enabled = isLine || (isPoint && this.ElementHasPointItems());
                 // Point and line elements show the decoration list and its grid. All other element
                 // types hide both and show only the data grid.
                 if (isPoint)
@@ -506,7 +507,7 @@ namespace UCDraw
             {
                 // Same as for elements: a step or count change rebuilds the rows of the layer
                 // grid.
-                if (e.ChangedItem.Label.IndexOf("步长|数目") >= 0)
+                if (System.Text.RegularExpressions.Regex.IsMatch(e.ChangedItem.Label, "步长|数目"))
                 {
                     ppgLayer.SelectedObject = objStyle;
                 }
@@ -615,7 +616,7 @@ namespace UCDraw
 
             // Changing a step or count property alters which other fields exist, so reassigning
             // the selected object rebuilds the grid rows.
-            if (e.ChangedItem.Label.IndexOf("步长|数目") >= 0)
+            if (System.Text.RegularExpressions.Regex.IsMatch(e.ChangedItem.Label, "步长|数目"))
             {
                 ppgElement.SelectedObject = ppgElement.SelectedObject;
             }
@@ -1369,11 +1370,11 @@ namespace UCDraw
                     //新建
                     if (lsvLayer.Items.Count == 0)
                     {
-                        Viewer.CreateLayerCurveStyle(LayerName, curveObj.StyleType, curveStyle.SerialXml());
+                        Viewer.CreateLayerCurveStyle(LayerName, curveObj.StyleType, curveObj.SerialXml());
                     }
                     else
                     {
-                        Viewer.AddLayerCurveStyle(LayerName, curveObj.StyleType, curveStyle.SerialXml());
+                        Viewer.AddLayerCurveStyle(LayerName, curveObj.StyleType, curveObj.SerialXml());
                     }
                     if (CurrentStyle != null)
                     {
@@ -1441,12 +1442,12 @@ namespace UCDraw
             // elements. Content of the other kind is ignored.
             if (curveStyle != null && elementProperty.ElementType == DrawElementType.DRAW_TYPE_LINE)
             {
-                this.ClearStyle(ppgElement, lsvElement, true, false, false, idx => Viewer.RemoveCurveStyle(LayerName, idx), () => Viewer.RemovePointStyle(LayerName));
+                this.ClearStyle(ppgElement, lsvElement, true, false, true, idx => Viewer.SelectRemoveCurveStyle(idx), () => Viewer.SelectRemovePointStyle());
 
                 for (int i = 0; i < curveStyle.Properties.Count; i++)
                 {
                     var curveObj = curveStyle.Properties[i];
-                    // Unlike the layer paste, each curve is sent with its own XML.
+                    // As in the layer paste, each curve is sent with its own XML.
                     Viewer.SelectCreateCurveStyle(curveObj.StyleType, curveObj.SerialXml());
                     if (elementProperty != null)
                     {
@@ -1860,15 +1861,14 @@ namespace UCDraw
             }
 
             /// <summary>
-            /// The grid always sees this property as read-only. The flag instead decides whether
-            /// SetValue passes the value on: writes reach the inner descriptor only when isReadOnly
-            /// is false.
+            /// The grid sees the property as read-only exactly when isReadOnly is set; SetValue
+            /// passes writes on to the inner descriptor only when it is false.
             /// </summary>
             public override bool IsReadOnly
             {
                 get
                 {
-                    return true;
+                    return isReadOnly;
                 }
             }
 

@@ -57,5 +57,46 @@ namespace UCDraw.Tests
             Assert.Single(Lines(file, "PointStyle "));
             Assert.Contains("<Width>5</Width>", Assert.Single(Lines(file, "CurveStyle ")));
         }
+
+        [Fact]
+        public void PropertyPanel_RaisesHandleCreated()
+        {
+            using (var panel = new PanelProperty())
+            {
+                bool created = false;
+                panel.HandleCreated += (s, e) => created = true;
+                Assert.NotEqual(IntPtr.Zero, panel.Handle);
+                Assert.True(created);
+            }
+        }
+
+        [Fact]
+        public void ElementStyles_PointDecorationDeleted_PastedCurvesReplaceOnlyTheCurvesOwn()
+        {
+            string Esc(string xml) => xml.Replace("\r", "&#13;").Replace("\n", "&#10;");
+            string Curve(double width) => "CurveStyle " + Esc(new CurveProperty { Width = width }.SerialXml()) + "\n";
+            OpenMap("EltaVikDoc 1\nCurrent Wells\n\nLayer M Wells\n" + Curve(9) + "\nPoint.W1\n100,200,5\nPointStyle " + Esc(new DrawerPointStyle().SerialXml())
+                + "\n\nPline.C1\n0,0\n300,0\n" + Curve(4) + "\nPline.C2\n0,100\n300,100\n" + Curve(2) + "\n");
+            var panel = Field(view, "pnlProperty");
+            var rows = (ListView)Field(panel, "lsvElement");
+            view.PropertyVisible = true;
+            Application.DoEvents();
+            Press(view, "tsbSelect");
+
+            Click(100, 200);
+            rows.Items[1].Selected = true;
+            Assert.True(((ToolStripItem)Field(panel, "tsbElementPropDel")).Enabled);
+            Press(panel, "tsbElementPropDel");
+            Assert.Empty(Lines(Saved(), "PointStyle "));
+
+            Click(150, 0);
+            rows.Items[0].Selected = true;
+            Press(panel, "tsbElementPropCopy");
+            Click(150, 100);
+            Press(panel, "tsbElementPropPaste");
+            // the layer keeps its own curve style; C2 holds only the pasted one
+            var widths = Lines(Saved(), "CurveStyle ").Select(l => System.Text.RegularExpressions.Regex.Match(l, "<Width>(.*?)</Width>").Groups[1].Value);
+            Assert.Equal(new[] { "9", "4", "4" }, widths);
+        }
     }
 }
