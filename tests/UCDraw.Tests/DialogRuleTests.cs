@@ -45,6 +45,20 @@ namespace UCDraw.Tests
         }
 
         [Fact]
+        public void WellDataEditPastesEachValueIntoItsColumn()
+        {
+            using (var dlg = new EltaVik.UCDraw.WellAndSection.FrmWellDataEdit())
+            {
+                dlg.SetData(new[] { "name", "x", "y" }, new[] { "井号", "X", "Y" }, new string[0, 3]);
+                dlg.Show();
+                Clipboard.SetText("W1  100, 200\nW2\t\t300");
+                ((ToolStripItem)dlg.GetType().GetField("PasteMenuItemWellDataDlg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dlg)).PerformClick();
+                Assert.Equal(new object[] { "W1", "100", "200" }, dlg.mDatas.Rows[0].ItemArray);
+                Assert.Equal(new object[] { "W2", "", "300" }, dlg.mDatas.Rows[1].ItemArray);
+            }
+        }
+
+        [Fact]
         public void MeshGenerateFormCountsNodesFromExtentAndStep()
         {
             var geo = new EltaVikXY();

@@ -170,9 +170,11 @@ namespace EltaVik.UCDraw.WellAndSection
                 {
                     string rowData = rowsData[i];
                     rowData = rowData.TrimStart();
-                    // Empty parts are kept, so "1  2" yields "1", "", "2"; the TrimStart above
-                    // stops leading blanks from shifting every value one column right.
-                    string[] colsData = rowData.Split(new string[] { "\t", " ", ",", ";" }, StringSplitOptions.None);
+                    // A run of spaces, or spaces beside a tab, comma or semicolon, is one separator,
+                    // so "1  2" and "1, 2" yield "1", "2"; an empty part between two tabs, commas or
+                    // semicolons is kept as a blank cell. The TrimStart above stops leading blanks
+                    // from shifting every value one column right.
+                    string[] colsData = System.Text.RegularExpressions.Regex.Split(rowData, " *[\t,;] *| +");
                     int colsCount = this.mDatas.Columns.Count;
                     // Extra fields are dropped; columns without a field stay DBNull.
                     if (colsCount > colsData.Length)
