@@ -46,9 +46,9 @@ namespace UCDraw.RTF
             {
                 foreach (RtfFont font in this.fonts)
                 {
-                    // The object casts make this an identity check, so only the same RtfString
-                    // instance matches, not an equal string.
-                    if ((object)font.Name == (object)fontName)
+                    // Names are compared by their text, so an equal name matches whichever RtfString
+                    // instance holds it.
+                    if (font.Name?.ToString() == fontName?.ToString())
                         return font;
                 }
                 return null;
@@ -66,17 +66,17 @@ namespace UCDraw.RTF
         // PUBLIC METHODS
         public RtfFont Add(RtfString f)
         {
-            // The current count becomes the font index, so a table with three fonts gives the new
-            // one index 3.
-            return Add(this.Count, f, Encoding.Default);
+            // The index after the highest one in use becomes the font index, so a table with
+            // fonts 0, 1 and 3 gives the new one index 4, and no index is given out twice.
+            return Add(this.fonts.Select(g => g.Index).DefaultIfEmpty(-1).Max() + 1, f, Encoding.Default);
         }
         public RtfFont Add(RtfString f, Encoding encoding)
         {
-            return Add(this.Count, f, encoding);
+            return Add(this.fonts.Select(g => g.Index).DefaultIfEmpty(-1).Max() + 1, f, encoding);
         }
         public RtfFont Add(int index, RtfString f, Encoding encoding)
         {
-            // If a font with that name instance exists, it is returned unchanged and the index and
+            // If a font with that name exists, it is returned unchanged and the index and
             // encoding are ignored.
             if (this[f] == null)
             {
@@ -118,8 +118,8 @@ namespace UCDraw.RTF
             foreach (RtfFont g in fonts)
             {
                 // Returns the font's stored Index, not its position in the list, or -1 when no
-                // instance matches.
-                if ((object)g.Name == (object)f) return g.Index;
+                // font has that name.
+                if (g.Name?.ToString() == f?.ToString()) return g.Index;
             }
             return -1;
         }

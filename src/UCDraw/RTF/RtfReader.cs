@@ -55,6 +55,9 @@ namespace UCDraw.RTF
         /// </summary>
         private bool bolStartContent = false;
 
+        /// <summary>How many groups the current Read level is nested in; 1 inside the outermost.</summary>
+        private int groupDepth = 0;
+
         /// <summary>
         /// Opens the file read-only and disposes it once parsing ends.
         /// </summary>
@@ -149,10 +152,11 @@ namespace UCDraw.RTF
 
                 if (myCurrentToken.Type == RtfTokenType.GroupEnd)
                 {
-                    // Closing any group after collection has started locks the current paragraph,
-                    // and the check above then adds nothing more to it. Nothing in this reader
-                    // sets Locked back to false.
-                    if (bolStartContent)
+                    // Closing the outermost group after collection has started locks the current
+                    // paragraph, and the check above then adds nothing more to it; an inline group
+                    // such as {\b ...} leaves it open for the text that follows. Nothing in this
+                    // reader sets Locked back to false.
+                    if (bolStartContent && groupDepth == 1)
                     {
                         Document.Body.CurrentParagraph.Locked = true;
                     }
@@ -165,7 +169,9 @@ namespace UCDraw.RTF
                     // stopped on. Normally that is its GroupEnd, which the keyword check below
                     // ignores. After an early return it is the keyword that caused the return, and
                     // this level dispatches that keyword again.
+                    groupDepth++;
                     Read();//这里ignore掉GroupStart对。
+                    groupDepth--;
                 }
                 //读取所有的控制符。
                 if (myCurrentToken.Type == RtfTokenType.Control || myCurrentToken.Type == RtfTokenType.Keyword || myCurrentToken.Type == RtfTokenType.ExtKeyword)
